@@ -1,0 +1,35 @@
+using System.Data.SQLite;
+using HtmlAgilityPack;
+using NReadability;
+
+/// <summary>
+/// Pairs SQL text with its parameters so values are bound rather than concatenated into the
+/// command.
+/// </summary>
+internal class QueryInfo
+{
+	internal string CommandText;
+	internal SQLiteParameter[] Parameters;
+
+	internal QueryInfo(string commandText, SQLiteParameter[] parameters)
+	{
+		this.CommandText = commandText;
+		this.Parameters = parameters;
+	}
+
+	internal QueryInfo()
+	{
+	}
+}
+internal class ArticleSummary
+{
+	internal string Caption;
+	internal string Description;
+	internal int Rank;
+	internal int Count;
+}
+internal class ArticleTag
+{
+	internal string Key;
+	internal string Value;
+}
