@@ -196,7 +196,7 @@ public class ArticleForm : Form
             {
                 return;
             }
-            OpenedTemplates.Editor.elo.elr = content;
+            OpenedTemplates.Editor.ContentBox.RtfText = content;
         }
     }
 
@@ -273,8 +273,8 @@ public class ArticleForm : Form
     private void ArticleForm_Deactivate(object sender, EventArgs e)
     {
         // Pending edits are validated on losing focus, except while closing or while the main
-        // window's art flag is set.
-        if (!this.isClosing && !OpenedTemplates.MainWindow.art)
+        // window's Exiting flag is set.
+        if (!this.isClosing && !OpenedTemplates.MainWindow.Exiting)
         {
             this.articleView.Validate();
         }

@@ -662,7 +662,7 @@ internal static class ArticleRepository {
                     allTags.Rows[row]["Linked_Count"] = linkedCount;
                     var update = new QueryInfo();
                     update.CommandText = string.Format("UPDATE {0} SET {1} = {2} WHERE {3}= @existTagName", "AllTags", "Linked_Count", linkedCount, "Name");
-                    update.Parameters = new[] { new System.Data.SQLite.SQLiteParameter("@existTagName", summary.Caption) };
+                    update.SQLiteParameterList = new[] { new System.Data.SQLite.SQLiteParameter("@existTagName", summary.Caption) };
                     commands.Add(update);
                     alreadyStored = true;
                     break;
@@ -697,7 +697,7 @@ internal static class ArticleRepository {
     internal static QueryInfo BuildInsertCommand(int type, string guid, string text1, string text2, string tags, byte[] richText) {
         QueryInfo command = new QueryInfo();
         command.CommandText = string.Format("insert into {0} ({1},{2},{3},{4},{5},{6}) values (@type,@text1,@text2,@tags,@guid,@richtextcompressed)", UnitsTable, TypeColumn, Text1Column, Text2Column, TagsColumn, GuidColumn, RichTextColumn);
-        command.Parameters = new[] {
+        command.SQLiteParameterList = new[] {
             new System.Data.SQLite.SQLiteParameter("@type", type),
             new System.Data.SQLite.SQLiteParameter("@text1", text1),
             new System.Data.SQLite.SQLiteParameter("@text2", text2),
@@ -794,7 +794,7 @@ internal static class ArticleRepository {
             }
             QueryInfo richCommand = new QueryInfo();
             richCommand.CommandText = string.Format("UPDATE {0} SET {1} = @richtextCompressed WHERE {2} = {3}", UnitsTable, RichTextColumn, UidColumn, uid);
-            richCommand.Parameters = new[] {
+            richCommand.SQLiteParameterList = new[] {
                 new System.Data.SQLite.SQLiteParameter("@richtextCompressed", System.Data.DbType.Binary) {
                     Value = document.CompressRichText()
                 }
@@ -815,7 +815,7 @@ internal static class ArticleRepository {
             return newTags;
         }
         var oldList = DataService.SplitTags(oldTags).ToList();
-        var newList = DataService.ParseTags(newTags);
+        var newList = DataService.SplitTags(newTags);
         // Except compares sets. Old "a；b" and new "b；c" give added [c] and removed [a], and only
         // those counts change.
         addedTags = newList.Except(oldList).ToList();
@@ -842,7 +842,7 @@ internal static class ArticleRepository {
     private static QueryInfo BuildUpdateCommand(string column, string newValue, int uid) {
         QueryInfo command = new QueryInfo();
         command.CommandText = string.Format("UPDATE {0} SET {1} = @newString WHERE {2} = {3}", UnitsTable, column, UidColumn, uid);
-        command.Parameters = new[] { new System.Data.SQLite.SQLiteParameter("@newString", newValue) };
+        command.SQLiteParameterList = new[] { new System.Data.SQLite.SQLiteParameter("@newString", newValue) };
         return command;
     }
 
@@ -869,7 +869,7 @@ internal static class ArticleRepository {
                     string tagText = DataService.ReplaceTag(UnitCache.Rows[row][TagsColumn].ToString(), tag, newTag, mode);
                     QueryInfo command = new QueryInfo();
                     command.CommandText = string.Format("UPDATE {0} SET {1} = @newTags WHERE {2}={3}", UnitsTable, TagsColumn, UidColumn, UnitCache.Rows[row][UidColumn]);
-                    command.Parameters = new[] { new System.Data.SQLite.SQLiteParameter("@newTags", tagText) };
+                    command.SQLiteParameterList = new[] { new System.Data.SQLite.SQLiteParameter("@newTags", tagText) };
                     commands.Add(command);
                     UnitCache.Rows[row][TagsColumn] = tagText;
                     // The break stops once a row has been queued, so each row gets one update even

@@ -94,11 +94,11 @@ public class ArticleView : UserControl
         {
             get
             {
-                return this.articleEditor.PlainText;
+                return this.articleEditor.CurResultWay;
             }
             set
             {
-                this.articleEditor.PlainText = value;
+                this.articleEditor.CurResultWay = value;
             }
         }
 
@@ -232,7 +232,7 @@ public class ArticleView : UserControl
             // Reports whether focus moved so callers can act when the editor is disabled.
             if (this.articleEditor.Enabled)
             {
-                this.articleEditor.FocusContent();
+                this.articleEditor.DoFindAction();
                 return true;
             }
             return false;
@@ -291,11 +291,11 @@ public class ArticleView : UserControl
             this.titleTextBox.Validated += new EventHandler(this.TitleTextBox_Validated);
             this.articleEditor.Dock = DockStyle.Fill;
             this.articleEditor.ImeMode = ImeMode.On;
-            this.articleEditor.KeepFormatForCopy = false;
+            this.articleEditor.IsReadOnly = false;
             this.articleEditor.Location = new Point(5, 65);
             this.articleEditor.Margin = new Padding(5, 8, 5, 8);
             this.articleEditor.Name = "customRichTextBox_ArticleContent";
-            this.articleEditor.PlainText = "";
+            this.articleEditor.CurResultWay = "";
             this.articleEditor.Size = new Size(586, 537);
             this.articleEditor.TabIndex = 3;
             this.tagsTextBox.BackColor = Color.White;

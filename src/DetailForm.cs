@@ -28,8 +28,8 @@ public partial class DetailForm : Form
 		ImeMode = ImeMode.OnHalf;
 		ControlHelper.SetImeModeRecursive(Controls, ImeMode.OnHalf);
 
-		richTextBox_ArticleContent.Editor.TextChanged += Event_richTextBox_ArticleContent_TextChanged;
-		richTextBox_ArticleContent.Editor.Validated += Event_richTextBox_ArticleContent_Validated;
+		richTextBox_ArticleContent.ContentBox.TextChanged += Event_richTextBox_ArticleContent_TextChanged;
+		richTextBox_ArticleContent.ContentBox.Validated += Event_richTextBox_ArticleContent_Validated;
 
 		contentTextBoxes = new[] { textBox_Outline, textBox_Sentence, textBox_SentenceStructure, textBox_Word, textBox_ArticleTitle };
 		inputTagTextBoxes= new[] { textBox_InputTag1, textBox_InputTag2, textBox_InputTag3, textBox_InputTag4, textBox_InputTag5 };
@@ -49,7 +49,7 @@ public partial class DetailForm : Form
 		label_Word			.Tag = errorProvider_Word	;
 		label_Word2			.Tag = errorProvider_Word2	;
 		label_Tags4			.Tag = errorProvider_Tags4	;
-		textBox_ArticleTitle			.Tag = label_ArticleTitle	; richTextBox_ArticleContent.Editor.Tag = label_ArticleContent	; textBox_InputTag5	.Tag = label_Tags5	; textBox_Tags5	.Tag = label_Tags5	;
+		textBox_ArticleTitle			.Tag = label_ArticleTitle	; richTextBox_ArticleContent.ContentBox.Tag = label_ArticleContent	; textBox_InputTag5	.Tag = label_Tags5	; textBox_Tags5	.Tag = label_Tags5	;
 		label_ArticleTitle			.Tag = errorProvider_ArticleTitle	;
 		label_ArticleContent			.Tag = errorProvider_ArticleContent	;
 		label_Tags5			.Tag = errorProvider_Tags5	;
@@ -63,19 +63,19 @@ public partial class DetailForm : Form
 		foreach (TextBox textBox in inputTagTextBoxes)
 		{
 			textBox.AutoCompleteCustomSource	.Clear();
-			textBox.AutoCompleteCustomSource	.AddRange(DataService.GetAllTags()	.ToArray());
+			textBox.AutoCompleteCustomSource	.AddRange(DataService.QueryDistinctTags()	.ToArray());
 			hasTagInput[tabControl_Add	.SelectedIndex]			= UiHelper.ShowPlaceholderIfEmpty(textBox		, "");
 		}
 
 		tabControl_Add.SelectTab(InitialTabIndex);
 
 		textBox_ArticleTitle.Text						= InitialTitle;
-		richTextBox_ArticleContent.Editor.DisplayText						= InitialContent;
+		richTextBox_ArticleContent.ContentBox.ContentText						= InitialContent;
 		tagsTextBoxes[InitialTabIndex].Text					= InitialTags;
 
 		if (InitialTabIndex == 4)
 		{
-			richTextBox_ArticleContent.Editor.Select();
+			richTextBox_ArticleContent.ContentBox.Select();
 			return;
 		}
 
@@ -94,7 +94,7 @@ public partial class DetailForm : Form
 	//清除错误提示框
 	private void					Event_textBox_TextChanged(object e, EventArgs m)
 	{
-		hasTagInput[tabControl_Add		.SelectedIndex]			= !TextValidator.IsBlank(((TextBox)e).Text);
+		hasTagInput[tabControl_Add		.SelectedIndex]			= !TextValidator.IsNullOrBlank(((TextBox)e).Text);
 
 		Event_richTextBox_ArticleContent_TextChanged(e, m);
 	}
@@ -123,7 +123,7 @@ public partial class DetailForm : Form
 		var control								= (Control)textbox		.Tag;
 		var pro									= (ErrorProvider)control			.Tag;
 
-		if (!TextValidator.IsBlank(textbox		.Text)) { pro		.SetError(control	, string.Empty); }
+		if (!TextValidator.IsNullOrBlank(textbox		.Text)) { pro		.SetError(control	, string.Empty); }
 
 		label_SaveStatus1			.Text						= label_SaveStatus2	.Text	= label_SaveStatus3.Text	= label_SaveStatus4.Text	= label_SaveStatus5.Text	= string.Empty;
 	}
@@ -137,7 +137,7 @@ public partial class DetailForm : Form
 		var ab									= (Control)e	.Tag;
 		var errorProvider						= (ErrorProvider)ab	.Tag;
 
-		if (!TextValidator.IsBlank(e		.Text)) { return false; }
+		if (!TextValidator.IsNullOrBlank(e		.Text)) { return false; }
 
 		errorProvider		.SetError(ab		, m);
 		return				true;
@@ -172,8 +172,8 @@ public partial class DetailForm : Form
 		{
 			UiHelper.ShowInfoMessage("输入的内容过多，请保存为“范文”类型素材的“内容”部分");
 
-			richTextBox_ArticleContent.Editor.Font		= new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
-			richTextBox_ArticleContent.Editor.DisplayText			= e.Text;
+			richTextBox_ArticleContent.ContentBox.Font		= new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
+			richTextBox_ArticleContent.ContentBox.ContentText			= e.Text;
 
 			tabControl_Add		.SelectTab(4);
 			return	true;
@@ -213,10 +213,10 @@ public partial class DetailForm : Form
 				if (!check_2)
 				{
 					//检查文本是否超数量
-					if (textBox_1 is MeasuringRichTextBox richTextBox)
+					if (textBox_1 is RichTextDocument richTextBox)
 					{
 						str1	= richTextBox.Text;
-						b		= richTextBox.GetContentBytes();
+						b		= richTextBox.CompressRichText();
 					}
 					else
 					{
@@ -225,10 +225,10 @@ public partial class DetailForm : Form
 					}
 				}
 			}
-			else if (textBox_1 is MeasuringRichTextBox richTextBox)
+			else if (textBox_1 is RichTextDocument richTextBox)
 			{
 				str1	= richTextBox.Text;
-				b		= richTextBox.GetContentBytes();
+				b		= richTextBox.CompressRichText();
 			}
 			else
 			{
@@ -237,7 +237,7 @@ public partial class DetailForm : Form
 			}
 		}
 
-		if (TextValidator.IsBlank(textBox_3.Text))
+		if (TextValidator.IsNullOrBlank(textBox_3.Text))
 		{
 			if (hasTagInput[i])
 			{
@@ -266,7 +266,7 @@ public partial class DetailForm : Form
 		// 输入内容不超出限制  
 		if (!check_1 && !check_2 && !check_3)
 		{
-			List<string> strs	= DataService.SplitTags(str2);
+			List<string> strs	= DataService.SplitTags(str2).ToList();
 			// 检查数据库中是否已经存在相同的内容。如果没有，就提交数据库，完成
 			if (ArticleRepository.AddUnit((Article)(i + 1), textBox_0.Text.TrimEnd(), str1.TrimEnd(), DataService.JoinTags(strs), b))
 			{
@@ -355,7 +355,7 @@ public partial class DetailForm : Form
 		//两个按钮不可点击
 		ButtonEnabledFalse(button_Close5		, button_AddArticle);
 		linkLabel_ImportWordFiles							.Enabled = false;//确保在处理过程中不会被重复点击
-		AddGongwenunit_Basic(tabControl_Add	.SelectedIndex, textBox_ArticleTitle, richTextBox_ArticleContent.Editor, false, textBox_InputTag5, textBox_Tags5, label_SaveStatus5);
+		AddGongwenunit_Basic(tabControl_Add	.SelectedIndex, textBox_ArticleTitle, richTextBox_ArticleContent.ContentBox, false, textBox_InputTag5, textBox_Tags5, label_SaveStatus5);
 		//两个按钮恢复
 		ButtonEnabledTrue(button_Close5		, button_AddArticle);
 		linkLabel_ImportWordFiles							.Enabled = true;
@@ -381,9 +381,9 @@ public partial class DetailForm : Form
 	//检查标题框中内容
 	private void Event_richTextBox_ArticleContent_Validated(object e, EventArgs m)
 	{
-		if (TextValidator.IsBlank(textBox_ArticleTitle.Text) && richTextBox_ArticleContent.Editor.Lines.Length > 0)
+		if (TextValidator.IsNullOrBlank(textBox_ArticleTitle.Text) && richTextBox_ArticleContent.ContentBox.Lines.Length > 0)
 		{
-			textBox_ArticleTitle.Text = richTextBox_ArticleContent.Editor.Lines[0]	.Substring(0, Math.Min(richTextBox_ArticleContent.Editor.Lines[0].Length, textBox_ArticleTitle.MaxLength));
+			textBox_ArticleTitle.Text = richTextBox_ArticleContent.ContentBox.Lines[0]	.Substring(0, Math.Min(richTextBox_ArticleContent.ContentBox.Lines[0].Length, textBox_ArticleTitle.MaxLength));
 		}
 	}
 

@@ -116,7 +116,7 @@ public class ImportSettingsForm : Form
 		// the source.
 		ParagraphStyle defaultMatchTemplateInfo = new ParagraphStyle
 		{
-			Alignment = ((this.comboBox_FontName.Text != "使用原始字体") ? this.comboBox_FontName.Text : string.Empty),
+			FontName = ((this.comboBox_FontName.Text != "使用原始字体") ? this.comboBox_FontName.Text : string.Empty),
 			FontSize = ((this.comboBox_FontSize.Text != "使用原始字号") ? this.comboBox_FontSize.Text : string.Empty),
 			LineSpacing = ((this.comboBox_LineSpacing.Text != "使用原始行距") ? this.comboBox_LineSpacing.Text : string.Empty)
 		};

@@ -47,7 +47,7 @@ internal static class LibraryDatabase
     /// every assignment, including the rollbacks in OpenLibrary, rewrites the last-opened path on
     /// disk.
     /// </summary>
-    internal static string DatabasePath { get { return _dataBasePath; } set { _dataBasePath = PathHelper.ToRelativeToStartup(value); AppSettings.SettingsJSON.LastOpenDataBasePath = _dataBasePath; AppSettings.SaveSettingsJSON(); } }       //数据库路径
+    internal static string DatabasePath { get { return _dataBasePath; } set { _dataBasePath = PathHelper.ToRelativeToStartup(value); AppSettings.Current.LastOpenDataBasePath = _dataBasePath; AppSettings.SaveXmlSetting(); } }       //数据库路径
     private static int _dataBaseVersion = 0;    //数据库版本
     internal static int UserVersion { get { _OpenDB(); _dataBaseVersion = Convert.ToInt32(new SQLiteCommand("PRAGMA user_version", _conn_temp).ExecuteScalar()); _CloseDB(); return _dataBaseVersion; } set { _dataBaseVersion = value; ExecuteSql("PRAGMA user_version = " + _dataBaseVersion); } }
 
@@ -280,7 +280,7 @@ internal static class LibraryDatabase
             // thread does the work. It is closed at the end from this thread.
             var _alert_thread = new Thread(new ThreadStart(delegate ()
             {
-                _alert.ProBar.Style = ProgressBarStyle.Marquee;
+                _alert.progressBar.Style = ProgressBarStyle.Marquee;
                 _alert.ShowDialog();
             }));
             _alert_thread.Start();
@@ -389,7 +389,7 @@ internal static class LibraryDatabase
 
             var _alert_thread = new Thread(new ThreadStart(delegate ()
             {
-                _alert.ProBar.Style = ProgressBarStyle.Marquee;
+                _alert.progressBar.Style = ProgressBarStyle.Marquee;
                 _alert.ShowDialog();
             }));
             _alert_thread.Start();
@@ -803,7 +803,7 @@ internal static class LibraryDatabase
             _GenerateAncestorSummaries(_specialSummary, _summaries);
         };
 
-        _sqlList.AddRange(DataService.GetInsertSql(_summaries));
+        _sqlList.AddRange(DataService.BuildTagInserts(_summaries));
 
         SQLiteTransaction _transaction = null;
         using (SQLiteConnection _conn_export = CreateConnection(path))

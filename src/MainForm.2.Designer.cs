@@ -296,7 +296,7 @@ public partial class MainForm : Form, IMessageFilter
         fileMenuItem.Name = "文件ToolStripMenuItem";
         fileMenuItem.Size = new System.Drawing.Size(58, 21);
         fileMenuItem.Text = "文件(&F)";
-        fileMenuItem.DropDownOpening += OnFileMenuOpening;
+        fileMenuItem.DropDownOpening += FileMenu_DropDownOpening;
         // 
         // renameMenuItem
         // 
@@ -443,7 +443,7 @@ public partial class MainForm : Form, IMessageFilter
         aboutMenuItem.Name = "toolStripMenuItem_vacuumDatabase";
         aboutMenuItem.Size = new System.Drawing.Size(172, 22);
         aboutMenuItem.Text = "压缩素材库文件";
-        aboutMenuItem.Click += CompactDatabase;
+        aboutMenuItem.Click += CompressLibrary_Click;
         // 
         // backupMenuItem
         // 
@@ -528,7 +528,7 @@ public partial class MainForm : Form, IMessageFilter
         databaseMenuButton.Size = new System.Drawing.Size(108, 27);
         databaseMenuButton.Text = "当前素材库";
         databaseMenuButton.ToolTipText = "当前素材库";
-        databaseMenuButton.DropDownOpening += OnDatabaseMenuOpening;
+        databaseMenuButton.DropDownOpening += DatabaseMenuButton_DropDownOpening;
         // 
         // databaseSeparator
         // 
@@ -654,7 +654,7 @@ public partial class MainForm : Form, IMessageFilter
         helpButton.Name = "toolStripButton_GetGWDB";
         helpButton.Size = new System.Drawing.Size(169, 27);
         helpButton.Text = "下载最新素材库扩充包";
-        helpButton.Click += DownloadPackageClick;
+        helpButton.Click += ShowHelp_Click;
         // 
         // blurSeparator
         // 
@@ -671,7 +671,7 @@ public partial class MainForm : Form, IMessageFilter
         printButton.Size = new System.Drawing.Size(85, 27);
         printButton.Text = "By MiveRo";
         printButton.ToolTipText = "By MiveRo";
-        printButton.Click += OnHelpButtonClick;
+        printButton.Click += Homepage_Click;
         // 
         // iconList
         // 
@@ -822,49 +822,49 @@ public partial class MainForm : Form, IMessageFilter
         printMenuItem.Name = "新增提纲ToolStripMenuItem";
         printMenuItem.Size = new System.Drawing.Size(148, 22);
         printMenuItem.Text = "新增提纲";
-        printMenuItem.Click += AddOutlineForTag;
+        printMenuItem.Click += OpenEditorMode0_Click;
         // 
         // zoomInMenuItem
         // 
         zoomInMenuItem.Name = "新增词句ToolStripMenuItem";
         zoomInMenuItem.Size = new System.Drawing.Size(148, 22);
         zoomInMenuItem.Text = "新增词句";
-        zoomInMenuItem.Click += AddSentenceForTag;
+        zoomInMenuItem.Click += OpenEditorMode1_Click;
         // 
         // zoomOutMenuItem
         // 
         zoomOutMenuItem.Name = "新增句式ToolStripMenuItem";
         zoomOutMenuItem.Size = new System.Drawing.Size(148, 22);
         zoomOutMenuItem.Text = "新增句式";
-        zoomOutMenuItem.Click += AddPatternForTag;
+        zoomOutMenuItem.Click += OpenEditorMode2_Click;
         // 
         // fitMenuItem
         // 
         fitMenuItem.Name = "新增词汇搭配ToolStripMenuItem";
         fitMenuItem.Size = new System.Drawing.Size(148, 22);
         fitMenuItem.Text = "新增词汇搭配";
-        fitMenuItem.Click += AddWordForTag;
+        fitMenuItem.Click += OpenEditorMode3_Click;
         // 
         // rotateMenuItem
         // 
         rotateMenuItem.Name = "新增全文ToolStripMenuItem";
         rotateMenuItem.Size = new System.Drawing.Size(148, 22);
         rotateMenuItem.Text = "新增全文";
-        rotateMenuItem.Click += AddArticleForTag;
+        rotateMenuItem.Click += OpenEditorMode4_Click;
         // 
         // flipMenuItem
         // 
         flipMenuItem.Name = "导入文档IToolStripMenuItem";
         flipMenuItem.Size = new System.Drawing.Size(165, 22);
         flipMenuItem.Text = "导入文档...(&I)";
-        flipMenuItem.Click += ImportDocumentsForTag;
+        flipMenuItem.Click += ExportArticles_Click;
         // 
         // showAllMenuItem
         // 
         showAllMenuItem.Name = "toolStripMenuItem_outputDataBaseByTag";
         showAllMenuItem.Size = new System.Drawing.Size(165, 22);
         showAllMenuItem.Text = "导出...(&O)";
-        showAllMenuItem.Click += ExportByTag;
+        showAllMenuItem.Click += ExportSelectedTagNode_Click;
         // 
         // showFolderMenuItem
         // 
@@ -920,7 +920,7 @@ public partial class MainForm : Form, IMessageFilter
         databaseLabel.Size = new System.Drawing.Size(128, 17);
         databaseLabel.Text = "下载最新素材库扩充包";
         databaseLabel.VisitedLinkColor = System.Drawing.Color.Blue;
-        databaseLabel.Click += OnStatusLinkClick;
+        databaseLabel.Click += ShowHelp_Click;
         // 
         // GridContextMenu
         // 
@@ -935,7 +935,7 @@ public partial class MainForm : Form, IMessageFilter
         TagMenuItem.Name = "toolStripMenuItem_OpenArticle";
         TagMenuItem.Size = new System.Drawing.Size(166, 22);
         TagMenuItem.Text = "在新窗口打开(&O)";
-        TagMenuItem.Click += OpenInNewWindow;
+        TagMenuItem.Click += OpenSelectedRowInNewWindow;
         // 
         // TagMenuSeparator
         // 
@@ -961,7 +961,7 @@ public partial class MainForm : Form, IMessageFilter
         DeleteMenuItem.Name = "百度搜索ToolStripMenuItem";
         DeleteMenuItem.Size = new System.Drawing.Size(166, 22);
         DeleteMenuItem.Text = "百度搜索...";
-        DeleteMenuItem.Click += SearchCellOnWeb;
+        DeleteMenuItem.Click += SearchCellOnWeb_Click;
         // 
         // webSeparator
         // 
@@ -1179,7 +1179,7 @@ public partial class MainForm : Form, IMessageFilter
         closeMenuItem.Name = "toolStripMenuItem_OpenNewForm";
         closeMenuItem.Size = new System.Drawing.Size(166, 22);
         closeMenuItem.Text = "在新窗口打开(&O)";
-        closeMenuItem.Click += OpenArticleInNewWindow;
+        closeMenuItem.Click += OpenInNewWindow_Click;
         // 
         // statusSeparator
         // 
@@ -1206,14 +1206,14 @@ public partial class MainForm : Form, IMessageFilter
         copyPathMenuItem.Name = "toolStripMenuItem_setFavoriteTaginMatchedTags";
         copyPathMenuItem.Size = new System.Drawing.Size(165, 22);
         copyPathMenuItem.Text = "设为常用标签(&P)";
-        copyPathMenuItem.Click += SetMatchedTagFavorite;
+        copyPathMenuItem.Click += AddTagShortcut_Click;
         // 
         // openFolderMenuItem
         // 
         openFolderMenuItem.Name = "toolStripMenuItem_cancelFavoriteTaginMatchedTags";
         openFolderMenuItem.Size = new System.Drawing.Size(165, 22);
         openFolderMenuItem.Text = "取消常用标签(&U)";
-        openFolderMenuItem.Click += CancelMatchedTagFavorite;
+        openFolderMenuItem.Click += RemoveTagShortcut_Click;
         // 
         // cropMenuItem
         // 
@@ -1227,63 +1227,63 @@ public partial class MainForm : Form, IMessageFilter
         newOutlineMenuItem.Name = "新增提纲ToolStripMenuItem1";
         newOutlineMenuItem.Size = new System.Drawing.Size(148, 22);
         newOutlineMenuItem.Text = "新增提纲";
-        newOutlineMenuItem.Click += AddOutlineForTag;
+        newOutlineMenuItem.Click += OpenEditorMode0_Click;
         // 
         // colorMenuItem
         // 
         colorMenuItem.Name = "新增词句ToolStripMenuItem1";
         colorMenuItem.Size = new System.Drawing.Size(148, 22);
         colorMenuItem.Text = "新增词句";
-        colorMenuItem.Click += AddSentenceForTag;
+        colorMenuItem.Click += OpenEditorMode1_Click;
         // 
         // grayMenuItem
         // 
         grayMenuItem.Name = "新增句式ToolStripMenuItem1";
         grayMenuItem.Size = new System.Drawing.Size(148, 22);
         grayMenuItem.Text = "新增句式";
-        grayMenuItem.Click += AddPatternForTag;
+        grayMenuItem.Click += OpenEditorMode2_Click;
         // 
         // invertMenuItem
         // 
         invertMenuItem.Name = "新增词汇搭配ToolStripMenuItem1";
         invertMenuItem.Size = new System.Drawing.Size(148, 22);
         invertMenuItem.Text = "新增词汇搭配";
-        invertMenuItem.Click += AddWordForTag;
+        invertMenuItem.Click += OpenEditorMode3_Click;
         // 
         // sharpenMenuItem
         // 
         sharpenMenuItem.Name = "新增全文ToolStripMenuItem1";
         sharpenMenuItem.Size = new System.Drawing.Size(148, 22);
         sharpenMenuItem.Text = "新增全文";
-        sharpenMenuItem.Click += AddArticleForTag;
+        sharpenMenuItem.Click += OpenEditorMode4_Click;
         // 
         // blurMenuItem
         // 
         blurMenuItem.Name = "导入文档IToolStripMenuItem1";
         blurMenuItem.Size = new System.Drawing.Size(165, 22);
         blurMenuItem.Text = "导入文档...(&I)";
-        blurMenuItem.Click += ImportDocumentsForTag;
+        blurMenuItem.Click += ExportArticles_Click;
         // 
         // hideAllMenuItem
         // 
         hideAllMenuItem.Name = "toolStripMenuItem_outputDataBaseByTagInMatchedTags";
         hideAllMenuItem.Size = new System.Drawing.Size(165, 22);
         hideAllMenuItem.Text = "导出...(&O)";
-        hideAllMenuItem.Click += ExportByMatchedTag;
+        hideAllMenuItem.Click += ExportSelectedTag_Click;
         // 
         // refreshMenuItem
         // 
         refreshMenuItem.Name = "toolStripMenuItem_RenameTaginMatchedTags";
         refreshMenuItem.Size = new System.Drawing.Size(165, 22);
         refreshMenuItem.Text = "重命名(&R)";
-        refreshMenuItem.Click += RenameMatchedTag;
+        refreshMenuItem.Click += RenameTag_Click;
         // 
         // deleteNodeItem
         // 
         deleteNodeItem.Name = "toolStripMenuItem_DeleteTagInMatchedTag";
         deleteNodeItem.Size = new System.Drawing.Size(165, 22);
         deleteNodeItem.Text = "删除(&D)";
-        deleteNodeItem.Click += DeleteMatchedTag;
+        deleteNodeItem.Click += DeleteTag_Click;
         // 
         // bottomLayout
         // 
@@ -1395,10 +1395,10 @@ public partial class MainForm : Form, IMessageFilter
         TagListView.UseCompatibleStateImageBehavior = false;
         TagListView.View = System.Windows.Forms.View.List;
         TagListView.Visible = false;
-        TagListView.AfterLabelEdit += ApplyMatchedTagLabelEdit;
+        TagListView.AfterLabelEdit += TagListView_AfterLabelEdit;
         TagListView.ItemSelectionChanged += OnTagItemSelected;
         TagListView.MouseClick += OnTagItemClicked;
-        TagListView.MouseDown += OnMatchedTagMouseDown;
+        TagListView.MouseDown += TagListView_MouseUp;
         // 
         // tagSearchBox
         // 
@@ -1553,9 +1553,9 @@ public partial class MainForm : Form, IMessageFilter
         ArticleGrid.CellDoubleClick += OnArticleGridCellClick;
         ArticleGrid.CellEndEdit += CommitCellEdit;
         ArticleGrid.CellMouseDown += ShowGridContextMenu;
-        ArticleGrid.CellPainting += OnGridCellPainting;
+        ArticleGrid.CellPainting += Grid_CellPainting;
         ArticleGrid.DataBindingComplete += OnGridBindingComplete;
-        ArticleGrid.EditingControlShowing += OnGridEditingControlShowing;
+        ArticleGrid.EditingControlShowing += Grid_EditingControlShowing;
         ArticleGrid.RowPostPaint += OnRowPostPaint;
         ArticleGrid.Scroll += OnGridScroll;
         ArticleGrid.SizeChanged += OnGridResize;
@@ -1703,9 +1703,9 @@ public partial class MainForm : Form, IMessageFilter
         fullTextGrid.CellClick += SelectGridCell;
         fullTextGrid.CellEndEdit += CommitCellEdit;
         fullTextGrid.CellMouseDown += ShowGridContextMenu;
-        fullTextGrid.CellPainting += OnGridCellPainting;
+        fullTextGrid.CellPainting += Grid_CellPainting;
         fullTextGrid.DataBindingComplete += OnGridBindingComplete;
-        fullTextGrid.EditingControlShowing += OnGridEditingControlShowing;
+        fullTextGrid.EditingControlShowing += Grid_EditingControlShowing;
         fullTextGrid.RowPostPaint += OnRowPostPaint;
         fullTextGrid.Scroll += OnGridScroll;
         fullTextGrid.SizeChanged += OnGridResize;
@@ -1853,9 +1853,9 @@ public partial class MainForm : Form, IMessageFilter
         categoryGrid.CellClick += SelectGridCell;
         categoryGrid.CellEndEdit += CommitCellEdit;
         categoryGrid.CellMouseDown += ShowGridContextMenu;
-        categoryGrid.CellPainting += OnGridCellPainting;
+        categoryGrid.CellPainting += Grid_CellPainting;
         categoryGrid.DataBindingComplete += OnGridBindingComplete;
-        categoryGrid.EditingControlShowing += OnGridEditingControlShowing;
+        categoryGrid.EditingControlShowing += Grid_EditingControlShowing;
         categoryGrid.RowPostPaint += OnRowPostPaint;
         categoryGrid.Scroll += OnGridScroll;
         categoryGrid.SizeChanged += OnGridResize;
@@ -2004,9 +2004,9 @@ public partial class MainForm : Form, IMessageFilter
         webGrid.CellClick += SelectGridCell;
         webGrid.CellEndEdit += CommitCellEdit;
         webGrid.CellMouseDown += ShowGridContextMenu;
-        webGrid.CellPainting += OnGridCellPainting;
+        webGrid.CellPainting += Grid_CellPainting;
         webGrid.DataBindingComplete += OnGridBindingComplete;
-        webGrid.EditingControlShowing += OnGridEditingControlShowing;
+        webGrid.EditingControlShowing += Grid_EditingControlShowing;
         webGrid.RowPostPaint += OnRowPostPaint;
         webGrid.Scroll += OnGridScroll;
         webGrid.SizeChanged += OnGridResize;
@@ -2154,9 +2154,9 @@ public partial class MainForm : Form, IMessageFilter
         historyGrid.CellClick += SelectGridCell;
         historyGrid.CellEndEdit += CommitCellEdit;
         historyGrid.CellMouseDown += ShowGridContextMenu;
-        historyGrid.CellPainting += OnGridCellPainting;
+        historyGrid.CellPainting += Grid_CellPainting;
         historyGrid.DataBindingComplete += OnGridBindingComplete;
-        historyGrid.EditingControlShowing += OnGridEditingControlShowing;
+        historyGrid.EditingControlShowing += Grid_EditingControlShowing;
         historyGrid.RowPostPaint += OnRowPostPaint;
         historyGrid.Scroll += OnGridScroll;
         historyGrid.SizeChanged += OnGridResize;
@@ -2305,7 +2305,7 @@ public partial class MainForm : Form, IMessageFilter
         ArticleListBox.Size = new System.Drawing.Size(269, 572);
         ArticleListBox.TabIndex = 0;
         ArticleListBox.SelectedIndexChanged += OnArticleSelected;
-        ArticleListBox.DoubleClick += OnArticleListDoubleClick;
+        ArticleListBox.DoubleClick += OpenInNewWindowButton_Click;
         ArticleListBox.MouseDown += ShowArticleListMenu;
         // 
         // searchLayout
@@ -2345,11 +2345,11 @@ public partial class MainForm : Form, IMessageFilter
         // 
         EditorPanel.Dock = System.Windows.Forms.DockStyle.Fill;
         EditorPanel.ImeMode = System.Windows.Forms.ImeMode.On;
-        EditorPanel.IsSetValueProgrammatically = false;
+        EditorPanel.IsReadOnly = false;
         EditorPanel.Location = new System.Drawing.Point(5, 67);
         EditorPanel.Margin = new System.Windows.Forms.Padding(5, 8, 5, 0);
         EditorPanel.Name = "customRichTextBox_ArticleContent";
-        EditorPanel.OriginalPlainText = "";
+        EditorPanel.CurResultWay = "";
         EditorPanel.Size = new System.Drawing.Size(670, 505);
         EditorPanel.TabIndex = 3;
         // 
@@ -2407,7 +2407,7 @@ public partial class MainForm : Form, IMessageFilter
         hintLink.Text = "关闭网络搜索全屏模式";
         hintLink.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         hintLink.Visible = false;
-        hintLink.LinkClicked += ExitWebFullScreen;
+        hintLink.LinkClicked += HintLink_LinkClicked;
         // 
         // rightLayout
         // 
@@ -2467,13 +2467,13 @@ public partial class MainForm : Form, IMessageFilter
         StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         Text = "公文写作神器";
         Activated += OnFormActivated2;
-        Deactivate += OnFormDeactivate;
+        Deactivate += ValidateUnlessExiting;
         FormClosing += OnFormClosing;
         Load += OnFormLoad;
         Shown += OnFormActivated;
         DragDrop += HandleFileDrop;
         DragEnter += UpdateFileDragEffect;
-        Resize += OnFormResize;
+        Resize += PathLabel_TextChanged;
         mainMenu.ResumeLayout(false);
         mainMenu.PerformLayout();
         toolStrip.ResumeLayout(false);

@@ -12,7 +12,7 @@ public partial class MainForm : Form, IMessageFilter
         // Nothing is removed from the UI unless the user confirms and the DataService call returns
         // true.
         if (TagListView.SelectedItems.Count > 0 &&
-            MessageBox.Show(UiHelper.BuildDeleteTagMessage(TagListView.SelectedItems[0].Text), "删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK && DataService.cvv(TagListView.SelectedItems[0].Text))
+            MessageBox.Show(UiHelper.BuildDeleteTagMessage(TagListView.SelectedItems[0].Text), "删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK && DataService.DeleteTag(TagListView.SelectedItems[0].Text))
         {
             String u = TagListView.SelectedItems[0].Text;
             // The tree is searched recursively by node name, which equals the tag text.
@@ -40,8 +40,8 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (TagListView.SelectedItems.Count > 0)
         {
-            DataService.cwi(TagListView.SelectedItems[0].Text);
-            UiHelper.FillListView(ItemListView, DataService.cwh());
+            DataService.AddSearchWord(TagListView.SelectedItems[0].Text);
+            UiHelper.FillListView(ItemListView, DataService.GetSearchTypes());
         }
     }
 
@@ -49,8 +49,8 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (TagListView.SelectedItems.Count > 0)
         {
-            DataService.cwk(TagListView.SelectedItems[0].Text);
-            UiHelper.FillListView(ItemListView, DataService.cwh());
+            DataService.DelSearchWord(TagListView.SelectedItems[0].Text);
+            UiHelper.FillListView(ItemListView, DataService.GetSearchTypes());
         }
     }
 
@@ -88,7 +88,7 @@ public partial class MainForm : Form, IMessageFilter
                     // Reopen the editor so the user can correct the name in place.
                     TagListView.SelectedItems[0].BeginEdit();
                 }
-                else if (DataService.cvw(lastStatusText, u))
+                else if (DataService.RenameTag(lastStatusText, u))
                 {
                     TreeNode[] v = TagTree.Nodes.Find(lastStatusText, true);
                     if (v.Count() > 0)
@@ -135,7 +135,7 @@ public partial class MainForm : Form, IMessageFilter
             {
                 // The two path items are mutually exclusive and depend on the DataService check
                 // for this tag.
-                if (!DataService.cwl(u.Text))
+                if (!DataService.IsSearchWord(u.Text))
                 {
                     copyPathMenuItem.Visible = true;
                     openFolderMenuItem.Visible = false;
@@ -227,7 +227,7 @@ public partial class MainForm : Form, IMessageFilter
         }
         try
         {
-            OpenedTemplates.OpenTemplate(CurrentItemId, TitleBox.Text, BodyTextBox.Text, EditorPanel.elo.elr, EditorPanel.elq);
+            OpenedTemplates.OpenTemplate(CurrentItemId, TitleBox.Text, BodyTextBox.Text, EditorPanel.ContentBox.RtfText, EditorPanel.CurResultWay);
         }
         catch (Exception u)
         {
@@ -315,7 +315,7 @@ public partial class MainForm : Form, IMessageFilter
 
     private void ResizePathLabel()
     {
-        if (TextValidator.cua(pathLabel.Text))
+        if (TextValidator.IsEmpty(pathLabel.Text))
         {
             return;
         }
@@ -366,9 +366,9 @@ public partial class MainForm : Form, IMessageFilter
             string u = string.Empty;
             // Only a keyword search passes a highlight term: the last element of the split
             // keyword. Otherwise the term stays empty.
-            if (!TextValidator.cua(currentKeyword) && isKeywordSearch)
+            if (!TextValidator.IsEmpty(currentKeyword) && isKeywordSearch)
             {
-                string[] v = TextValidator.ctz(currentKeyword);
+                string[] v = TextValidator.SplitKeywords(currentKeyword);
                 u = v[Math.Max(0, v.Length - 1)];
             }
 
@@ -505,7 +505,7 @@ public partial class MainForm : Form, IMessageFilter
         {
             return;
         }
-        ExportService.dae(GetSelectedTagName());
+        ExportService.ImportFiles(GetSelectedTagName());
     }
 
     private void OpenEditorMode0_Click(Object e, EventArgs m)

@@ -1401,13 +1401,13 @@ public partial class MainForm : Form, IMessageFilter
         }
 
         /// <summary>
-        /// Imports every dropped file through ExportService.daf, passing an empty string as the
+        /// Imports every dropped file through ExportService.ImportFiles, passing an empty string as the
         /// second argument.
         /// </summary>
         internal void ImportFiles()
         {
             Owner.ActivateWindow();
-            ExportService.daf(Files, string.Empty);
+            ExportService.ImportFiles(Files, string.Empty);
         }
     }
 

@@ -177,7 +177,7 @@ public partial class MainForm : Form, IMessageFilter
         }
         if (e.ColumnIndex == 4)
         {
-            if (TextValidator.IsBlank(text))
+            if (TextValidator.IsNullOrBlank(text))
             {
                 GridViews[this.MainTabs.SelectedIndex].Rows[e.RowIndex].Cells[e.ColumnIndex].Value = this.EditOriginalText;
                 UiHelper.ShowInfoMessage("不允许为空！");
@@ -194,7 +194,7 @@ public partial class MainForm : Form, IMessageFilter
         }
         else if (e.ColumnIndex == 6)
         {
-            if (!TextValidator.IsBlank(text))
+            if (!TextValidator.IsNullOrBlank(text))
             {
                 GridViews[this.MainTabs.SelectedIndex].Rows[e.RowIndex].Cells[e.ColumnIndex].Value = this.SaveContentAndTags(this.EditOriginalText, text, this.GetRowId(e.RowIndex));
                 OpenedTemplates.UpdateTemplate(selectedId, null, GridViews[this.MainTabs.SelectedIndex].Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), null);
@@ -234,7 +234,7 @@ public partial class MainForm : Form, IMessageFilter
                 && MessageBox.Show("是否将新建的素材库设置为软件默认打开的素材库？\n（后续您可以在“工具-选项”中修改）", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 AppSettings.Current.SetOpenDataBaseType(saveFileDialog.FileName);
-                AppSettings.Save();
+                AppSettings.SaveXmlSetting();
             }
         }
     }
@@ -269,7 +269,7 @@ public partial class MainForm : Form, IMessageFilter
             if (!PathHelper.FileExistsFromStartup(AppSettings.Current.DefaultDataBasePath) && AppSettings.Current.OpenDataBaseType == OpenDataBaseType.OpenDefaultDataBase)
             {
                 AppSettings.Current.DefaultDataBasePath = PathHelper.ToRelativeToStartup(path);
-                AppSettings.Save();
+                AppSettings.SaveXmlSetting();
             }
         }
     }
@@ -377,11 +377,11 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (this.MainTabs.SelectedIndex == 5 && this.HasSelectedArticle())
         {
-            if (!TextValidator.IsBlank(this.TitleBox.Text))
+            if (!TextValidator.IsNullOrBlank(this.TitleBox.Text))
             {
                 ArticleRepository.UpdateText1(this.CurrentRowView[4].ToString(), this.TitleBox.Text, this.CurrentItemId);
             }
-            ArticleRepository.SaveRichText(this.EditorPanel.RichEditor, this.CurrentItemId);
+            ArticleRepository.SaveRichText(this.EditorPanel.ContentBox, this.CurrentItemId);
             this.SaveContentAndTags(this.CurrentRowView[6].ToString(), this.BodyTextBox.Text, this.CurrentItemId);
         }
     }
@@ -669,7 +669,11 @@ public partial class MainForm : Form, IMessageFilter
 
     private void OnGridMouseWheel(object sender, MouseEventArgs e)
     {
-        ((HandledMouseEventArgs)e).Handled = true;
+        // Mono raises MouseWheel with plain MouseEventArgs, which has no Handled.
+        if (e is HandledMouseEventArgs)
+        {
+            ((HandledMouseEventArgs)e).Handled = true;
+        }
         int firstDisplayedScrollingRowIndex = GridViews[this.MainTabs.SelectedIndex].FirstDisplayedScrollingRowIndex;
         if (firstDisplayedScrollingRowIndex >= 0)
         {
@@ -775,7 +779,9 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (m.Msg == 522)
         {
-            IntPtr intPtr = KeyStateReader.WindowFromPoint(new Point(m.LParam.ToInt32() & 65535, m.LParam.ToInt32() >> 16));
+            // The pointer's screen position is used rather than the message's coordinates, which
+            // Mono gives relative to the window under the pointer.
+            IntPtr intPtr = KeyStateReader.WindowFromPoint(Control.MousePosition);
             if (intPtr != IntPtr.Zero && intPtr != m.HWnd && Control.FromHandle(intPtr) != null)
             {
                 KeyStateReader.PostMessage(intPtr, m.Msg, m.WParam, m.LParam);
@@ -801,7 +807,7 @@ public partial class MainForm : Form, IMessageFilter
     private void BuildCategoryMenu(object sender, EventArgs e)
     {
         this.CategoryContextMenu.Items.Clear();
-        UiHelper.AddMenuItems(this.CategoryContextMenu.Items, CategoryCatalog.GetNames(), new EventHandler(this.OnCategoryItemClick));
+        UiHelper.AddMenuItems(this.CategoryContextMenu.Items, CategoryCatalog.GetWebSearchTypeNames(), new EventHandler(this.OnCategoryItemClick));
         this.CategoryContextMenu.Show(this.CategoryMenuButton, new Point(-this.CategoryContextMenu.Width / 2, this.CategoryMenuButton.Height));
     }
 
@@ -917,8 +923,8 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (this.HasSelectedArticle())
         {
-            ArticleRepository.SaveRichText(this.EditorPanel.RichEditor, this.CurrentItemId);
-            OpenedTemplates.UpdateTemplate(this.CurrentItemId, null, null, this.EditorPanel.RichEditor.RichContent);
+            ArticleRepository.SaveRichText(this.EditorPanel.ContentBox, this.CurrentItemId);
+            OpenedTemplates.UpdateTemplate(this.CurrentItemId, null, null, this.EditorPanel.ContentBox.RtfText);
         }
     }
 
@@ -946,7 +952,7 @@ public partial class MainForm : Form, IMessageFilter
                 linkLabel.Visible = true;
                 textBox.Clear();
                 textBox2.Clear();
-                editor.RichEditor.Clear();
+                editor.ContentBox.Clear();
                 textBox.Enabled = false;
                 textBox2.Enabled = false;
                 editor.Enabled = false;
@@ -982,7 +988,7 @@ public partial class MainForm : Form, IMessageFilter
 
     private void RestoreTitleOnInvalid(object sender, CancelEventArgs e)
     {
-        if (TextValidator.IsBlank(this.TitleBox.Text) && this.HasSelectedArticle())
+        if (TextValidator.IsNullOrBlank(this.TitleBox.Text) && this.HasSelectedArticle())
         {
             this.TitleBox.Text = this.CurrentRowView[4].ToString();
         }
@@ -1014,7 +1020,7 @@ public partial class MainForm : Form, IMessageFilter
         {
             return;
         }
-        ExportService.ExportWord(string.Empty);
+        ExportService.ImportFiles(string.Empty);
     }
 
     private void HandleShortcutKeys(object sender, KeyEventArgs e)

@@ -240,6 +240,7 @@ public partial class MainForm : Form, IMessageFilter
   private ToolStripMenuItem rotateMenuItem;
   private ToolStripMenuItem flipMenuItem;
   private ToolStripMenuItem cropMenuItem;
+  private ToolStripMenuItem newOutlineMenuItem;
   private ToolStripMenuItem resizeMenuItem;
   private ToolStripMenuItem colorMenuItem;
   private ToolStripMenuItem grayMenuItem;
@@ -336,14 +337,14 @@ public partial class MainForm : Form, IMessageFilter
     this.tagSearchBox.Placeholder = " 查找标签";
     this.KeyPreview = true;
     this.KeyDown += new System.Windows.Forms.KeyEventHandler(HandleShortcutKeys);
-    this.EditorPanel.CurrentLinkTypeTextBox.Validated += new System.EventHandler(ClearContentBody);
-    this.EditorPanel.CurrentLinkTypeTextBox.Enter += new System.EventHandler(OnEmptyAction);
+    this.EditorPanel.ContentBox.Validated += new System.EventHandler(ClearContentBody);
+    this.EditorPanel.ContentBox.Enter += new System.EventHandler(OnEmptyAction);
     this.BodyTextBox.MouseHover += new System.EventHandler(HighlightBodyBorder);
     this.BodyTextBox.MouseLeave += new System.EventHandler(ResetBodyBorder);
     ArticleRepository.Changed += new ArticleRepository.ChangedHandler(OnRepositoryChanged);
-    this.Shortcuts.ContentSaved += new WebBrowserWithToolStrip.ContentSavedHandler(OnWebContentSaved);
-    this.Shortcuts.FullScreenEntered += new WebBrowserWithToolStrip.FullScreenHandler(OnWebFullScreenEntered);
-    this.Shortcuts.FullScreenExited += new WebBrowserWithToolStrip.FullScreenHandler(OnWebFullScreenExited);
+    this.Shortcuts.ContentSaved += new WebBrowserWithToolStrip.ContentSavedHandler(OnWebArticleDownloaded);
+    this.Shortcuts.FullScreenEntered += new WebBrowserWithToolStrip.FullScreenHandler(Browser_EnterFullScreen);
+    this.Shortcuts.FullScreenExited += new WebBrowserWithToolStrip.FullScreenHandler(Browser_ExitFullScreen);
     // With a 1 ms interval, the search runs on the next message-loop pass after the text change
     // has returned, not inside the TextChanged handler. The tick handler stops the timer, so each
     // start gives exactly one search.
@@ -395,14 +396,14 @@ public partial class MainForm : Form, IMessageFilter
       });
     }
     AppSettings.SetWindowState((Form) this);
-    if (AppSettings.DefaultStyle.DefaultWindowState == FormWindowState.Normal) {
+    if (AppSettings.Current.DefaultWindowState == FormWindowState.Normal) {
       this.WindowState = FormWindowState.Normal;
-      this.Location = AppSettings.DefaultStyle.DefaultWindowLocation;
-      this.Size = AppSettings.DefaultStyle.DefaultWindowSize;
+      this.Location = AppSettings.Current.DefaultWindowLocation;
+      this.Size = AppSettings.Current.DefaultWindowSize;
     } else {
       // Only Normal restores the saved location and size. A saved Minimized state is ignored, so
       // the window never starts minimized.
-      if (AppSettings.DefaultStyle.DefaultWindowState != FormWindowState.Maximized)
+      if (AppSettings.Current.DefaultWindowState != FormWindowState.Maximized)
         return;
       this.WindowState = FormWindowState.Maximized;
     }
@@ -425,7 +426,7 @@ public partial class MainForm : Form, IMessageFilter
     this.ClearGridSources();
     this.ResetSearchInputs();
     this.ClearTagResults();
-    List<string> keywords = DataService.GetKeywords();
+    List<string> keywords = DataService.QueryDistinctTags();
     UiHelper.FillListView(this.ItemListView, DataService.GetSearchTypes());
     UiHelper.LoadTagTree(this.TagTree, (TreeNode) null);
     // LoadTagTree is expected to create a single root node. Only that root is expanded.
@@ -449,7 +450,7 @@ public partial class MainForm : Form, IMessageFilter
     this.ArticleListBox.DataSource = (object) null;
     this.TitleBox.Clear();
     this.BodyTextBox.Clear();
-    this.EditorPanel.CurrentLinkTypeTextBox.Clear();
+    this.EditorPanel.ContentBox.Clear();
     this.TitleBox.Enabled = false;
     this.BodyTextBox.Enabled = false;
     this.EditorPanel.Enabled = false;
@@ -467,10 +468,10 @@ public partial class MainForm : Form, IMessageFilter
     // library is tried only when it fails to open.
     this.IsLibraryOpen = this.IsDatabaseFile(Program.StartupArgument);
     if (!this.IsLibraryOpen) {
-      if (AppSettings.DefaultStyle.OpenDataBaseType == OpenDataBaseType.OpenLastDataBase)
-        this.IsLibraryOpen = LibraryDatabase.OpenLibrary(AppSettings.DefaultStyle.LastOpenDataBasePath);
-      else if (AppSettings.DefaultStyle.OpenDataBaseType == OpenDataBaseType.OpenDefaultDataBase)
-        this.IsLibraryOpen = LibraryDatabase.OpenLibrary(AppSettings.DefaultStyle.DefaultDataBasePath);
+      if (AppSettings.Current.OpenDataBaseType == OpenDataBaseType.LastOpenDataBase)
+        this.IsLibraryOpen = LibraryDatabase.OpenLibrary(AppSettings.Current.LastOpenDataBasePath);
+      else if (AppSettings.Current.OpenDataBaseType == OpenDataBaseType.OpenDefaultDataBase)
+        this.IsLibraryOpen = LibraryDatabase.OpenLibrary(AppSettings.Current.DefaultDataBasePath);
     }
     this.TitleBox.Enabled = false;
     this.BodyTextBox.Enabled = false;
@@ -500,20 +501,49 @@ public partial class MainForm : Form, IMessageFilter
     // This runs on every activation, not only the first, so the open-library dialog appears again
     // each time the form is reactivated while no library is open, or always under
     // ChooseWhenLaunch.
-    if (!this.IsLibraryOpen || AppSettings.DefaultStyle.OpenDataBaseType == OpenDataBaseType.ChooseWhenLaunch)
+    if (!this.IsLibraryOpen || AppSettings.Current.OpenDataBaseType == OpenDataBaseType.ChooseWhenLaunch)
       this.ShowOpenLibraryDialog();
     RefreshService.Check();
     this.refreshTimer.Start();
-    // The startup dialog is closed through Invoke so that Close runs on the thread that owns it.
-    // The reference is then cleared so later activations skip this step.
-    if (ControlHelper.IsControlReady(Program.StartupDialog)) {
-      Program.StartupDialog.Invoke(new Action(Program.StartupDialog.Close));
-      Program.StartupDialog = null;
-    }
+    this.CloseLoadingForm();
     this.searchBox.Select();
     // A search package given at startup can be merged only after a library is open, so it is
     // handled here after the open dialog instead of in OnFormLoad.
     this.TryOpenSearchPackage(Program.StartupArgument);
+  }
+
+  /// <summary>
+  /// The startup dialog is closed through Invoke so that Close runs on the thread that owns it.
+  /// The reference is then cleared so later calls skip this step.
+  /// </summary>
+  internal void CloseLoadingForm() {
+    if (ControlHelper.IsControlReady(Program.StartupDialog)) {
+      Program.StartupDialog.Invoke(new Action(Program.StartupDialog.Close));
+      Program.StartupDialog = null;
+    }
+  }
+
+  /// <summary>
+  /// Fills the recent-library entries of the File menu and of the toolbar drop-down from
+  /// RecentFiles.Paths, as their DropDownOpening handlers do, so both tick the library now open.
+  /// </summary>
+  private void RefreshDatabaseMenu() {
+    this.FileMenu_DropDownOpening(this.fileMenuItem, EventArgs.Empty);
+    this.DatabaseMenuButton_DropDownOpening(this.databaseMenuButton, EventArgs.Empty);
+  }
+
+  /// <summary>
+  /// ArticleRepository raises Changed after each change to its cache, from the background load
+  /// too. The remembered search of every library tab is dropped, so RestoreTabResults (on a tab
+  /// switch, or on activation after DetailForm set IsBusy) queries again instead of reusing results
+  /// from before the change. The web tab does not show library results and keeps its state. Only
+  /// plain fields are touched, so this is safe on the worker thread.
+  /// </summary>
+  private void OnRepositoryChanged() {
+    for (int i = 0; i < this.pageSets.Length; i++) {
+      if (i != (int) ItemKind.Web)
+        this.pageSets[i].SearchKeyword = string.Empty;
+    }
   }
 
   private void OnRefreshTick(object sender, EventArgs e) {
@@ -526,14 +556,14 @@ public partial class MainForm : Form, IMessageFilter
 
   private void OnFormClosing(object sender, FormClosingEventArgs e) {
     this.Exiting = true;
-    AppSettings.DefaultStyle.DefaultWindowState = this.WindowState;
-    AppSettings.DefaultStyle.DefaultWindowLocation = this.Location;
+    AppSettings.Current.DefaultWindowState = this.WindowState;
+    AppSettings.Current.DefaultWindowLocation = this.Location;
     // While maximized or minimized, Size is not the normal-window size, so RestoreBounds supplies
     // the size to come back to.
     if (this.WindowState == FormWindowState.Normal)
-      AppSettings.DefaultStyle.DefaultWindowSize = this.Size;
+      AppSettings.Current.DefaultWindowSize = this.Size;
     else
-      AppSettings.DefaultStyle.DefaultWindowSize = this.RestoreBounds.Size;
+      AppSettings.Current.DefaultWindowSize = this.RestoreBounds.Size;
     // Settings are not written while minimized, so the location saved from a minimized window
     // never reaches the settings file. RecentFiles is still saved in every case.
     if (this.WindowState != FormWindowState.Minimized)
@@ -660,7 +690,7 @@ public partial class MainForm : Form, IMessageFilter
     string str = this.isKeywordSearch ? "您输入的关键词" : "您点击的标签";
     // Only the local tab offers the web-search hint link, and only for keyword searches, because
     // the hint text quotes the typed keyword and names Enter as its shortcut.
-    if (resultPage == ItemKind.Local) {
+    if (resultPage == ItemKind.All) {
       if (found) {
         this.statusLabel.Text = string.Empty;
         this.hintLinkLabel.Visible = false;
@@ -967,10 +997,10 @@ public partial class MainForm : Form, IMessageFilter
     }
     var detailForm = new DetailForm();
     detailForm.StartPosition = FormStartPosition.CenterScreen;
-    detailForm.tableIndex = intex;
-    detailForm.resultSearchText = resultSearchText;
-    detailForm.keyString = keyString;
-    detailForm.resultSearchText2 = resultSearchText2;
+    detailForm.InitialTabIndex = intex;
+    detailForm.InitialTitle = resultSearchText;
+    detailForm.InitialContent = keyString;
+    detailForm.InitialTags = resultSearchText2;
     detailForm.Show();
   }
 

@@ -145,7 +145,7 @@ internal static class OpenedTemplates
     {
         foreach (ArticleForm form in Templates)
         {
-            form.Body = DataService.cvo(form.Body, title, aliasTitle, 1);
+            form.Body = DataService.ReplaceTag(form.Body, title, aliasTitle, 1);
             break;
         }
     }
@@ -154,7 +154,7 @@ internal static class OpenedTemplates
     {
         foreach (ArticleForm form in Templates)
         {
-            form.Body = DataService.cvo(form.Body, title, string.Empty, 0);
+            form.Body = DataService.ReplaceTag(form.Body, title, string.Empty, 0);
             break;
         }
     }

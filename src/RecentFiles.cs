@@ -19,7 +19,7 @@ internal static class RecentFiles
         {
             for (var i = Paths.Count - 1; i > -1; i--)
             {
-                if (!IsDifferent(Paths[i], PathHelper.GetFullPathFromStartup(AppSettings.ctm.DefaultDataBasePath)))
+                if (!IsDifferent(Paths[i], PathHelper.GetFullPathFromStartup(AppSettings.Current.DefaultDataBasePath)))
                     continue;
 
                 Paths.RemoveAt(i);

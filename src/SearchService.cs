@@ -236,8 +236,8 @@ public class SearchService
     {
         var url = DataService.cwb(i);
         // The int overload gets a keyword from DataService.cwb(i) and runs the exact-tag search
-        // only when TextValidator.cua rejects it; otherwise it returns a table with no columns.
-        if (!TextValidator.cua(url)) return QueryResults(url, j);
+        // only when TextValidator.IsEmpty rejects it; otherwise it returns a table with no columns.
+        if (!TextValidator.IsEmpty(url)) return QueryResults(url, j);
         return new DataTable();
     }
 

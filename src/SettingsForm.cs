@@ -46,11 +46,11 @@ public class SettingsForm : Form
     private void SettingsForm_Load(object sender, EventArgs args)
     {
         // Font families whose names start with a Latin letter are skipped, as are those matching
-        // TextValidator.cua.
+        // TextValidator.IsEmpty.
         var latinStart = new Regex("^[a-zA-Z]");
         foreach (FontFamily family in FontFamily.Families)
         {
-            if (!latinStart.IsMatch(family.Name) && !TextValidator.cua(family.Name))
+            if (!latinStart.IsMatch(family.Name) && !TextValidator.IsEmpty(family.Name))
             {
                 this.fontNameBox.Items.Add(family.Name);
             }
@@ -60,22 +60,22 @@ public class SettingsForm : Form
         this.LoadDefaultDbItems();
         // Setting Text here raises SelectedIndexChanged; previousDbSelection is still empty at
         // this point and is then synced on the next line.
-        this.defaultDbBox.Text = AppSettings.ctm.GetOpenDataBaseTypeName();
+        this.defaultDbBox.Text = AppSettings.Current.GetOpenDataBaseTypeName();
         this.previousDbSelection = this.defaultDbBox.Text;
-        this.fontNameBox.Text = AppSettings.ctm.DefaultFontName;
-        this.fontSizeBox.Text = AppSettings.ctm.DefaultFontSize.ToString();
-        this.showAbstractCheckBox.Checked = AppSettings.ctm.ShowArticleAbstract;
+        this.fontNameBox.Text = AppSettings.Current.DefaultFontName;
+        this.fontSizeBox.Text = AppSettings.Current.DefaultFontSize.ToString();
+        this.showAbstractCheckBox.Checked = AppSettings.Current.ShowArticleAbstract;
         // Replaces the designer's fixed list with CategoryCatalog.czn, skipping null or empty
         // names.
         this.webSearchTypeBox.Items.Clear();
-        foreach (string searchType in CategoryCatalog.czn())
+        foreach (string searchType in CategoryCatalog.GetWebSearchTypeNames())
         {
             if (!string.IsNullOrEmpty(searchType))
             {
                 this.webSearchTypeBox.Items.Add(searchType);
             }
         }
-        this.webSearchTypeBox.SelectedItem = AppSettings.ctm.DefaultWebSearchTypeName;
+        this.webSearchTypeBox.SelectedItem = AppSettings.Current.DefaultWebSearchTypeName;
     }
 
     /// <summary>
@@ -117,25 +117,25 @@ public class SettingsForm : Form
     {
         // The stored open type is derived from the selected text, so the three fixed entry strings
         // and the recent paths double as keys.
-        AppSettings.ctm.SetOpenDataBaseType(this.defaultDbBox.Text);
-        AppSettings.ctm.DefaultFontName = this.fontNameBox.Text;
+        AppSettings.Current.SetOpenDataBaseType(this.defaultDbBox.Text);
+        AppSettings.Current.DefaultFontName = this.fontNameBox.Text;
         // Throws if fontSizeBox has no selection, since an empty string does not parse as a
         // number.
-        AppSettings.ctm.DefaultFontSize = Convert.ToSingle(this.fontSizeBox.Text);
-        AppSettings.ctm.ShowArticleAbstract = this.showAbstractCheckBox.Checked;
+        AppSettings.Current.DefaultFontSize = Convert.ToSingle(this.fontSizeBox.Text);
+        AppSettings.Current.ShowArticleAbstract = this.showAbstractCheckBox.Checked;
         // Throws if no web search type is selected, e.g. when the stored name is absent from the
         // list.
-        AppSettings.ctm.DefaultWebSearchTypeName = this.webSearchTypeBox.SelectedItem.ToString();
+        AppSettings.Current.DefaultWebSearchTypeName = this.webSearchTypeBox.SelectedItem.ToString();
 
-        AppSettings.ctp();
-        AppSettings.ctq();
+        AppSettings.SaveXmlSetting();
+        AppSettings.SetWindowState(Program.MainForm);
         MainForm.IsEnabled = true;
         // Only when the startup mode is the default library and it differs from the library now
         // open is the user asked whether to switch; a "Yes" just marks MainForm dirty.
-        if (AppSettings.ctm.OpenDataBaseType != OpenDataBaseType.OpenDefaultDataBase)
+        if (AppSettings.Current.OpenDataBaseType != OpenDataBaseType.OpenDefaultDataBase)
         {
         }
-        else if (AppSettings.ctm.DefaultDataBasePath != LibraryDatabase.DatabasePath && MessageBox.Show(string.Format("是否打开您新设置的默认素材库：{0}？", Path.GetFileName(AppSettings.ctm.DefaultDataBasePath)), "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+        else if (AppSettings.Current.DefaultDataBasePath != LibraryDatabase.DatabasePath && MessageBox.Show(string.Format("是否打开您新设置的默认素材库：{0}？", Path.GetFileName(AppSettings.Current.DefaultDataBasePath)), "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
             MainForm.IsDirty = true;
         }

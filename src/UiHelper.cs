@@ -90,7 +90,7 @@ internal static class UiHelper
             linkLabelNovel.Visible = true;
             textBox.Clear();
             textBoxTag.Clear();
-            editorCore.elo.Clear();
+            editorCore.ContentBox.Clear();
             textBox.Enabled = false;
             textBoxTag.Enabled = false;
             editorCore.Enabled = false;
@@ -113,17 +113,17 @@ internal static class UiHelper
         // taken from the repository for this format, and the error is only logged.
         try
         {
-            editorCore.elo.dqm(bText);
+            editorCore.ContentBox.LoadFromBytes(bText);
         }
         catch (Exception ex)
         {
-            editorCore.elo.Font = new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            editorCore.elo.els = ArticleRepository.GetSecondText(textFormat);
+            editorCore.ContentBox.Font = new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            editorCore.ContentBox.ContentText = ArticleRepository.GetSecondText(textFormat);
             Logger.WriteLog(ex.ToString());
         }
-        if (editorCore.elp)
+        if (editorCore.HasCurResultWay)
         {
-            editorCore.dlo();
+            editorCore.SelectWord();
         }
     }
     internal static void FillListView(ListView lv, List<string> parentTags)
@@ -139,7 +139,7 @@ internal static class UiHelper
     /// </summary>
     internal static void DecrementTagCountByName(TreeView tv, string UID)
     {
-        List<string> deleteTags = DataService.cvm(UID).ToList();
+        List<string> deleteTags = DataService.SplitTags(UID).ToList();
         DecrementTagCounts(tv, deleteTags);
     }
     /// <summary>
@@ -301,7 +301,7 @@ internal static class UiHelper
     /// </summary>
     internal static bool ShowPlaceholderIfEmpty(TextBox textBox, string s)
     {
-        if (TextValidator.cua(textBox.Text))
+        if (TextValidator.IsEmpty(textBox.Text))
         {
             textBox.ForeColor = Color.Gray;
             textBox.Text = s;

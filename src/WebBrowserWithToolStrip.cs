@@ -149,7 +149,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 			if (keyword.Contains(".com") || keyword.Contains(".cn") || keyword.Contains(".net") || keyword.Contains(".org") || keyword.Contains(".edu") || keyword.Contains(".gov"))
 			{
 				// 是URL
-				webTabControl1.Navigate(keyword);
+				webTabControl1.OpenUrlInNewTab(keyword);
 				return;
 			}
 		}
@@ -158,7 +158,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 		{
 			if (!String.IsNullOrEmpty(searchUrl))
 			{
-				if (!webTabControl1.Navigate(searchUrl))
+				if (!webTabControl1.OpenUrlInNewTab(searchUrl))
 				{
 					break;
 				}
@@ -189,7 +189,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// </summary>
 	internal void SavePageContent()
 	{
-		ArticleTag content = webTabControl1.ExtractMainText();
+		ArticleTag content = webTabControl1.ExtractArticle();
 		if (content == null)
 		{
 			// 提取失败
@@ -204,7 +204,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// </summary>
 	internal void FindInPage()
 	{
-		var webBrowser = webTabControl1.GetActiveWebBrowser();
+		var webBrowser = webTabControl1.GetCurrentBrowser();
 		if (webBrowser != null)
 		{
 			var doc = webBrowser.Document;
@@ -222,9 +222,9 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	public WebBrowserWithToolStrip()
 	{
 		InitializeComponent();
-		webTabControl1.CanGoBackChanged += OnDocumentCompleted;
-		webTabControl1.CanGoForwardChanged += OnUpdateGoFromwardStatus;
-		webTabControl1.WebBrowserPreviewKeyDown += OnToolStripControlKeyDown;
+		webTabControl1.BackStateChanged += OnDocumentCompleted;
+		webTabControl1.ForwardStateChanged += OnUpdateGoFromwardStatus;
+		webTabControl1.PreviewKeyDownForwarded += OnToolStripControlKeyDown;
 		toolStripButton_CloseFullScreen.Visible = false;
 	}
 
@@ -260,7 +260,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// </summary>
 	private void OnSearchEngineListOpeningCycle(object sender, EventArgs e)
 	{
-		engineNames = CategoryCatalog.GetSearchEngines();
+		engineNames = CategoryCatalog.GetWebSearchTypeNames();
 		if (engineNames != null)
 		{
 			toolStripDropDownButton_WebSearchType.DropDownItems.Clear();
@@ -366,7 +366,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// </summary>
 	private void OnOpenInBrowserClick(object sender, EventArgs e)
 	{
-		webTabControl1.OpenInBrowser();
+		webTabControl1.OpenInExternalBrowser();
 	}
 
 	/// <summary>

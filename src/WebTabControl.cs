@@ -114,7 +114,7 @@ internal class WebTabControl : BrowserTabControlBase
         TabPage tabPage = webBrowser.Parent as TabPage;
         if (webBrowser != null && tabPage != null)
         {
-            string currentURL = CurrentURL();
+            string currentURL = CurrentURL(webBrowser);
             // Falls back to the URL when the page has no title.
             tabPage.Text = string.IsNullOrEmpty(webBrowser.DocumentTitle) ? currentURL : webBrowser.DocumentTitle;
         }
@@ -278,7 +278,7 @@ internal class WebTabControl : BrowserTabControlBase
         }
     }
 
-    internal void StopLoading()
+    internal void StopWebBrowserLoading()
     {
         WebBrowser webBrowser = GetCurrentBrowser();
         if (webBrowser != null)
@@ -302,7 +302,7 @@ internal class WebTabControl : BrowserTabControlBase
     /// <summary>
     /// 刷新网页
     /// </summary>
-    internal void RefreshPage()
+    internal void RefreshWebPage()
     {
         WebBrowser webBrowser = GetCurrentBrowser();
         if (webBrowser != null)

@@ -9,12 +9,12 @@ using NReadability;
 internal class QueryInfo
 {
 	internal string CommandText;
-	internal SQLiteParameter[] Parameters;
+	internal SQLiteParameter[] SQLiteParameterList;
 
 	internal QueryInfo(string commandText, SQLiteParameter[] parameters)
 	{
 		this.CommandText = commandText;
-		this.Parameters = parameters;
+		this.SQLiteParameterList = parameters;
 	}
 
 	internal QueryInfo()

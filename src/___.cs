@@ -2,9 +2,9 @@ using System.Windows.Forms;
 
 internal class ParagraphStyle
 {
-	internal string Alignment;
+	internal string FontName;
 
-	internal string Indentation;
+	internal string FontSize;
 
 	private string lineSpacing;
 
@@ -45,7 +45,7 @@ internal class ArticleRecord
 
 	internal string Content;
 
-	internal string Summary;
+	internal string TagText;
 
 	internal byte[] Data;
 
@@ -55,7 +55,7 @@ internal class ArticleRecord
 		this.Title = title;
 		this.Tags = tags;
 		this.Content = content;
-		this.Summary = summary;
+		this.TagText = summary;
 		this.Data = data;
 	}
 }

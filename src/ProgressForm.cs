@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// A small window with a message and a progress bar, shown while long work runs. Unless it is
+/// Cancelable, it refuses to close until the work sets OK.
+/// </summary>
+public class ProgressForm : Form
+{
+	public ProgressBar progressBar;
+
+	/// <summary>
+	/// Set by the work when it is done, just before it closes the window.
+	/// </summary>
+	public bool OK;
+
+	public bool Cancelable;
+
+	public ProgressForm(string caption, string text)
+	{
+		Label label = new Label();
+		label.Dock = DockStyle.Fill;
+		label.Text = text;
+		label.TextAlign = ContentAlignment.MiddleLeft;
+		progressBar = new ProgressBar();
+		progressBar.Dock = DockStyle.Bottom;
+		Controls.Add(label);
+		Controls.Add(progressBar);
+		Text = caption;
+		ClientSize = new Size(360, 80);
+		Padding = new Padding(12);
+		FormBorderStyle = FormBorderStyle.FixedDialog;
+		MaximizeBox = false;
+		MinimizeBox = false;
+		ShowInTaskbar = false;
+		FormClosing += ProgressForm_FormClosing;
+	}
+
+	private void ProgressForm_FormClosing(object sender, FormClosingEventArgs e)
+	{
+		if (!OK && !Cancelable)
+		{
+			e.Cancel = true;
+		}
+	}
+}
