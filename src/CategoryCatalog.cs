@@ -76,10 +76,14 @@ internal static class CategoryCatalog
     }
 
     /// <summary>
-    /// Opens the URL in the outside (default) browser.
+    /// Opens the URL in the outside (default) browser. Mono cannot hand a URL to the shell
+    /// (Process.Start(url) throws "Cannot find the specified file"), so on Unix it goes to xdg-open.
     /// </summary>
     internal static void OpenUrl(string url)
     {
-        Process.Start(url);
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+            Process.Start("xdg-open", "\"" + url + "\"");
+        else
+            Process.Start(url);
     }
 }

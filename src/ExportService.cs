@@ -11,7 +11,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Imports documents into the open library as full articles (kind 5): the file name is the title,
 /// the document's text the content, its rich text is kept. Word is not needed: LibreOffice
-/// (soffice) converts .doc, .docx and .wps to RTF; .rtf and .txt are read as they are.
+/// (soffice) converts .doc, .docx, .wps and .rtf to RTF; .txt is read as it is.
 /// </summary>
 internal static class ExportService
 {
@@ -82,27 +82,25 @@ internal static class ExportService
 				{
 					text = ConvertDocument(file, "txt:Text (encoded):UTF8", ".txt");
 				}
-				else if (extension == ".rtf")
-				{
-					rtf = File.ReadAllText(file);
-				}
 				else
 				{
+					// .rtf goes through soffice as well: Word writes Chinese in RTF as code page
+					// bytes (\'d6\'d0), which Mono's RichTextBox drops; soffice rewrites them as \uN.
 					rtf = ConvertDocument(file, "rtf", ".rtf");
 				}
 				StepProgress(progressForm);
-				if (rtf != null && rtf.Length > MaxRichTextLength)
-				{
-					rtf = RemovePictures(rtf);
-					namesWithImagesDropped.Add(name);
-				}
 				if (rtf != null)
 				{
+					if (rtf.Length > MaxRichTextLength)
+					{
+						rtf = RemovePictures(rtf);
+						namesWithImagesDropped.Add(name);
+					}
 					rtf = UseAsianProperties(rtf);
-				}
-				if (rtf != null && format == ImportFormatMode.MatchDefaultFormat && !string.IsNullOrEmpty(style.LineSpacing))
-				{
-					rtf = SetLineSpacing(rtf, style.LineSpacing);
+					if (format == ImportFormatMode.MatchDefaultFormat && !string.IsNullOrEmpty(style.LineSpacing))
+					{
+						rtf = SetLineSpacing(rtf, style.LineSpacing);
+					}
 				}
 				using (RichTextDocument document = new RichTextDocument())
 				{
@@ -141,6 +139,12 @@ internal static class ExportService
 			StepProgress(progressForm);
 		}
 		progressForm.OK = true;
+		// The window runs on its own thread and may come up only after a short import has ended;
+		// it then closes as soon as it is shown.
+		progressForm.Shown += delegate
+		{
+			progressForm.Close();
+		};
 		if (ControlHelper.IsControlReady(progressForm))
 		{
 			progressForm.Invoke(new Action(progressForm.Close));

@@ -643,7 +643,8 @@ public partial class MainForm : Form, IMessageFilter
 
     private void OnGridScroll(object sender, ScrollEventArgs e)
     {
-        int firstDisplayedScrollingRowIndex = GridViews[this.MainTabs.SelectedIndex].FirstDisplayedCell.RowIndex;
+        // Mono leaves FirstDisplayedCell null; the first displayed scrolling row is the same row.
+        int firstDisplayedScrollingRowIndex = GridViews[this.MainTabs.SelectedIndex].FirstDisplayedScrollingRowIndex;
         int num = GridViews[this.MainTabs.SelectedIndex].DisplayedRowCount(true) + firstDisplayedScrollingRowIndex - 1;
         for (int i = firstDisplayedScrollingRowIndex; i <= num; i++)
         {

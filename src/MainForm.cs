@@ -398,6 +398,8 @@ public partial class MainForm : Form, IMessageFilter
     AppSettings.SetWindowState((Form) this);
     if (AppSettings.Current.DefaultWindowState == FormWindowState.Normal) {
       this.WindowState = FormWindowState.Normal;
+      // The designer centres the window; the saved place holds only with a manual start position.
+      this.StartPosition = FormStartPosition.Manual;
       this.Location = AppSettings.Current.DefaultWindowLocation;
       this.Size = AppSettings.Current.DefaultWindowSize;
     } else {

@@ -181,9 +181,13 @@ internal class WebTabControl : BrowserTabControlBase
     }
 
 
+    /// <summary>
+    /// A tab being closed is deselected with PlaceholderTabPage in the event data; any other
+    /// deselection (a new selection, which also raises this) is left to the base.
+    /// </summary>
     protected override void OnDeselecting(TabControlCancelEventArgs e)
     {
-        if (e.TabPageIndex == SelectedIndex)//如果是关闭选中选项卡，先选择其他选项卡
+        if (e.TabPage == PlaceholderTabPage && e.TabPageIndex == SelectedIndex)//如果是关闭选中选项卡，先选择其他选项卡
         {
             base.OnDeselecting(e);
 

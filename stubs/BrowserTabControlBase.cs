@@ -3,8 +3,9 @@
 // program calls: Theme / BrowserTheme.Chrome, StyleProvider with its colours and sizes,
 // HotTrackEnabled, GetTabText, ExtendPaneString and PlaceholderTabPage. With the Chrome theme the
 // tabs are drawn here with the StyleProvider's colours, rounded by Radius, with a closer (×) when
-// ShowTabCloser is set that closes the tab on a left click. Overlap and ImageAlign are kept but not
-// drawn (tabs sit side by side and carry no images).
+// ShowTabCloser is set that closes the tab on a left click (deselecting it first, as a middle
+// click in WebTabControl does). Overlap and ImageAlign are kept but not drawn (tabs sit side by
+// side and carry no images).
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -81,8 +82,8 @@ public class BrowserTabControlBase : TabControl
     public BrowserTabStyleProvider StyleProvider { get; private set; }
 
     /// <summary>
-    /// A page that is in no tab (it stands for the extended pane area), for event data that
-    /// needs a page.
+    /// A page that is in no tab. The Deselecting raised for a tab that is being closed carries it,
+    /// which tells that deselection from the one a new selection raises.
     /// </summary>
     protected TabPage PlaceholderTabPage { get; } = new TabPage(ExtendPaneString);
 
@@ -202,6 +203,7 @@ public class BrowserTabControlBase : TabControl
         {
             if (GetCloserRect(i).Contains(e.Location))
             {
+                OnDeselecting(new TabControlCancelEventArgs(PlaceholderTabPage, i, false, TabControlAction.Deselecting));
                 TabPages.RemoveAt(i);
                 break;
             }

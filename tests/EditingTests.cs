@@ -13,9 +13,31 @@ using Xunit;
 /// the highlighted result grids, on a new library opened by the main window.
 /// </summary>
 [Collection("Library")]
-public class EditingTests
+public class EditingTests : IDisposable
 {
     private const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+    private MainForm main;
+
+    private DetailForm detail;
+
+    public void Dispose()
+    {
+        OpenedTemplates.CloseAllTemplates();
+        if (this.detail != null && !this.detail.IsDisposed)
+        {
+            this.detail.Close();
+        }
+        if (this.main != null)
+        {
+            // The window filters every message of the application and its timers are not
+            // components, so both are stopped here.
+            Field<Timer>(this.main, "searchDelayTimer").Stop();
+            Field<Timer>(this.main, "refreshTimer").Stop();
+            Application.RemoveMessageFilter(this.main);
+            this.main.Dispose();
+        }
+    }
 
     private static T Field<T>(object owner, string name)
     {
@@ -41,12 +63,12 @@ public class EditingTests
     /// <summary>
     /// A main window with a new library opened through its own OpenLibrary, cache loaded.
     /// </summary>
-    private static MainForm OpenMain()
+    private MainForm OpenMain()
     {
-        var main = new MainForm();
-        Call(main, "OpenLibrary", TempLibrary.Create());
+        this.main = Program.MainForm = new MainForm();
+        Call(this.main, "OpenLibrary", TempLibrary.Create());
         LibraryDatabase.WaitForWorker();
-        return main;
+        return this.main;
     }
 
     private static byte[] RichText(string text)
@@ -77,9 +99,9 @@ public class EditingTests
     /// <summary>
     /// Opens the dialog as MainForm.OpenEditor does.
     /// </summary>
-    private static DetailForm OpenDetail(int tab, string title, string content, string tags)
+    private DetailForm OpenDetail(int tab, string title, string content, string tags)
     {
-        var form = new DetailForm();
+        var form = this.detail = new DetailForm();
         form.InitialTabIndex = tab;
         form.InitialTitle = title;
         form.InitialContent = content;
@@ -105,7 +127,7 @@ public class EditingTests
     /// <summary>
     /// An article in the articles tab: found by a keyword search on tab 5 and selected in the list.
     /// </summary>
-    private static MainForm MainWithSelectedArticle(string title, string content, string tags)
+    private MainForm MainWithSelectedArticle(string title, string content, string tags)
     {
         var main = OpenMain();
         Assert.True(ArticleRepository.AddUnit(Article.Article, title, content, tags, RichText(content)));

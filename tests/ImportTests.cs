@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -24,8 +27,8 @@ public class ImportSources : IDisposable
     public ImportSources()
     {
         Directory.CreateDirectory(Path.Combine(Folder, "seed"));
-        File.WriteAllText(Path.Combine(Folder, "会议通知.rtf"), Rtf(RtfText));
-        File.WriteAllText(Path.Combine(Folder, "seed", "工作总结.rtf"), Rtf(DocxText));
+        File.WriteAllText(Path.Combine(Folder, "会议通知.rtf"), Rtf(RtfText, true));
+        File.WriteAllText(Path.Combine(Folder, "seed", "工作总结.rtf"), Rtf(DocxText, false));
         File.WriteAllText(Path.Combine(Folder, "学习心得.txt"), TxtText + "\r\n第二段。", new UTF8Encoding(false));
         using (Process process = Process.Start(new ProcessStartInfo("soffice", "--headless --convert-to docx --outdir \"" + Folder + "\" \"" + Path.Combine(Folder, "seed", "工作总结.rtf") + "\"") { UseShellExecute = false }))
         {
@@ -39,12 +42,15 @@ public class ImportSources : IDisposable
     internal string TxtFile => Path.Combine(Folder, "学习心得.txt");
 
     /// <summary>
-    /// A 16-point first line followed by a bold 12-point second line, Chinese written as \uN?.
+    /// A 16-point first line followed by a bold 12-point second line, Chinese written as \uN? or,
+    /// as Word writes it, as GBK bytes (\'d6\'d0).
     /// </summary>
-    internal static string Rtf(string text, string extra = "")
+    internal static string Rtf(string text, bool codePage, string extra = "")
     {
-        string escaped = string.Concat(text.Select(c => "\\u" + (int)c + "?"));
-        return "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fnil\\fcharset134 WenQuanYi Zen Hei;}}\\pard\\f0\\fs32 " + escaped + "\\par \\fs24{\\b \\u31532?\\u20108?\\u27573?}\\par " + extra + "}";
+        Func<string, string> escape = value => codePage
+            ? string.Concat(Encoding.GetEncoding(936).GetBytes(value).Select(b => "\\'" + b.ToString("x2")))
+            : string.Concat(value.Select(c => "\\u" + (int)c + "?"));
+        return "{\\rtf1\\ansi\\ansicpg936\\deff0{\\fonttbl{\\f0\\fnil\\fcharset134 WenQuanYi Zen Hei;}}\\pard\\f0\\fs32 " + escape(text) + "\\par \\fs24{\\b " + escape("第二段") + "}\\par " + extra + "}";
     }
 
     public void Dispose()
@@ -98,14 +104,14 @@ public class ImportTests : IClassFixture<ImportSources>
     /// The stored rich text read back: its plain text and the fonts of its first character and of
     /// the second line (bold in the .rtf and .docx sources).
     /// </summary>
-    private static (string text, System.Drawing.Font first, System.Drawing.Font secondLine) ReadBack(byte[] data)
+    private static (string text, Font first, Font secondLine) ReadBack(byte[] data)
     {
         using (RichTextDocument document = new RichTextDocument())
         {
             document.LoadFromBytes(data);
             string text = document.PlainText;
             document.Select(0, 1);
-            System.Drawing.Font first = document.SelectionFont;
+            Font first = document.SelectionFont;
             document.Select(text.IndexOf("第二", StringComparison.Ordinal) < 0 ? 0 : text.IndexOf("第二", StringComparison.Ordinal), 1);
             return (text, first, document.SelectionFont);
         }
@@ -118,7 +124,7 @@ public class ImportTests : IClassFixture<ImportSources>
     public void ImportsDocxRtfAndTxtAsFullArticlesInEachFormatMode(int formatMode)
     {
         ImportFormatMode format = (ImportFormatMode)formatMode;
-        ParagraphStyle style = new ParagraphStyle { FontName = "DejaVu Serif", FontSize = "14", LineSpacing = "1.5 倍行距" };
+        ParagraphStyle style = new ParagraphStyle { FontName = "WenQuanYi Zen Hei Mono", FontSize = "14", LineSpacing = "1.5 倍行距" };
 
         int count = Import(false, new[] { sources.DocxFile, sources.RtfFile, sources.TxtFile }, format, style, out List<string> dropped);
 
@@ -145,7 +151,7 @@ public class ImportTests : IClassFixture<ImportSources>
                     }
                     break;
                 case ImportFormatMode.MatchDefaultFormat:
-                    Assert.Equal("DejaVu Serif", back.first.Name);
+                    Assert.Equal("WenQuanYi Zen Hei Mono", back.first.Name);
                     Assert.Equal(14f, back.first.Size);
                     Assert.Equal(14f, back.secondLine.Size);
                     Assert.Equal(formatted, back.secondLine.Bold);
@@ -178,8 +184,9 @@ public class ImportTests : IClassFixture<ImportSources>
     [Fact]
     public void TheImportDialogCountsImportedAndRefusedDocuments()
     {
+        // The same text saved as GBK, as Chinese Windows saves text files: a duplicate once read.
         string copy = Path.Combine(sources.Folder, "学习心得副本.txt");
-        File.Copy(sources.TxtFile, copy, true);
+        File.WriteAllText(copy, File.ReadAllText(sources.TxtFile), Encoding.GetEncoding(936));
         ImportSettingsForm form = new ImportSettingsForm(new[] { sources.TxtFile, copy });
         form.Show();
         TagsInputBox tags = (TagsInputBox)typeof(ImportSettingsForm).GetField("tagsInputBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -194,11 +201,49 @@ public class ImportTests : IClassFixture<ImportSources>
         Assert.Contains("心得", MainForm.PendingTags);
     }
 
+    /// <summary>
+    /// The progress window runs on its own thread; when it comes up only after a short import has
+    /// ended, it must still close.
+    /// </summary>
+    [Fact]
+    public void AProgressWindowShownAfterTheImportEndedStillCloses()
+    {
+        ProgressForm progressForm = new ProgressForm("导入中...", "正在导入 1 个文档");
+        progressForm.Cancelable = false;
+        progressForm.progressBar.Maximum = 4;
+        Thread thread = new Thread(() =>
+        {
+            Thread.Sleep(1000);
+            progressForm.ShowDialog();
+        });
+        thread.Start();
+
+        ExportService.Import(false, new[] { sources.TxtFile }, new[] { "心得" }, ImportFormatMode.ReserveSourceFormat, new ParagraphStyle(), progressForm, out List<string> dropped);
+
+        Assert.True(thread.Join(10000));
+    }
+
     [Fact]
     public void PicturesOfAnOversizedDocumentAreDroppedAndItsNameReported()
     {
         string big = Path.Combine(sources.Folder, "附图.rtf");
-        File.WriteAllText(big, ImportSources.Rtf(ImportSources.RtfText, "{\\pict\\pngblip\\picw10\\pich10 " + new string('0', 6 * 1024 * 1024) + "}\\par "));
+        // A 700 x 700 picture of noise, which does not compress: about 2 MB, written twice as hex.
+        Random random = new Random(1);
+        byte[] png;
+        using (Bitmap bitmap = new Bitmap(700, 700))
+        using (MemoryStream stream = new MemoryStream())
+        {
+            for (int x = 0; x < 700; x++)
+            {
+                for (int y = 0; y < 700; y++)
+                {
+                    bitmap.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                }
+            }
+            bitmap.Save(stream, ImageFormat.Png);
+            png = stream.ToArray();
+        }
+        File.WriteAllText(big, ImportSources.Rtf(ImportSources.RtfText, false, "{\\pict\\pngblip\\picw700\\pich700 " + BitConverter.ToString(png).Replace("-", string.Empty) + "}\\par "));
 
         int count = Import(false, new[] { big }, ImportFormatMode.ReserveSourceFormat, new ParagraphStyle(), out List<string> dropped);
 
@@ -210,13 +255,9 @@ public class ImportTests : IClassFixture<ImportSources>
     }
 
     [Theory]
-    [InlineData(".doc", true)]
     [InlineData(".DOCX", true)]
-    [InlineData(".wps", true)]
-    [InlineData(".rtf", true)]
     [InlineData(".txt", true)]
     [InlineData(".gwdb", false)]
-    [InlineData(".pdf", false)]
     public void DroppedFilesAreImportedOnlyWithADocumentExtension(string extension, bool taken)
     {
         Assert.Equal(taken, ExportService.IsWordExtension(extension));

@@ -19,8 +19,7 @@ public class LibraryTests
 
     static LibraryTests()
     {
-        // OpenLibrary closes the main window's loading form on a refusal, and the window listens to
-        // ArticleRepository.Changed, as in the program.
+        // OpenLibrary closes the main window's loading form on a refusal, as in the program.
         if (Program.MainForm == null)
         {
             Program.MainForm = new MainForm();
@@ -72,8 +71,7 @@ public class LibraryTests
     }
 
     /// <summary>
-    /// Runs action and removes the backup files it made in the Documents folder, after copying the
-    /// first one to keepCopyAs if given; returns their names.
+    /// Runs action, then deletes the backups it made (copying the first to keepCopyAs if given).
     /// </summary>
     private static List<string> RemovingBackups(Action action, string keepCopyAs = null)
     {

@@ -37,6 +37,9 @@ public class MainFormTests : IDisposable
     {
         if (this.form != null && !this.form.IsDisposed)
         {
+            // The window's own timers are not components, so they are stopped here.
+            Get<Timer>("searchDelayTimer").Stop();
+            Get<Timer>("refreshTimer").Stop();
             Application.RemoveMessageFilter(this.form);
             this.form.Close();
             this.form.Dispose();
@@ -168,8 +171,13 @@ public class MainFormTests : IDisposable
     [Fact]
     public void LibraryGivenAsArgumentOpensWithItsTagTreeAndFindsItemsByKeyword()
     {
+        var other = MakeLibrary("其他.gwdb");
         var library = MakeLibrary("工作.gwdb", "严肃工作纪律|会议；通知", "做好安全生产|安全");
-        Start(library, s => s.OpenDataBaseType = OpenDataBaseType.ChooseWhenLaunch);
+        Start(library, s =>
+        {
+            s.OpenDataBaseType = OpenDataBaseType.LastOpenDataBase;
+            s.LastOpenDataBasePath = other;
+        });
 
         Assert.Equal("公文写作神器  -  工作", this.form.Text);
         var root = Get<TreeView>("TagTree").Nodes.Cast<TreeNode>().Single();
@@ -202,12 +210,49 @@ public class MainFormTests : IDisposable
     {
         var pack = MakeLibrary("扩充包.gwsp", "加强党的建设|党建");
         var library = MakeLibrary("主库.gwdb", "严肃工作纪律|会议");
-        List<string> titles = Answer(DialogResult.OK, () => Start(pack, s => s.LastOpenDataBasePath = library));
+        List<string> titles = Answer(DialogResult.OK, () => Start(pack, s =>
+        {
+            s.OpenDataBaseType = OpenDataBaseType.LastOpenDataBase;
+            s.LastOpenDataBasePath = library;
+        }));
 
         Assert.Equal(new[] { "导入素材库", "提示" }, titles);
         Assert.Equal("公文写作神器  -  主库", this.form.Text);
         Assert.NotNull(Node("党建"));
         Assert.Contains("加强党的建设", ArticleRepository.UnitCache.Rows.Cast<DataRow>().Select(r => r["Text1"].ToString()));
+    }
+
+    [Theory]
+    [InlineData(new[] { "a.gwdb" }, DragDropEffects.Move)]
+    [InlineData(new[] { "a.gwsp" }, DragDropEffects.Copy)]
+    [InlineData(new[] { "a.docx", "b.doc" }, DragDropEffects.Copy)]
+    [InlineData(new[] { "a.docx", "b.gwdb" }, DragDropEffects.None)]
+    [InlineData(new[] { "a.gwsp", "b.gwsp" }, DragDropEffects.None)]
+    public void FilesDraggedOverTheWindowAreAcceptedByKind(string[] files, DragDropEffects effect)
+    {
+        Start(MakeLibrary("工作.gwdb"), s => { });
+        var drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+
+        Call("UpdateFileDragEffect", this.form, drag);
+
+        Assert.Equal(effect, drag.Effect);
+    }
+
+    [Fact]
+    public void APackDroppedOnTheWindowMergesIntoTheLibrary()
+    {
+        var pack = MakeLibrary("扩充包.gwsp", "加强党的建设|党建");
+        Start(MakeLibrary("主库.gwdb"), s => { });
+        var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { pack }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+
+        var titles = Answer(DialogResult.OK, () =>
+        {
+            Call("HandleFileDrop", this.form, drop);
+            Pump();
+        });
+
+        Assert.Equal(new[] { "导入素材库", "提示" }, titles);
+        Assert.NotNull(Node("党建"));
     }
 
     [Fact]
@@ -239,6 +284,22 @@ public class MainFormTests : IDisposable
         toolbarItems.Single(i => i.Text == "其他").PerformClick();
         Pump();
         Assert.Equal("公文写作神器  -  其他", this.form.Text);
+    }
+
+    [Fact]
+    public void ATabShownAgainAfterTheLibraryChangedIsQueriedAfresh()
+    {
+        Start(MakeLibrary("工作.gwdb", "严肃工作纪律|会议"), s => { });
+        Get<TextBox>("searchBox").Text = "纪律";
+        Get<Button>("searchScopeButton").PerformClick();
+        Pump();
+
+        Assert.True(ArticleRepository.AddUnit(Article.Sentence, "纪律严明", string.Empty, "会议", null));
+        Get<TabControl>("MainTabs").SelectTab(1);
+        Get<TabControl>("MainTabs").SelectTab(0);
+        Pump();
+
+        Assert.Equal(new[] { "纪律严明", "严肃工作纪律" }, GridTexts(0).OrderBy(t => t.Length));
     }
 
     [Fact]
@@ -420,8 +481,10 @@ public class MainFormTests : IDisposable
         {
             if (f is SettingsForm)
             {
-                ((SettingsForm)f).defaultDbBox.Text = preset;
-                ((SettingsForm)f).saveButton.PerformClick();
+                var options = (SettingsForm)f;
+                options.defaultDbBox.Text = preset;
+                // Saving asks a question, which is answered on a later tick.
+                options.BeginInvoke(new Action(options.saveButton.PerformClick));
             }
             else
             {

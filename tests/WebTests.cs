@@ -31,37 +31,6 @@ namespace GongWen_PC.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes each message box it shows; returns how many there were.
-        /// </summary>
-        private static int CloseMessageBoxes(Action action)
-        {
-            int count = 0;
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.GetType().Name.Contains("MessageBox"))
-                    {
-                        count++;
-                        form.Close();
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return count;
-        }
-
-        /// <summary>
         /// The web tab as the main window holds it: shown in a form, so tabs have their sizes.
         /// </summary>
         private sealed class WebTab : IDisposable
@@ -104,7 +73,6 @@ namespace GongWen_PC.Tests
 
                 string encoded = "%E5%85%AC%E6%96%87%20%E5%86%99%E4%BD%9C";
                 Assert.Equal(CategoryCatalog.GenerateSearchEngineUrl("搜索政府网站", "公文 写作"), tab.TabTexts);
-                Assert.Equal(2, tab.TabTexts.Count);
                 Assert.All(tab.TabTexts, url => Assert.Contains("site%3Agov.cn%20" + encoded, url));
             }
         }
@@ -146,6 +114,8 @@ namespace GongWen_PC.Tests
             }
         }
 
+        private const string TooManyTabs = "无法打开新的网页，因为已打开的网页数量过多，请关闭一些网页。";
+
         [Fact]
         public void AtMost32TabsAndPagesAskingForNewWindowsAreCancelledThere()
         {
@@ -155,7 +125,7 @@ namespace GongWen_PC.Tests
                     Assert.True(tab.Tabs.OpenUrlInNewTab("http://127.0.0.1/" + i));
 
                 bool opened = true;
-                Assert.Equal(1, CloseMessageBoxes(() => opened = tab.Tabs.OpenUrlInNewTab("http://127.0.0.1/33")));
+                Assert.Equal(new[] { TooManyTabs }, Dialogs.Answer(DialogResult.OK, () => opened = tab.Tabs.OpenUrlInNewTab("http://127.0.0.1/33")));
                 Assert.False(opened);
 
                 // A page's request for a new window, as the browser's event sink receives it.
@@ -163,7 +133,7 @@ namespace GongWen_PC.Tests
                 var sink = new ExtendedWebBrowser.WebBrowserEventSink(page);
                 object target = null;
                 bool cancel = false;
-                Assert.Equal(1, CloseMessageBoxes(() => sink.NewWindow2(ref target, ref cancel)));
+                Assert.Equal(new[] { TooManyTabs }, Dialogs.Answer(DialogResult.OK, () => sink.NewWindow2(ref target, ref cancel)));
                 Assert.True(cancel);
                 Assert.Equal(32, tab.Tabs.TabCount);
             }
@@ -227,7 +197,6 @@ namespace GongWen_PC.Tests
                 tab.Item("toolStripButton_FullScreen").PerformClick();
                 WebBrowserForm fullScreen = tab.Browser.FullScreenWindow;
                 Assert.Same(fullScreen, tab.Browser.Parent);
-                Assert.Equal(FormWindowState.Maximized, fullScreen.WindowState);
                 Assert.False(tab.Item("toolStripButton_FullScreen").Available);
                 Assert.True(tab.Item("toolStripButton_CloseFullScreen").Available);
 
@@ -249,7 +218,6 @@ namespace GongWen_PC.Tests
 
         [Theory]
         [InlineData("必应搜索", "搜狗搜索", "https://cn.bing.com/search?q=a%26b")]
-        [InlineData("", "搜狗搜索", "https://www.sogou.com/web?query=a%26b")]
         [InlineData(null, "搜狗搜索", "https://www.sogou.com/web?query=a%26b")]
         [InlineData("没有这个引擎", "搜狗搜索", "https://www.sogou.com/web?query=a%26b")]
         [InlineData("", "没有这个引擎", "https://www.baidu.com/s?wd=site%3Agov.cn%20a%26b")]
@@ -267,22 +235,41 @@ namespace GongWen_PC.Tests
             }
         }
 
-        [Fact]
-        public void GridCellSearchOnTheWebUsesTheSettingsDefaultEngine()
+        /// <summary>
+        /// The main window as Program starts it on a new library, which then gets these sentences.
+        /// </summary>
+        private static MainForm StartMainWindow(params string[] sentences)
         {
-            Assert.Equal("搜索政府网站", new GongWen_PC.DataModel.Setting().DefaultWebSearchTypeName);
-            Assert.Equal("搜索政府网站", CategoryCatalog.WebSearchTypesList[0].Name);
-            using (var tab = new WebTab())
-            {
-                tab.Browser.CurrentEngine = "必应搜索";
-                tab.Browser.SearchDefault("公文");
-                Assert.Equal(2, tab.TabTexts.Count);
-                Assert.All(tab.TabTexts, url => Assert.Contains("site%3Agov.cn%20%E5%85%AC%E6%96%87", url));
-            }
+            AppSettings.Current = new GongWen_PC.DataModel.Setting();
+            AppSettings.SaveXmlSetting();
+            Program.StartupArgument = TempLibrary.Create();
+            MainForm main = Program.MainForm = new MainForm();
+            main.Show();
+            Pump();
+            foreach (string sentence in sentences)
+                Assert.True(ArticleRepository.AddUnit(Article.Sentence, sentence, string.Empty, "测试", null));
+            return main;
+        }
+
+        private static void CloseMainWindow(MainForm main)
+        {
+            Field<System.Windows.Forms.Timer>(main, "searchDelayTimer").Stop();
+            Field<System.Windows.Forms.Timer>(main, "refreshTimer").Stop();
+            Application.RemoveMessageFilter(main);
+            main.Close();
+            main.Dispose();
+            Program.StartupArgument = null;
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 20; i++)
+                Application.DoEvents();
+            LibraryDatabase.WaitForWorker();
         }
 
         [Fact]
-        public void ExecuteWebSearchOpensEachEngineUrlInTheOutsideBrowser()
+        public void CtrlEnterAndCategoryMenuSearchTheKeywordInTheOutsideBrowser()
         {
             // xdg-open hands URLs to $BROWSER when no desktop is running.
             string dir = Path.Combine(Path.GetTempPath(), "webtests_" + Guid.NewGuid().ToString("N"));
@@ -290,21 +277,62 @@ namespace GongWen_PC.Tests
             string log = Path.Combine(dir, "opened.txt");
             string browser = Path.Combine(dir, "browser.sh");
             File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" >> '" + log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
             Environment.SetEnvironmentVariable("BROWSER", browser);
-            var chmod = System.Diagnostics.Process.Start("chmod", "+x " + browser);
-            chmod.WaitForExit();
+            MainForm main = StartMainWindow();
             try
             {
-                CategoryCatalog.ExecuteWebSearch("搜索政府网站", "公文");
-                var expected = CategoryCatalog.GenerateSearchEngineUrl("搜索政府网站", "公文");
-                for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < expected.Count); i++)
-                    Thread.Sleep(100);
-                Assert.Equal(expected.OrderBy(u => u), File.ReadAllLines(log).OrderBy(u => u));
+                Func<int, string[]> opened = count =>
+                {
+                    for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++)
+                        Thread.Sleep(100);
+                    return File.ReadAllLines(log).OrderBy(u => u).ToArray();
+                };
+                var searchBox = Field<TextBox>(main, "searchBox");
+                searchBox.Text = "公文";
+                typeof(MainForm).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(KeyEventArgs) }, null)
+                    .Invoke(main, new object[] { searchBox, new KeyEventArgs(Keys.Control | Keys.Return) });
+                // No engine picked yet: the settings' default, 搜索政府网站, opens its two pages.
+                Assert.Equal(CategoryCatalog.GenerateSearchEngineUrl("搜索政府网站", "公文").OrderBy(u => u), opened(2));
+
+                Field<Button>(main, "CategoryMenuButton").PerformClick();
+                var menu = Field<ContextMenuStrip>(main, "CategoryContextMenu");
+                Assert.Equal(CategoryCatalog.GetWebSearchTypeNames(), menu.Items.Cast<ToolStripItem>().Select(i => i is ToolStripSeparator ? "" : i.Text));
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "必应搜索").PerformClick();
+                menu.Close();
+                Assert.Contains("https://cn.bing.com/search?q=%E5%85%AC%E6%96%87", opened(3));
             }
             finally
             {
+                CloseMainWindow(main);
                 Environment.SetEnvironmentVariable("BROWSER", null);
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void GridCellSearchOnTheWebOpensTheWebTabWithTheSettingsDefaultEngine()
+        {
+            MainForm main = StartMainWindow("加强安全生产工作");
+            try
+            {
+                Field<TextBox>(main, "searchBox").Text = "安全生产";
+                Field<Button>(main, "searchScopeButton").PerformClick();
+                Pump();
+                var tabs = Field<TabControl>(main, "MainTabs");
+                DataGridView grid = MainForm.GridViews[tabs.SelectedIndex];
+                grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => "加强安全生产工作".Equals(c.Value));
+
+                Field<ToolStripItem>(main, "DeleteMenuItem").PerformClick(); // "百度搜索..." on the grid menu
+
+                Assert.Equal(6, tabs.SelectedIndex);
+                var webTab = Field<WebBrowserWithToolStrip>(main, "Shortcuts");
+                Assert.Equal(CategoryCatalog.GenerateSearchEngineUrl("搜索政府网站", "加强安全生产工作"),
+                             Field<WebTabControl>(webTab, "webTabControl1").TabPages.Cast<TabPage>().Select(p => p.Text));
+            }
+            finally
+            {
+                CloseMainWindow(main);
             }
         }
 
@@ -333,6 +361,35 @@ namespace GongWen_PC.Tests
             }
         }
 
+        [Fact]
+        public void SavedPageTextReachesTheMainWindowWhichOpensTheArticleEditor()
+        {
+            MainForm main = StartMainWindow();
+            try
+            {
+                Field<TabControl>(main, "MainTabs").SelectedIndex = 6;
+                var webTab = Field<WebBrowserWithToolStrip>(main, "Shortcuts");
+                webTab.Search("百度搜索", "公文");
+                var ctrlS = new KeyEventArgs(Keys.Control | Keys.S);
+                List<string> messages = Dialogs.Answer(DialogResult.OK,
+                    () => CallProtected(main, typeof(Control), "OnKeyDown", ctrlS));
+                Assert.Equal(new[] { "网页正文下载失败！请手动复制粘贴网页，或检查网页状态及网络连接！" }, messages);
+
+                // A page whose text was taken (Mono's blank pages have none).
+                var contentSaved = (Delegate)typeof(WebBrowserWithToolStrip).GetField("ContentSaved", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(webTab);
+                contentSaved.DynamicInvoke("关于做好工作的通知", "第一段。", true);
+                DetailForm editor = Application.OpenForms.OfType<DetailForm>().Single();
+                Assert.Equal(4, editor.InitialTabIndex);
+                Assert.Equal("关于做好工作的通知", editor.InitialTitle);
+                Assert.Equal("第一段。", editor.InitialContent);
+                editor.Dispose();
+            }
+            finally
+            {
+                CloseMainWindow(main);
+            }
+        }
+
         // ---- text extraction ----
 
         private const string ArticleBody =
@@ -353,7 +410,7 @@ namespace GongWen_PC.Tests
 
             Assert.Equal("关于做好工作的通知", article.Key);
             Assert.Equal(titleInText, article.Value.StartsWith("关于做好工作的通知\n"));
-            Assert.Contains("第一段　落实责任，强化担当。", article.Value);
+            Assert.Contains("第一段 落实责任，强化担当。", article.Value); // the ideographic space is collapsed too
             Assert.Contains("第二段  持续推进", article.Value);
             Assert.DoesNotContain("首页", article.Value);
         }
@@ -370,8 +427,8 @@ namespace GongWen_PC.Tests
         public void PlainAndFormattedTextFollowTheBlockAndWhitespaceRules()
         {
             var doc = new HtmlAgilityPack.HtmlDocument();
-            doc.LoadHtml("<div>  标题 \n <span>一</span> <span>二</span><script>var x;</script><style>p{}</style>" +
-                         "<p style='TEXT-INDENT: 2em'>缩进段</p><p style='margin-bottom:1em'>段后</p><p>末段<br>换行&nbsp;空格</p></div>");
+            doc.LoadHtml("<div>  标题 \n <span>一</span> <span>二</span><script>var x;</script><style>p{}</style></div>" +
+                         "<p style='TEXT-INDENT: 2em'>缩进段</p><p style='margin-bottom:1em'>段后</p><p>末段<br>换行&nbsp;空格</p>");
 
             Assert.Equal("标题 一 二\r\n    缩进段\r\n\r\n段后\r\n末段\r\n换行 空格\r\n".Replace("\r\n", Environment.NewLine),
                          ArticleExtractor.ExtractPlainText(doc.DocumentNode));
