@@ -175,7 +175,9 @@ internal static class ExportService
 		Directory.CreateDirectory(folder);
 		try
 		{
-			ProcessStartInfo startInfo = new ProcessStartInfo("soffice", string.Format("--headless --convert-to \"{0}\" --outdir \"{1}\" \"{2}\"", format, folder, Path.GetFullPath(file)));
+			// Each conversion has a LibreOffice profile of its own in the folder: a conversion
+			// started while another soffice runs on the same profile is lost.
+			ProcessStartInfo startInfo = new ProcessStartInfo("soffice", string.Format("-env:UserInstallation={0} --headless --convert-to \"{1}\" --outdir \"{2}\" \"{3}\"", new Uri(Path.Combine(folder, "profile")).AbsoluteUri, format, folder, Path.GetFullPath(file)));
 			startInfo.UseShellExecute = false;
 			startInfo.CreateNoWindow = true;
 			using (Process process = Process.Start(startInfo))

@@ -30,7 +30,7 @@ public class ImportSources : IDisposable
         File.WriteAllText(Path.Combine(Folder, "会议通知.rtf"), Rtf(RtfText, true));
         File.WriteAllText(Path.Combine(Folder, "seed", "工作总结.rtf"), Rtf(DocxText, false));
         File.WriteAllText(Path.Combine(Folder, "学习心得.txt"), TxtText + "\r\n第二段。", new UTF8Encoding(false));
-        using (Process process = Process.Start(new ProcessStartInfo("soffice", "--headless --convert-to docx --outdir \"" + Folder + "\" \"" + Path.Combine(Folder, "seed", "工作总结.rtf") + "\"") { UseShellExecute = false }))
+        using (Process process = Process.Start(new ProcessStartInfo("soffice", "-env:UserInstallation=" + new Uri(Path.Combine(Folder, "profile")).AbsoluteUri + " --headless --convert-to docx --outdir \"" + Folder + "\" \"" + Path.Combine(Folder, "seed", "工作总结.rtf") + "\"") { UseShellExecute = false }))
         {
             process.WaitForExit();
         }
@@ -112,7 +112,7 @@ public class ImportTests : IClassFixture<ImportSources>
             string text = document.PlainText;
             document.Select(0, 1);
             Font first = document.SelectionFont;
-            document.Select(text.IndexOf("第二", StringComparison.Ordinal) < 0 ? 0 : text.IndexOf("第二", StringComparison.Ordinal), 1);
+            document.Select(text.IndexOf("第二", StringComparison.Ordinal), 1);
             return (text, first, document.SelectionFont);
         }
     }
@@ -227,7 +227,8 @@ public class ImportTests : IClassFixture<ImportSources>
     public void PicturesOfAnOversizedDocumentAreDroppedAndItsNameReported()
     {
         string big = Path.Combine(sources.Folder, "附图.rtf");
-        // A 700 x 700 picture of noise, which does not compress: about 2 MB, written twice as hex.
+        // A 700 x 700 picture of noise, which does not compress (about 1.5 MB); soffice writes it as
+        // hex twice (PNG and a fallback), well past the 5 MB limit.
         Random random = new Random(1);
         byte[] png;
         using (Bitmap bitmap = new Bitmap(700, 700))

@@ -35,13 +35,12 @@ public class MainFormTests : IDisposable
 
     public void Dispose()
     {
-        if (this.form != null && !this.form.IsDisposed)
+        if (this.form != null)
         {
             // The window's own timers are not components, so they are stopped here.
             Get<Timer>("searchDelayTimer").Stop();
             Get<Timer>("refreshTimer").Stop();
             Application.RemoveMessageFilter(this.form);
-            this.form.Close();
             this.form.Dispose();
         }
         Program.StartupArgument = null;
@@ -290,8 +289,7 @@ public class MainFormTests : IDisposable
     public void ATabShownAgainAfterTheLibraryChangedIsQueriedAfresh()
     {
         Start(MakeLibrary("工作.gwdb", "严肃工作纪律|会议"), s => { });
-        Get<TextBox>("searchBox").Text = "纪律";
-        Get<Button>("searchScopeButton").PerformClick();
+        Get<TreeView>("TagTree").SelectedNode = Node("会议");
         Pump();
 
         Assert.True(ArticleRepository.AddUnit(Article.Sentence, "纪律严明", string.Empty, "会议", null));

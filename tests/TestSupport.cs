@@ -9,6 +9,26 @@ using Xunit;
 // The program keeps its open library, settings and main window in statics, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
+}
+
+internal static class TestRun
+{
+    /// <summary>
+    /// The program keeps its settings and recent list in its startup folder, which under the test
+    /// host is shared by every run: each run starts without an earlier run's files.
+    /// </summary>
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void RemoveEarlierSettings()
+    {
+        File.Delete(Path.Combine(Application.StartupPath, "Setting.xml"));
+        File.Delete(Path.Combine(Application.StartupPath, "recent"));
+    }
+}
+
 /// <summary>
 /// Answers the message boxes that the code under test raises, and records their texts.
 /// </summary>
