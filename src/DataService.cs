@@ -12,19 +12,17 @@ using System.Linq;
 /// </summary>
 internal static class DataService
 {
-    private const string TagSeparator = "；";
-
     /// <summary>
     /// Splits a tag text on "；"; empty pieces are dropped, so "" gives no tag.
     /// </summary>
     internal static string[] SplitTags(string tagText)
     {
-        return tagText.Split(new[] { TagSeparator }, StringSplitOptions.RemoveEmptyEntries);
+        return tagText.Split(new[] { LibraryConstants.ListSeparator }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     internal static string JoinTags(IEnumerable<string> tags)
     {
-        return string.Join(TagSeparator, tags);
+        return string.Join(LibraryConstants.ListSeparator, tags);
     }
 
     /// <summary>
