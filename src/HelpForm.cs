@@ -3,7 +3,8 @@ using System.Windows.Forms;
 
 /// <summary>
 /// "下载素材库扩充包" (Tools menu, toolbar, status bar): where expansion packs come from and how they
-/// join the library. The picture box is a blank placeholder for the download picture.
+/// join the library. The picture box is a blank placeholder for the download picture. OptionsForm
+/// shows its own title and message in the same layout.
 /// </summary>
 public class HelpForm : Form
 {
@@ -12,8 +13,15 @@ public class HelpForm : Form
     private Button closeButton;
 
     public HelpForm()
+        : this("下载素材库扩充包", "下载最新素材库扩充包（*.gwsp）后，点击“文件-导入素材库...”或将扩充包拖到本窗口，即可合并到当前素材库。")
+    {
+    }
+
+    protected HelpForm(string title, string message)
     {
         this.InitializeComponent();
+        this.Text = title;
+        this.messageLabel.Text = message;
     }
 
     private void InitializeComponent()
@@ -24,7 +32,6 @@ public class HelpForm : Form
         this.SuspendLayout();
         this.messageLabel.Location = new Point(12, 12);
         this.messageLabel.Size = new Size(296, 60);
-        this.messageLabel.Text = "下载最新素材库扩充包（*.gwsp）后，点击“文件-导入素材库...”或将扩充包拖到本窗口，即可合并到当前素材库。";
         this.downloadPicture.BorderStyle = BorderStyle.FixedSingle;
         this.downloadPicture.Location = new Point(80, 78);
         this.downloadPicture.Size = new Size(160, 160);
@@ -43,7 +50,6 @@ public class HelpForm : Form
         this.MaximizeBox = false;
         this.MinimizeBox = false;
         this.ShowInTaskbar = false;
-        this.Text = "下载素材库扩充包";
         this.ResumeLayout(false);
     }
 }
