@@ -46,10 +46,12 @@ internal static class AppSettings
     }
 
     /// <summary>
-    /// Applies the result font of the settings to the main window's result grids.
+    /// Applies the default web search engine to the main window's engine button and web tab, and
+    /// the result font of the settings to its result grids.
     /// </summary>
     internal static void SetWindowState(Form form)
     {
+        (form as MainForm)?.SetCategoryText(Current.DefaultWebSearchTypeName);
         if (MainForm.GridViews == null)
         {
             return;

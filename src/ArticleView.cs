@@ -15,7 +15,7 @@ public class ArticleView : UserControl
 
 		/// <summary>
 		/// oldTags and oldTitle are captured on Enter so Validated can report or store the pre-edit
-		/// value.
+		/// value, and are brought up to date once it has, so a later Validated sends no change twice.
 		/// </summary>
 		private string oldTags = "";
 
@@ -154,6 +154,7 @@ public class ArticleView : UserControl
                 // TagsChanged is raised without a null check, so a subscriber must be attached
                 // before tags are edited.
                 this.TagsChanged(this.ArticleId, this.oldTags, this.tagsTextBox.Text);
+                this.oldTags = this.tagsTextBox.Text;
             }
             this.tagsTextBox.BorderStyle = BorderStyle.None;
         }
@@ -190,6 +191,7 @@ public class ArticleView : UserControl
                 // data; TitleChanged also needs a subscriber.
                 ArticleRepository.UpdateText1(this.oldTitle, this.titleTextBox.Text, this.ArticleId);
                 this.TitleChanged(this.ArticleId, this.titleTextBox.Text);
+                this.oldTitle = this.titleTextBox.Text;
             }
         }
 

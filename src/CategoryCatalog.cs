@@ -24,18 +24,40 @@ internal static class CategoryCatalog
         }
     }
 
+    // Sites without a search page of their own are searched through Baidu, restricted to the site.
+    private const string Baidu = "https://www.baidu.com/s?wd=";
+    private const string Speeches = Baidu + "site%3Ajhsjk.people.cn%20";
+    private const string PolicyDocuments = Baidu + "site%3Awww.gov.cn%20inurl%3Azhengce%20";
+    private const string AllWeb = Baidu + "{0}";
+    private const string GovernmentSites = Baidu + "site%3Agov.cn%20{0}";
+    private const string PeopleCN = Baidu + "site%3Apeople.com.cn%20{0}";
+    private const string Xinhuanet = Baidu + "site%3Axinhuanet.com%20{0}";
+    private const string QSTheory = Baidu + "site%3Aqstheory.cn%20{0}";
+    private const string BaiduNews = "https://www.baidu.com/s?tn=news&wd={0}";
+    private const string WeChatArticles = "https://weixin.sogou.com/weixin?type=2&query={0}";
+
     /// <summary>
-    /// The engines in menu order. An entry with the name "" is a menu separator. The first entry is
-    /// the settings' default, "搜索政府网站".
+    /// The engines in menu order. An entry with the name "" is a menu separator. "多渠道搜索" opens
+    /// one page per channel; the settings' default is "搜索政府网站".
     /// </summary>
     internal static readonly List<WebSearchEngine> WebSearchTypesList = new List<WebSearchEngine>
     {
-        new WebSearchEngine("搜索政府网站", "https://www.baidu.com/s?wd=site%3Agov.cn%20{0}", "https://cn.bing.com/search?q=site%3Agov.cn%20{0}"),
+        new WebSearchEngine("搜索全网", AllWeb),
         new WebSearchEngine(""),
-        new WebSearchEngine("百度搜索", "https://www.baidu.com/s?wd={0}"),
-        new WebSearchEngine("必应搜索", "https://cn.bing.com/search?q={0}"),
-        new WebSearchEngine("搜狗搜索", "https://www.sogou.com/web?query={0}"),
-        new WebSearchEngine("360搜索", "https://www.so.com/s?q={0}"),
+        new WebSearchEngine("搜索重要讲话(标题)", Speeches + "intitle%3A{0}"),
+        new WebSearchEngine("搜索重要讲话(内容)", Speeches + "{0}"),
+        new WebSearchEngine("搜索政府网站", GovernmentSites),
+        new WebSearchEngine("搜索政策文件(标题)", PolicyDocuments + "intitle%3A{0}"),
+        new WebSearchEngine("搜索政策文件(正文)", PolicyDocuments + "{0}"),
+        new WebSearchEngine("搜索人民网", PeopleCN),
+        new WebSearchEngine("搜索评论文章", Baidu + "site%3Aopinion.people.com.cn%20{0}"),
+        new WebSearchEngine("搜索新华网", Xinhuanet),
+        new WebSearchEngine("搜索求是网", QSTheory),
+        new WebSearchEngine("搜索半月谈", Baidu + "site%3Abanyuetan.org%20{0}"),
+        new WebSearchEngine("搜索百度新闻", BaiduNews),
+        new WebSearchEngine("搜索微信文章", WeChatArticles),
+        new WebSearchEngine(""),
+        new WebSearchEngine("多渠道搜索", GovernmentSites, PeopleCN, Xinhuanet, QSTheory, BaiduNews, WeChatArticles),
     };
 
     /// <summary>

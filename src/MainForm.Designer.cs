@@ -1061,6 +1061,7 @@ public partial class MainForm : Form, IMessageFilter
     internal void SetCategoryText(string value)
     {
         this.CategoryButton.Text = value;
+        this.WebSearchType = value;
         this.Shortcuts.CurrentEngine = value;
     }
 }

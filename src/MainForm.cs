@@ -607,11 +607,11 @@ public partial class MainForm : Form, IMessageFilter
     // never restore results.
     this.isTabSwitching = true;
     this.MainTabs.SelectTab(page);
-    DataTable queryResults = new DataTable();
-    this.ShowSearchMessage((ItemKind) page, ArticleRepository.SearchUnitsMatched(this.currentKeyword, (ItemKind) page, out queryResults), queryResults);
     string[] keywords = TextValidator.SplitKeywords(this.currentKeyword);
     // The editor receives the last of the space-separated keywords. For "通知 会议" that is "会议".
     this.EditorPanel.CurResultWay = keywords[Math.Max(0, keywords.Length - 1)];
+    DataTable queryResults = new DataTable();
+    this.ShowSearchMessage((ItemKind) page, ArticleRepository.SearchUnitsMatched(this.currentKeyword, (ItemKind) page, out queryResults), queryResults);
     this.searchBox.Focus();
     this.isTabSwitching = false;
     // The tab's ViewState records which keyword, which mode and which status text its results

@@ -261,6 +261,10 @@ public class EditingTests : IDisposable
         Edit(viewTitle, () => viewTitle.Text = "会议通知（修订）");
         var viewTags = Field<TextBox>(view, "tagsTextBox");
         Edit(viewTags, () => viewTags.Text = "公文；窗口标签");
+        // Validated again without a new edit, as the window's Deactivate can, counts the tag once.
+        Call(viewTags, "OnValidated", EventArgs.Empty);
+        Assert.Equal(1, Convert.ToInt32(LibraryDatabase.ScalarStatement(new QueryInfo("SELECT Linked_Count FROM AllTags WHERE Name = @name",
+            new[] { new System.Data.SQLite.SQLiteParameter("@name", "窗口标签") }))));
         Edit(content, () =>
         {
             content.Select(content.TextLength, 0);
@@ -277,6 +281,16 @@ public class EditingTests : IDisposable
 
         form.Close();
         Assert.Empty(OpenedTemplates.Templates);
+    }
+
+    [Fact]
+    public void TheFirstArticleFoundSelectsTheWordJustSearched()
+    {
+        var main = MainWithSelectedArticle("会议通知", "定于下周召开会议。", "公文");
+        Field<TextBox>(main, "searchBox").Text = "下周";
+        Call(main, "SearchTab", 5);
+
+        Assert.Equal("下周", Field<ArticleEditor>(main, "EditorPanel").ContentBox.SelectedText);
     }
 
     [Fact]

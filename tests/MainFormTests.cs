@@ -451,22 +451,56 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
-    public void OptionsAreSavedAndTheResultFontIsAppliedToTheGrids()
+    public void OptionsAreSavedAndTheResultFontAndSearchEngineAreApplied()
     {
         Start(MakeLibrary("工作.gwdb"), s => { });
 
+        var engines = new List<string>();
         OnModal(f =>
         {
             var options = (SettingsForm)f;
+            engines = options.webSearchTypeBox.Items.Cast<string>().ToList();
             options.defaultDbBox.Text = "每次启动软件时询问";
             options.fontSizeBox.Text = "12";
+            options.webSearchTypeBox.SelectedItem = "搜索全网";
             options.saveButton.PerformClick();
         }, () => Click("copyMenuItem"));
 
         AppSettings.ReadXmlSetting();
         Assert.Equal(OpenDataBaseType.ChooseWhenLaunch, AppSettings.Current.OpenDataBaseType);
         Assert.Equal(12f, AppSettings.Current.DefaultFontSize);
+        Assert.Equal("搜索全网", AppSettings.Current.DefaultWebSearchTypeName);
         Assert.All(MainForm.GridViews, g => Assert.Equal(12f, g.DefaultCellStyle.Font.Size));
+        Assert.Equal(CategoryCatalog.GetWebSearchTypeNames().Where(n => n != ""), engines);
+        Assert.Equal("搜索全网", Get<Button>("CategoryButton").Text);
+        Assert.Equal("搜索全网", Get<WebBrowserWithToolStrip>("Shortcuts").CurrentEngine);
+        Assert.Equal("搜索全网", this.form.WebSearchType);
+    }
+
+    [Fact]
+    public void TheSettingsSearchEngineIsTheEngineButtonsAtStart()
+    {
+        Start(MakeLibrary("工作.gwdb"), s => s.DefaultWebSearchTypeName = "搜索求是网");
+
+        Assert.Equal("搜索求是网", Get<Button>("CategoryButton").Text);
+        Assert.Equal("搜索求是网", Get<WebBrowserWithToolStrip>("Shortcuts").CurrentEngine);
+        Assert.Equal("搜索求是网", this.form.WebSearchType);
+    }
+
+    [Fact]
+    public void AboutShowsTheVersionNumberAlone()
+    {
+        Start(MakeLibrary("工作.gwdb"), s => { });
+        string version = null;
+
+        OnModal(f =>
+        {
+            version = f.Controls.OfType<Label>().Single(l => l.Text.StartsWith("版本")).Text;
+            f.DialogResult = DialogResult.OK;
+        }, () => Click("optionsMenuItem"));
+
+        Assert.Equal("版本 " + typeof(AboutForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, version);
+        Assert.Matches(@"^版本 \d+(\.\d+)+$", version);
     }
 
     [Fact]

@@ -59,33 +59,45 @@ namespace GongWen_PC.Tests
             }
         }
 
+        /// <summary>
+        /// The engines the program names (the Options list and the main window's engine menu), ""
+        /// for each separator.
+        /// </summary>
+        private static readonly string[] EngineMenu =
+        {
+            "搜索全网", "", "搜索重要讲话(标题)", "搜索重要讲话(内容)", "搜索政府网站", "搜索政策文件(标题)", "搜索政策文件(正文)",
+            "搜索人民网", "搜索评论文章", "搜索新华网", "搜索求是网", "搜索半月谈", "搜索百度新闻", "搜索微信文章", "", "多渠道搜索",
+        };
+
         // ---- the web tab ----
 
         [Fact]
-        public void EnterInSearchBoxOpensOneTabPerEngineUrlWithKeywordEncoded()
+        public void EnterWithMultiChannelSearchOpensOneTabPerChannelWithKeywordEncoded()
         {
             using (var tab = new WebTab())
             {
-                tab.Browser.CurrentEngine = "搜索政府网站";
+                tab.Browser.CurrentEngine = "多渠道搜索";
                 tab.Browser.SearchText = "公文 写作";
                 var searchBox = (ToolStripTextBox)tab.Item("toolStripTextBox_WebSearchInputTextBox");
                 CallProtected(searchBox, typeof(ToolStripTextBox), "OnKeyDown", new KeyEventArgs(Keys.Enter));
 
                 string encoded = "%E5%85%AC%E6%96%87%20%E5%86%99%E4%BD%9C";
-                Assert.Equal(CategoryCatalog.GenerateSearchEngineUrl("搜索政府网站", "公文 写作"), tab.TabTexts);
-                Assert.All(tab.TabTexts, url => Assert.Contains("site%3Agov.cn%20" + encoded, url));
+                Assert.Equal(CategoryCatalog.GenerateSearchEngineUrl("多渠道搜索", "公文 写作"), tab.TabTexts);
+                Assert.Equal(6, tab.TabTexts.Distinct().Count());
+                Assert.Contains("https://www.baidu.com/s?wd=site%3Agov.cn%20" + encoded, tab.TabTexts);
+                Assert.All(tab.TabTexts, url => Assert.EndsWith(encoded, url));
             }
         }
 
         [Theory]
         [InlineData("www.gov.cn", new[] { "www.gov.cn" })]
         [InlineData("", new string[0])]
-        [InlineData("必应搜索", new[] { "https://cn.bing.com/search?q=%E5%BF%85%E5%BA%94%E6%90%9C%E7%B4%A2" })]
+        [InlineData("新华", new[] { "https://www.baidu.com/s?wd=site%3Axinhuanet.com%20%E6%96%B0%E5%8D%8E" })]
         public void SearchButtonOpensAddressesDirectlyAndNothingForEmptyKeyword(string keyword, string[] expectedTabs)
         {
             using (var tab = new WebTab())
             {
-                tab.Browser.CurrentEngine = "必应搜索";
+                tab.Browser.CurrentEngine = "搜索新华网";
                 tab.Browser.SearchText = keyword;
                 tab.Item("toolStripDropDownButton_WebSearch").PerformClick();
                 Assert.Equal(expectedTabs, tab.TabTexts);
@@ -98,19 +110,18 @@ namespace GongWen_PC.Tests
             using (var tab = new WebTab())
             {
                 var engineButton = (ToolStripDropDownButton)tab.Item("toolStripDropDownButton_WebSearchType");
-                tab.Browser.CurrentEngine = "百度搜索";
+                tab.Browser.CurrentEngine = "搜索政府网站";
                 tab.Browser.SearchText = "公文";
                 engineButton.ShowDropDown();
                 List<string> shown = engineButton.DropDownItems.Cast<ToolStripItem>()
                     .Select(i => i is ToolStripSeparator ? "" : i.Text).ToList();
-                Assert.Equal(CategoryCatalog.GetWebSearchTypeNames(), shown);
-                Assert.Contains("搜索政府网站", shown);
-                Assert.True(((ToolStripMenuItem)engineButton.DropDownItems[shown.IndexOf("百度搜索")]).Checked);
+                Assert.Equal(EngineMenu, shown);
+                Assert.True(((ToolStripMenuItem)engineButton.DropDownItems[shown.IndexOf("搜索政府网站")]).Checked);
 
-                engineButton.DropDownItems[shown.IndexOf("360搜索")].PerformClick();
+                engineButton.DropDownItems[shown.IndexOf("搜索微信文章")].PerformClick();
                 engineButton.HideDropDown();
-                Assert.Equal("360搜索", tab.Browser.CurrentEngine);
-                Assert.Equal(new[] { "https://www.so.com/s?q=%E5%85%AC%E6%96%87" }, tab.TabTexts);
+                Assert.Equal("搜索微信文章", tab.Browser.CurrentEngine);
+                Assert.Equal(new[] { "https://weixin.sogou.com/weixin?type=2&query=%E5%85%AC%E6%96%87" }, tab.TabTexts);
             }
         }
 
@@ -192,7 +203,7 @@ namespace GongWen_PC.Tests
                 var events = new List<string>();
                 tab.Browser.FullScreenEntered += b => events.Add("entered");
                 tab.Browser.FullScreenExited += b => events.Add("exited");
-                tab.Browser.Search("百度搜索", "公文");
+                tab.Browser.Search("搜索全网", "公文");
 
                 tab.Item("toolStripButton_FullScreen").PerformClick();
                 WebBrowserForm fullScreen = tab.Browser.FullScreenWindow;
@@ -217,10 +228,10 @@ namespace GongWen_PC.Tests
         // ---- searching with the settings' default engine and in the outside browser ----
 
         [Theory]
-        [InlineData("必应搜索", "搜狗搜索", "https://cn.bing.com/search?q=a%26b")]
-        [InlineData(null, "搜狗搜索", "https://www.sogou.com/web?query=a%26b")]
-        [InlineData("没有这个引擎", "搜狗搜索", "https://www.sogou.com/web?query=a%26b")]
-        [InlineData("", "没有这个引擎", "https://www.baidu.com/s?wd=site%3Agov.cn%20a%26b")]
+        [InlineData("搜索求是网", "搜索百度新闻", "https://www.baidu.com/s?wd=site%3Aqstheory.cn%20a%26b")]
+        [InlineData(null, "搜索百度新闻", "https://www.baidu.com/s?tn=news&wd=a%26b")]
+        [InlineData("没有这个引擎", "搜索百度新闻", "https://www.baidu.com/s?tn=news&wd=a%26b")]
+        [InlineData("", "没有这个引擎", "https://www.baidu.com/s?wd=a%26b")]
         public void EmptyOrUnknownEngineFallsBackToSettingsDefaultThenToFirst(string engine, string defaultEngine, string firstUrl)
         {
             string saved = AppSettings.Current.DefaultWebSearchTypeName;
@@ -292,15 +303,17 @@ namespace GongWen_PC.Tests
                 searchBox.Text = "公文";
                 typeof(MainForm).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(KeyEventArgs) }, null)
                     .Invoke(main, new object[] { searchBox, new KeyEventArgs(Keys.Control | Keys.Return) });
-                // No engine picked yet: the settings' default, 搜索政府网站, opens its two pages.
-                Assert.Equal(CategoryCatalog.GenerateSearchEngineUrl("搜索政府网站", "公文").OrderBy(u => u), opened(2));
+                // No engine picked yet: the settings' default, 搜索政府网站, which the button reads.
+                Assert.Equal("搜索政府网站", Field<Button>(main, "CategoryButton").Text);
+                Assert.Equal(new[] { "https://www.baidu.com/s?wd=site%3Agov.cn%20%E5%85%AC%E6%96%87" }, opened(1));
 
                 Field<Button>(main, "CategoryMenuButton").PerformClick();
                 var menu = Field<ContextMenuStrip>(main, "CategoryContextMenu");
-                Assert.Equal(CategoryCatalog.GetWebSearchTypeNames(), menu.Items.Cast<ToolStripItem>().Select(i => i is ToolStripSeparator ? "" : i.Text));
-                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "必应搜索").PerformClick();
+                Assert.Equal(EngineMenu, menu.Items.Cast<ToolStripItem>().Select(i => i is ToolStripSeparator ? "" : i.Text));
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "搜索人民网").PerformClick();
                 menu.Close();
-                Assert.Contains("https://cn.bing.com/search?q=%E5%85%AC%E6%96%87", opened(3));
+                Assert.Equal("搜索人民网", Field<Button>(main, "CategoryButton").Text);
+                Assert.Contains("https://www.baidu.com/s?wd=site%3Apeople.com.cn%20%E5%85%AC%E6%96%87", opened(2));
             }
             finally
             {
@@ -349,7 +362,7 @@ namespace GongWen_PC.Tests
                 var saved = new List<Tuple<string, string, bool>>();
                 tab.Browser.ContentSaved += (title, text, ok) => saved.Add(Tuple.Create(title, text, ok));
                 if (withTab)
-                    tab.Browser.Search("百度搜索", "公文");
+                    tab.Browser.Search("搜索全网", "公文");
                 var keys = new KeyEventArgs(Keys.Control | Keys.S);
                 if (byShortcut)
                     tab.Browser.HandleShortcut(keys);
@@ -369,7 +382,7 @@ namespace GongWen_PC.Tests
             {
                 Field<TabControl>(main, "MainTabs").SelectedIndex = 6;
                 var webTab = Field<WebBrowserWithToolStrip>(main, "Shortcuts");
-                webTab.Search("百度搜索", "公文");
+                webTab.Search("搜索全网", "公文");
                 var ctrlS = new KeyEventArgs(Keys.Control | Keys.S);
                 List<string> messages = Dialogs.Answer(DialogResult.OK,
                     () => CallProtected(main, typeof(Control), "OnKeyDown", ctrlS));
