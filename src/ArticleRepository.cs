@@ -467,7 +467,9 @@ internal static class ArticleRepository {
     }
 
     internal static DataTable GetArticles() {
-        // Lists type 5 rows only, each with relation 1, newest UID first.
+        // Lists type 5 rows only, each with relation 1, newest UID first. Waits for any background
+        // load, as the other readers of UnitCache do.
+        LibraryDatabase.WaitForWorker();
         DataTable result = NewResultTable();
         for (int row = 0; row < UnitCache.Rows.Count; row++) {
             var type = Convert.ToInt32(UnitCache.Rows[row]["Type"]);

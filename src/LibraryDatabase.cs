@@ -107,7 +107,7 @@ internal static class LibraryDatabase
 
             // The connection is opened here if needed and always closed again below. A connection
             // string with the wrong password or a non-SQLite file usually throws on the first
-            // query, and the catch reports that the same way as a missing table.
+            // query, and the catch closes it and reports that the same way as a missing table.
             if (conn != null && conn.State != ConnectionState.Open)
                 conn.Open();
 
@@ -130,6 +130,7 @@ internal static class LibraryDatabase
         }
         catch
         {
+            if (conn != null) conn.Close();
             Program.MainForm.CloseLoadingForm();
             UiHelper.ShowErrorMessage("正在打开的文件不是一个素材库文件，或文件已损坏。\n可能的原因及解决方案：\n1.您正在Mac虚拟机上使用本软件，请将虚拟机存储模式调整为“非共享模式”。\n2.请勿手动修改文件扩展名，如需导入文档，请点击软件工具栏上的“批量导入文档”。");
             return false;
@@ -277,7 +278,7 @@ internal static class LibraryDatabase
             _alert.OK = false;
 
             // The progress dialog runs modally on its own thread so it can animate while this
-            // thread does the work. It is closed at the end from this thread.
+            // thread does the work. It is closed at the end through Invoke on its own thread.
             var _alert_thread = new Thread(new ThreadStart(delegate ()
             {
                 _alert.progressBar.Style = ProgressBarStyle.Marquee;
@@ -285,84 +286,98 @@ internal static class LibraryDatabase
             }));
             _alert_thread.Start();
 
-            #region 版本是0时要做的操作
-            // The new columns go in before any row updates, because those updates write to GUID
-            // and RichText. If an ALTER fails, the whole batch rolls back silently.
-            var _cmds = new List<string>()
+            try
             {
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT", "GongWenUnits", "GUID"),                  //给GongWenUnits表添加列GUID
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "InLink"),   //添加列InLink
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "OutLink"),   //添加列OutLink
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} BLOB", "GongWenUnits", "RichText"),     //添加列RichText
-            };
-            ExecuteBatch(_cmds);
-
-            #region 将旧的表格内容更新到现在的表格中
-
-            //生成所有条目Guid
-            var _reader = ReadTable("GongWenUnits");
-            var _sqlList = new List<QueryInfo>();            //储存更新的sql指令
-
-            // Only statements are collected while the reader is open. The writes run after the
-            // reader is closed, since the connection is still held by the reader.
-            while (_reader.Read())
-            {
-                var _text2 = _reader["Text2"].ToString();
-
-                string _guid;
-                _guid = Guid.NewGuid().ToString();
-                _sqlList.Add(new QueryInfo
+                #region 版本是0时要做的操作
+                // The new columns go in before any row updates, because those updates write to GUID
+                // and RichText. If an ALTER fails, the whole batch rolls back silently.
+                var _cmds = new List<string>()
                 {
-                    CommandText = string.Format("UPDATE {0} SET {1} = @guid WHERE {2} = {3}", "GongWenUnits", "GUID", "UID", _reader["UID"]),
-                    SQLiteParameterList = new SQLiteParameter[] { new SQLiteParameter("@guid", _guid) }
-                }
-                );
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT", "GongWenUnits", "GUID"),                  //给GongWenUnits表添加列GUID
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "InLink"),   //添加列InLink
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "OutLink"),   //添加列OutLink
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} BLOB", "GongWenUnits", "RichText"),     //添加列RichText
+                };
+                ExecuteBatch(_cmds);
 
-                //将Text2中的富文本内容保存，并更新为纯文本
-                if (Convert.ToInt32(_reader["Type"]) == (int)MyEnums.SQLiteDataBaseUnitType.RichText)
+                #region 将旧的表格内容更新到现在的表格中
+
+                //生成所有条目Guid
+                var _reader = ReadTable("GongWenUnits");
+                var _sqlList = new List<QueryInfo>();            //储存更新的sql指令
+
+                // Only statements are collected while the reader is open. The writes run after the
+                // reader is closed, since the connection is still held by the reader.
+                while (_reader.Read())
                 {
+                    var _text2 = _reader["Text2"].ToString();
+
+                    string _guid;
+                    _guid = Guid.NewGuid().ToString();
                     _sqlList.Add(new QueryInfo
                     {
-                        CommandText = string.Format("UPDATE {0} SET {1} = @richtext WHERE {2} = {3}", "GongWenUnits", "RichText", "UID", _reader["UID"]),
-                        SQLiteParameterList = new SQLiteParameter[]
-                        {
-                            new SQLiteParameter("@richtext",DbType.Binary){Value = BlobCodec.Compress(Encoding.UTF8.GetBytes(_text2))}
-                        }
-                    });
-
-                    _sqlList.Add(new QueryInfo
-                    {
-                        CommandText = string.Format("UPDATE {0} SET {1} = @text2 WHERE {2} = {3}", "GongWenUnits", "Text2", "UID", _reader["UID"]),
-                        SQLiteParameterList = new SQLiteParameter[]
-                        {
-                            new SQLiteParameter("@text2",TextValidator.ClearRichTextMark(_text2))
-                        }
+                        CommandText = string.Format("UPDATE {0} SET {1} = @guid WHERE {2} = {3}", "GongWenUnits", "GUID", "UID", _reader["UID"]),
+                        SQLiteParameterList = new SQLiteParameter[] { new SQLiteParameter("@guid", _guid) }
                     }
                     );
+
+                    //将Text2中的富文本内容保存，并更新为纯文本
+                    if (Convert.ToInt32(_reader["Type"]) == (int)MyEnums.SQLiteDataBaseUnitType.RichText)
+                    {
+                        _sqlList.Add(new QueryInfo
+                        {
+                            CommandText = string.Format("UPDATE {0} SET {1} = @richtext WHERE {2} = {3}", "GongWenUnits", "RichText", "UID", _reader["UID"]),
+                            SQLiteParameterList = new SQLiteParameter[]
+                            {
+                                new SQLiteParameter("@richtext",DbType.Binary){Value = BlobCodec.Compress(Encoding.UTF8.GetBytes(_text2))}
+                            }
+                        });
+
+                        _sqlList.Add(new QueryInfo
+                        {
+                            CommandText = string.Format("UPDATE {0} SET {1} = @text2 WHERE {2} = {3}", "GongWenUnits", "Text2", "UID", _reader["UID"]),
+                            SQLiteParameterList = new SQLiteParameter[]
+                            {
+                                new SQLiteParameter("@text2",TextValidator.ClearRichTextMark(_text2))
+                            }
+                        }
+                        );
+                    };
                 };
-            };
-            _reader.Close();
+                _reader.Close();
 
-            #endregion
+                #endregion
 
-            // A fresh connection is made because ReadTable's reader used
-            // CommandBehavior.CloseConnection on the shared one.
-            if (_sqlList.Count > 0)
+                // A fresh connection is made because ReadTable's reader used
+                // CommandBehavior.CloseConnection on the shared one.
+                var _updated = true;
+                if (_sqlList.Count > 0)
+                {
+                    _CloseDB(_conn_temp);               //关掉素材库
+                    _conn_temp = CreateConnection(_dataBasePath);
+                    _updated = ExecuteBatch(_sqlList);
+                };
+
+                Vacuum();
+                // The version is stamped last and only when the row updates went in, so if they
+                // failed or the run is cut short before this line, the next open tries the upgrade
+                // again.
+                if (_updated) UserVersion = current;
+            }
+            finally
             {
-                _CloseDB(_conn_temp);               //关掉素材库
-                _conn_temp = CreateConnection(_dataBasePath);
-                ExecuteBatch(_sqlList);
-            };
-
-            Vacuum();
-            // The version is stamped last, so if the run is cut short before this line, the next
-            // open tries the upgrade again.
-            UserVersion = current;
-            if (ControlHelper.IsControlReady(_alert))
-            {
+                // The dialog runs on its own thread and is closed there, also when the work above
+                // failed; if it comes up only after the work has ended, it closes as soon as shown.
                 _alert.OK = true;
-                _alert.Close();
-            };
+                _alert.Shown += delegate
+                {
+                    _alert.Close();
+                };
+                if (ControlHelper.IsControlReady(_alert))
+                {
+                    _alert.Invoke(new Action(_alert.Close));
+                };
+            }
             #endregion
         }
 
@@ -394,138 +409,158 @@ internal static class LibraryDatabase
             }));
             _alert_thread.Start();
 
-            #region 版本是0时要做的操作
-            var _cmds = new List<string>()
+            try
             {
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT", "GongWenUnits", "GUID"),                  //给GongWenUnits表添加列GUID
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "InLink"),   //添加列InLink
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "OutLink"),   //添加列OutLink
-                string.Format("ALTER TABLE {0} ADD COLUMN {1} BLOB", "GongWenUnits", "RichText"),     //添加列RichText
-            };
-
-            #region 执行更新指令
-            // Same column additions as the in-place upgrade. A failure is rolled back without any
-            // message.
-            using (SQLiteTransaction transaction = conn_temp.BeginTransaction())
-            {
-                try
+                #region 版本是0时要做的操作
+                var _cmds = new List<string>()
                 {
-                    using (SQLiteCommand sqlCommand = conn_temp.CreateCommand())
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT", "GongWenUnits", "GUID"),                  //给GongWenUnits表添加列GUID
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "InLink"),   //添加列InLink
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} TEXT DEFAULT ''", "GongWenUnits", "OutLink"),   //添加列OutLink
+                    string.Format("ALTER TABLE {0} ADD COLUMN {1} BLOB", "GongWenUnits", "RichText"),     //添加列RichText
+                };
+
+                #region 执行更新指令
+                // Same column additions as the in-place upgrade. A failure is rolled back without any
+                // message.
+                using (SQLiteTransaction transaction = conn_temp.BeginTransaction())
+                {
+                    try
                     {
-                        sqlCommand.Transaction = transaction;
-                        foreach (var s in _cmds)
+                        using (SQLiteCommand sqlCommand = conn_temp.CreateCommand())
                         {
-                            sqlCommand.CommandText = s;
-                            sqlCommand.ExecuteNonQuery();
+                            sqlCommand.Transaction = transaction;
+                            foreach (var s in _cmds)
+                            {
+                                sqlCommand.CommandText = s;
+                                sqlCommand.ExecuteNonQuery();
+                            }
                         }
+                        transaction.Commit();
                     }
-                    transaction.Commit();
+                    catch
+                    {
+                        transaction.Rollback();
+                    }
                 }
-                catch
+                #endregion
+
+                #region 将旧的表格内容更新到现在的表格中
+
+                //生成所有条目Guid
+                var _reader = new SQLiteCommand("SELECT * FROM [GongWenUnits]", conn_temp).ExecuteReader();
+                var _sqlList = new List<QueryInfo>();            //储存更新的sql指令
+
+                while (_reader.Read())
                 {
-                    transaction.Rollback();
-                }
-            }
-            #endregion
+                    var _text2 = _reader["Text2"].ToString();
 
-            #region 将旧的表格内容更新到现在的表格中
-
-            //生成所有条目Guid
-            var _reader = new SQLiteCommand("SELECT * FROM [GongWenUnits]", conn_temp).ExecuteReader();
-            var _sqlList = new List<QueryInfo>();            //储存更新的sql指令
-
-            while (_reader.Read())
-            {
-                var _text2 = _reader["Text2"].ToString();
-
-                string _guid;
-                _guid = Guid.NewGuid().ToString();
-                _sqlList.Add(new QueryInfo
-                {
-                    CommandText = string.Format("UPDATE {0} SET {1} = @guid WHERE {2} = {3}", "GongWenUnits", "GUID", "UID", _reader["UID"]),
-                    SQLiteParameterList = new SQLiteParameter[] { new SQLiteParameter("@guid", _guid) }
-                }
-                );
-
-                //将Text2中的富文本内容保存，并更新为纯文本
-                if (Convert.ToInt32(_reader["Type"]) == (int)MyEnums.SQLiteDataBaseUnitType.RichText)
-                {
+                    string _guid;
+                    _guid = Guid.NewGuid().ToString();
                     _sqlList.Add(new QueryInfo
                     {
-                        CommandText = string.Format("UPDATE {0} SET {1} = @richtext WHERE {2} = {3}", "GongWenUnits", "RichText", "UID", _reader["UID"]),
-                        SQLiteParameterList = new SQLiteParameter[]
-                        {
-                        new SQLiteParameter("@richtext",DbType.Binary){Value = BlobCodec.Compress(Encoding.UTF8.GetBytes(_text2))}
-                        }
-                    });
-
-                    _sqlList.Add(new QueryInfo
-                    {
-                        CommandText = string.Format("UPDATE {0} SET {1} = @text2 WHERE {2} = {3}", "GongWenUnits", "Text2", "UID", _reader["UID"]),
-                        SQLiteParameterList = new SQLiteParameter[]
-                        {
-                        new SQLiteParameter("@text2",TextValidator.ClearRichTextMark(_text2))
-                        }
+                        CommandText = string.Format("UPDATE {0} SET {1} = @guid WHERE {2} = {3}", "GongWenUnits", "GUID", "UID", _reader["UID"]),
+                        SQLiteParameterList = new SQLiteParameter[] { new SQLiteParameter("@guid", _guid) }
                     }
                     );
-                };
-            };
-            _reader.Close();
 
-            #endregion
-
-            if (_sqlList.Count > 0)
-            {
-                _CloseDB(conn_temp);               //关掉素材库
-                conn_temp = CreateConnection(_copyToPath);
-
-
-                SQLiteTransaction _transaction = null;
-                try
-                {
-                    conn_temp.Open();
-                    _transaction = conn_temp.BeginTransaction();
-                    using (SQLiteCommand _cmd = conn_temp.CreateCommand())
+                    //将Text2中的富文本内容保存，并更新为纯文本
+                    if (Convert.ToInt32(_reader["Type"]) == (int)MyEnums.SQLiteDataBaseUnitType.RichText)
                     {
-                        _cmd.Transaction = _transaction;
-                        foreach (var _sql in _sqlList)
+                        _sqlList.Add(new QueryInfo
                         {
-                            _cmd.Parameters.Clear();
-                            _cmd.CommandText = _sql.CommandText;
-                            _cmd.Parameters.AddRange(_sql.SQLiteParameterList);       //参数化的命令
+                            CommandText = string.Format("UPDATE {0} SET {1} = @richtext WHERE {2} = {3}", "GongWenUnits", "RichText", "UID", _reader["UID"]),
+                            SQLiteParameterList = new SQLiteParameter[]
+                            {
+                            new SQLiteParameter("@richtext",DbType.Binary){Value = BlobCodec.Compress(Encoding.UTF8.GetBytes(_text2))}
+                            }
+                        });
 
-                            _cmd.ExecuteNonQuery();
-                        };
+                        _sqlList.Add(new QueryInfo
+                        {
+                            CommandText = string.Format("UPDATE {0} SET {1} = @text2 WHERE {2} = {3}", "GongWenUnits", "Text2", "UID", _reader["UID"]),
+                            SQLiteParameterList = new SQLiteParameter[]
+                            {
+                            new SQLiteParameter("@text2",TextValidator.ClearRichTextMark(_text2))
+                            }
+                        }
+                        );
                     };
-                    _transaction.Commit();
-                    _transaction.Dispose();
-                }
-                catch (Exception ex)
-                {
-                    if (_transaction != null)
-                    {
-                        _transaction.Rollback();
-                        _transaction.Dispose();
-                    };
-                    UiHelper.ShowErrorMessage(ex.Message);
                 };
-            };
+                _reader.Close();
 
-            using (SQLiteCommand _cmd = new SQLiteCommand("vacuum", conn_temp))
-            {
-                _cmd.ExecuteNonQuery();
-            };
+                #endregion
 
-            using (SQLiteCommand _cmd = new SQLiteCommand(string.Format("PRAGMA user_version = {0}", current), conn_temp))
-            {
-                _cmd.ExecuteNonQuery();
-            };
+                var _updated = true;
+                if (_sqlList.Count > 0)
+                {
+                    _CloseDB(conn_temp);               //关掉素材库
+                    conn_temp = CreateConnection(_copyToPath);
 
-            if (ControlHelper.IsControlReady(_alert))
+
+                    SQLiteTransaction _transaction = null;
+                    try
+                    {
+                        conn_temp.Open();
+                        _transaction = conn_temp.BeginTransaction();
+                        using (SQLiteCommand _cmd = conn_temp.CreateCommand())
+                        {
+                            _cmd.Transaction = _transaction;
+                            foreach (var _sql in _sqlList)
+                            {
+                                _cmd.Parameters.Clear();
+                                _cmd.CommandText = _sql.CommandText;
+                                _cmd.Parameters.AddRange(_sql.SQLiteParameterList);       //参数化的命令
+
+                                _cmd.ExecuteNonQuery();
+                            };
+                        };
+                        _transaction.Commit();
+                        _transaction.Dispose();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (_transaction != null)
+                        {
+                            _transaction.Rollback();
+                            _transaction.Dispose();
+                        };
+                        UiHelper.ShowErrorMessage(ex.Message);
+                        _updated = false;
+                    };
+                };
+
+                using (SQLiteCommand _cmd = new SQLiteCommand("vacuum", conn_temp))
+                {
+                    _cmd.ExecuteNonQuery();
+                };
+
+                // Stamped only when the row updates went in, so a failed run is tried again.
+                if (_updated)
+                {
+                    using (SQLiteCommand _cmd = new SQLiteCommand(string.Format("PRAGMA user_version = {0}", current), conn_temp))
+                    {
+                        _cmd.ExecuteNonQuery();
+                    };
+                };
+            }
+            finally
             {
+                // The dialog runs on its own thread and is closed there, also when the work above
+                // failed; if it comes up only after the work has ended, it closes as soon as shown.
+                // The connection, the caller's or the one made for the updates, is closed too; the
+                // caller opens the file again.
+                _CloseDB(conn_temp);
                 _alert.OK = true;
-                _alert.Close();
-            };
+                _alert.Shown += delegate
+                {
+                    _alert.Close();
+                };
+                if (ControlHelper.IsControlReady(_alert))
+                {
+                    _alert.Invoke(new Action(_alert.Close));
+                };
+            }
             #endregion
         }
     }
@@ -703,6 +738,7 @@ internal static class LibraryDatabase
                 else if (_original_version < _dbVersion)
                 {
                     UiHelper.ShowInfoMessage("待导入的素材库是由高版本软件生成的，请升级软件后重试。");
+                    _CloseDB(_conn_import);
                     return false;
                 }
 

@@ -24,14 +24,16 @@ internal static class NetworkTime
 			// layout.
 			ntpData[0] = 27;
 			IPEndPoint remoteEP = new IPEndPoint(Dns.GetHostEntry("ntp1.aliyun.com").AddressList[0], 123);
-			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-			socket.Connect(remoteEP);
-			// Without this timeout, Receive would block indefinitely if no reply arrives; a
-			// timeout throws and falls back to local time.
-			socket.ReceiveTimeout = 3000;
-			socket.Send(ntpData);
-			socket.Receive(ntpData);
-			socket.Close();
+			using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+			{
+				socket.Connect(remoteEP);
+				// Without this timeout, Receive would block indefinitely if no reply arrives; a
+				// timeout throws, the socket is released and local time is the fallback.
+				socket.ReceiveTimeout = 3000;
+				socket.Send(ntpData);
+				socket.Receive(ntpData);
+				socket.Close();
+			}
 			// Bytes 40-47 hold the transmit timestamp: 32-bit seconds then a 32-bit binary
 			// fraction since 1900.
 			ulong intPart = BitConverter.ToUInt32(ntpData, 40);

@@ -139,14 +139,13 @@ internal static class OpenedTemplates
     }
 
     /// <summary>
-    /// The loop stops after the first window, so only the first open template has its body changed.
+    /// Every open template has its body changed.
     /// </summary>
     internal static void ReplaceTemplateText(string title, string aliasTitle)
     {
         foreach (ArticleForm form in Templates)
         {
             form.Body = DataService.ReplaceTag(form.Body, title, aliasTitle, 1);
-            break;
         }
     }
 
@@ -155,7 +154,6 @@ internal static class OpenedTemplates
         foreach (ArticleForm form in Templates)
         {
             form.Body = DataService.ReplaceTag(form.Body, title, string.Empty, 0);
-            break;
         }
     }
 

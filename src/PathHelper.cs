@@ -29,7 +29,7 @@ internal static class PathHelper
     /// </summary>
     internal static string ToRelativeToStartup(string path)
     {
-        return path.StartsWith(Application.StartupPath)
+        return path.StartsWith(Application.StartupPath + Path.DirectorySeparatorChar)
             ? path.Substring((Application.StartupPath + Path.DirectorySeparatorChar).Length)
             : path;
     }

@@ -12,14 +12,14 @@ internal static class RecentFiles
 
     internal static void Add(string path)
     {
-        // At ten entries, the newest entry whose text differs from the default library's full path
+        // At ten entries, the newest entry whose full path differs from the default library's
         // is dropped first, scanning from the end, so the default library keeps its place in the
         // list.
         if (Paths.Count >= MaxCount)
         {
             for (var i = Paths.Count - 1; i > -1; i--)
             {
-                if (!IsDifferent(Paths[i], PathHelper.GetFullPathFromStartup(AppSettings.Current.DefaultDataBasePath)))
+                if (!IsDifferent(PathHelper.GetFullPathFromStartup(Paths[i]), PathHelper.GetFullPathFromStartup(AppSettings.Current.DefaultDataBasePath)))
                     continue;
 
                 Paths.RemoveAt(i);

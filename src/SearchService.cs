@@ -106,14 +106,12 @@ public class SearchService
                 if (MatchesAnyTag(keywords[j], sentencesReader["Tags"].ToString()))
                 {
                     totalNumber++;
-                    // keepIt is overwritten by each keyword, so Relation becomes 1 only when the
-                    // last keyword matched a tag. Example: keywords "a b" where only "a" hits a
-                    // tag give Relation 0.
+                    // Relation becomes 1 when any keyword matched a tag. Example: keywords "a b"
+                    // where only "a" hits a tag give Relation 1.
                     keepIt = true;
                 }
                 else
                 {
-                    keepIt = false;
                     // The reverse test also counts an empty Text as a hit for any keyword, because
                     // every string contains the empty string.
                     if (sentencesReader["Text"].ToString().Contains(keywords[j]) ||
@@ -158,7 +156,6 @@ public class SearchService
                 }
                 else
                 {
-                    keepIt = false;
                     // Outlines are tested against both the Words and Text columns, in either
                     // direction.
                     if (outlineReader["Words"].ToString().Contains(keywords[j]) ||
@@ -208,7 +205,6 @@ public class SearchService
                 }
                 else
                 {
-                    keepIt = false;
                     // Sentence patterns are tested against both Text and Examples.
                     if (structureReader["Text"].ToString().Contains(keywords[j]) ||
                         keywords[j].Contains(structureReader["Text"].ToString()) ||
@@ -265,8 +261,8 @@ public class SearchService
                         resultTable.Rows.Add("提纲", 1, reader["Words"], reader["Text"], reader["Tags"], 1);
                 }
 
-                // The readers for the Outlines and Sentences tables are reassigned here without
-                // Close; only the last reader is closed.
+                // Each table's reader is closed before the next one is read.
+                reader.Close();
                 reader = LibraryDatabase.ReadTable("Sentences");
                 while (reader.Read())
                 {
@@ -274,6 +270,7 @@ public class SearchService
                         resultTable.Rows.Add("词句", 2, "无", reader["Text"], reader["Tags"], 1);
                 }
 
+                reader.Close();
                 reader = LibraryDatabase.ReadTable("SentenceStructures");
                 while (reader.Read())
                 {
@@ -347,14 +344,13 @@ public class SearchService
     /// <returns></returns>
     private static bool MatchesAnyTag(string k, string s)
     {
-        // Tags are split only on the full-width semicolon "；". A trailing separator leaves an
-        // empty tag, and the empty string is contained in every keyword, so any keyword then
-        // matches.
+        // Tags are split only on the full-width semicolon "；". An empty field or a trailing
+        // separator leaves an empty tag, which is skipped: every keyword contains it.
         var strings = Regex.Split(s, "；");
         var i = 0;
         while (i < strings.Length)
         {
-            if (k.Contains(strings[i]))
+            if (strings[i].Length > 0 && k.Contains(strings[i]))
                 return true;
             if (strings[i].Contains(k))
                 return true;

@@ -123,9 +123,10 @@ public class SettingsForm : Form
         // number.
         AppSettings.Current.DefaultFontSize = Convert.ToSingle(this.fontSizeBox.Text);
         AppSettings.Current.ShowArticleAbstract = this.showAbstractCheckBox.Checked;
-        // Throws if no web search type is selected, e.g. when the stored name is absent from the
-        // list.
-        AppSettings.Current.DefaultWebSearchTypeName = this.webSearchTypeBox.SelectedItem.ToString();
+        // With no web search type selected, e.g. when the stored name is absent from the list, the
+        // stored name is kept.
+        if (this.webSearchTypeBox.SelectedItem != null)
+            AppSettings.Current.DefaultWebSearchTypeName = this.webSearchTypeBox.SelectedItem.ToString();
 
         AppSettings.SaveXmlSetting();
         AppSettings.SetWindowState(Program.MainForm);

@@ -191,6 +191,10 @@ public class ImportTests : IClassFixture<ImportSources>
         form.Show();
         TagsInputBox tags = (TagsInputBox)typeof(ImportSettingsForm).GetField("tagsInputBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         tags.Tags = "心得";
+        ((RadioButton)typeof(ImportSettingsForm).GetField("radioButton_MatchDefaultFormat", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = true;
+        // The font list leaves out Latin-named families, and this machine's CJK font has a Latin name.
+        ComboBox fonts = (ComboBox)typeof(ImportSettingsForm).GetField("comboBox_FontName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        fonts.SelectedIndex = fonts.Items.Add("WenQuanYi Zen Hei Mono");
 
         List<string> messages = Dialogs.Answer(DialogResult.OK, () => form.okButton.PerformClick());
 
@@ -198,6 +202,7 @@ public class ImportTests : IClassFixture<ImportSources>
         DataTable table = StoredArticles();
         Assert.Single(table.Rows);
         Assert.Equal("心得", table.Rows[0]["Tags"]);
+        Assert.Equal("WenQuanYi Zen Hei Mono", ReadBack((byte[])table.Rows[0]["RichText"]).first.Name);
         Assert.Contains("心得", MainForm.PendingTags);
     }
 

@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -90,6 +91,19 @@ public class LibraryTests
         return made;
     }
 
+    /// <summary>
+    /// Whether the upgrade's progress window, which runs on its own thread, is gone within five seconds.
+    /// </summary>
+    private static bool ProgressWindowClosed()
+    {
+        for (int i = 0; i < 100 && Application.OpenForms.OfType<ProgressForm>().Any(); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+        return !Application.OpenForms.OfType<ProgressForm>().Any();
+    }
+
     // ---- create and open ----
 
     [Fact]
@@ -163,6 +177,41 @@ public class LibraryTests
         Assert.True(Guid.TryParse(article["GUID"].ToString(), out _));
         Assert.Equal("", Row("句子")["Text2"]);
         Assert.NotEqual(article["GUID"], Row("句子")["GUID"]);
+        Assert.True(ProgressWindowClosed());
+    }
+
+    [Fact]
+    public void AnUpgradeWhoseRowUpdatesFailIsNotStampedAndIsTriedAgain()
+    {
+        // A version 0 file that has a GUID column already: the new columns roll back together, so
+        // RichText is missing and the row updates fail, opened or imported.
+        Func<string, string> oldLibrary = name =>
+        {
+            var file = TempLibrary.Create(name);
+            RunOn(file,
+                "DROP TABLE GongWenUnits",
+                "CREATE TABLE GongWenUnits (UID INTEGER PRIMARY KEY AUTOINCREMENT, Type INTEGER, Text1 TEXT, Text2 TEXT, Tags TEXT, GUID TEXT)",
+                "INSERT INTO GongWenUnits (Type, Text1, Text2, Tags) VALUES (5, '范文', '{\\rtf1 正文}', '公文')",
+                "PRAGMA user_version = 0");
+            return file;
+        };
+        var opened = oldLibrary("opened");
+        var imported = oldLibrary("imported");
+
+        var messages = Dialogs.Answer(DialogResult.OK, () => RemovingBackups(() => Assert.True(LibraryDatabase.OpenLibrary(opened))));
+        Assert.Contains(messages, m => m.Contains("RichText"));
+        Assert.Equal(0, LibraryDatabase.UserVersion);
+        Assert.True(ProgressWindowClosed());
+
+        OpenNew("target");
+        messages = Dialogs.Answer(DialogResult.OK, () => RemovingBackups(() => LibraryDatabase.ImportLibrary(imported)));
+        Assert.Contains(messages, m => m.Contains("RichText"));
+        using (var connection = LibraryDatabase.CreateConnection(imported))
+        {
+            connection.Open();
+            Assert.Equal(0L, new SQLiteCommand("PRAGMA user_version", connection).ExecuteScalar());
+        }
+        Assert.True(ProgressWindowClosed());
     }
 
     // ---- items ----
@@ -189,6 +238,9 @@ public class LibraryTests
             Assert.Equal(1, TagCount("类别" + (int)kind));
         }
         Assert.Equal(5, TagCount("公文"));
+        // The article list waits for a load that is under way.
+        ArticleRepository.LoadCacheAsync();
+        Assert.Equal("标题5", Assert.Single(ArticleRepository.GetArticles().Rows.Cast<DataRow>())["Text1"]);
     }
 
     /// <summary>
@@ -556,6 +608,8 @@ public class LibraryTests
         LibraryDatabase.ExecuteSql("INSERT INTO Sentences (Text, Tags) VALUES ('加强党的建设', '党建')");
         LibraryDatabase.ExecuteSql("INSERT INTO Outlines (Words, Text, Tags) VALUES ('会议', '一、会议议程', '会议；党建')");
         LibraryDatabase.ExecuteSql("INSERT INTO SentenceStructures (Text, Examples, Tags) VALUES ('既要又要', '例句', '句式')");
+        // A row without tags is found by its text only.
+        LibraryDatabase.ExecuteSql("INSERT INTO Sentences (Text, Tags) VALUES ('无关的句子', '')");
 
         var found = SearchService.BuildSearchTable("党建", SearchService.SearchAll);
         Assert.Equal(new[] { 1, 2 }, found.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["TypeIndex"])));

@@ -44,6 +44,7 @@ public class MainFormTests : IDisposable
             this.form.Dispose();
         }
         Program.StartupArgument = null;
+        OpenedTemplates.CloseAllTemplates();
         // Merging and compressing back the library up first; those copies are removed.
         if (Directory.Exists(BackupFolder))
         {
@@ -352,10 +353,13 @@ public class MainFormTests : IDisposable
         Get<TextBox>("tagSearchBox").Text = "会";
         var list = Get<ListView>("TagListView");
         list.Items[0].Selected = true;
+        OpenedTemplates.OpenTemplate(1, "范文一", "会议；通知", "", "");
+        OpenedTemplates.OpenTemplate(2, "范文二", "通知；会议", "", "");
 
         Click("refreshMenuItem");
         Call("TagListView_AfterLabelEdit", list, new LabelEditEventArgs(0, "大会"));
 
+        Assert.Equal(new[] { "大会；通知", "通知；大会" }, OpenedTemplates.Templates.Select(t => t.Body));
         Assert.Equal("大会", Node("大会").Name);
         Assert.Empty(Get<TreeView>("TagTree").Nodes.Find("会议", true));
         Assert.Equal("大会；通知", ArticleRepository.UnitCache.Rows[0]["Tags"]);
@@ -367,9 +371,12 @@ public class MainFormTests : IDisposable
         var library = MakeLibrary("工作.gwdb", "严肃工作纪律|会议；通知");
         Start(library, s => { });
         this.form.GetType().GetField("SelectedTagNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this.form, Node("会议"));
+        OpenedTemplates.OpenTemplate(1, "范文一", "会议；通知", "", "");
+        OpenedTemplates.OpenTemplate(2, "范文二", "通知；会议", "", "");
 
         Dialogs.Answer(DialogResult.OK, () => Click("deleteFolderMenuItem"));
 
+        Assert.Equal(new[] { "通知", "通知" }, OpenedTemplates.Templates.Select(t => t.Body));
         Assert.Empty(Get<TreeView>("TagTree").Nodes.Find("会议", true));
         Assert.Null(TagColumn("会议", "Name"));
         Assert.Equal("通知", ArticleRepository.UnitCache.Rows[0]["Tags"]);
@@ -478,6 +485,24 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
+    public void OptionsAreSavedWhenTheStoredSearchEngineIsNotListed()
+    {
+        Start(MakeLibrary("工作.gwdb"), s => s.DefaultWebSearchTypeName = "");
+
+        OnModal(f =>
+        {
+            var options = (SettingsForm)f;
+            options.defaultDbBox.Text = "每次启动软件时询问";
+            options.fontSizeBox.Text = "12";
+            options.saveButton.PerformClick();
+        }, () => Click("copyMenuItem"));
+
+        AppSettings.ReadXmlSetting();
+        Assert.Equal(12f, AppSettings.Current.DefaultFontSize);
+        Assert.Equal("", AppSettings.Current.DefaultWebSearchTypeName);
+    }
+
+    [Fact]
     public void TheSettingsSearchEngineIsTheEngineButtonsAtStart()
     {
         Start(MakeLibrary("工作.gwdb"), s => s.DefaultWebSearchTypeName = "搜索求是网");
@@ -565,6 +590,8 @@ public class MainFormTests : IDisposable
     {
         var library = MakeLibrary("工作.gwdb", Enumerable.Range(1, 60).Select(i => "第" + i + "条纪律要求|纪律").ToArray());
         Start(library, s => { });
+        // Scrolling the grid before it has rows fits none.
+        Call("OnGridScroll", MainForm.GridViews[0], new ScrollEventArgs(ScrollEventType.SmallIncrement, 0));
         Get<TextBox>("searchBox").Text = "纪律";
         Get<Button>("searchScopeButton").PerformClick();
         Pump();
