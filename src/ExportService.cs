@@ -138,17 +138,8 @@ internal static class ExportService
 			}
 			StepProgress(progressForm);
 		}
-		progressForm.OK = true;
-		// The window runs on its own thread and may come up only after a short import has ended;
-		// it then closes as soon as it is shown.
-		progressForm.Shown += delegate
-		{
-			progressForm.Close();
-		};
-		if (ControlHelper.IsControlReady(progressForm))
-		{
-			progressForm.Invoke(new Action(progressForm.Close));
-		}
+		// The window runs on its own thread and may come up only after a short import has ended.
+		progressForm.CloseWhenDone();
 		return importedCount;
 	}
 

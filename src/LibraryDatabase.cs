@@ -366,17 +366,8 @@ internal static class LibraryDatabase
             }
             finally
             {
-                // The dialog runs on its own thread and is closed there, also when the work above
-                // failed; if it comes up only after the work has ended, it closes as soon as shown.
-                _alert.OK = true;
-                _alert.Shown += delegate
-                {
-                    _alert.Close();
-                };
-                if (ControlHelper.IsControlReady(_alert))
-                {
-                    _alert.Invoke(new Action(_alert.Close));
-                };
+                // The dialog is closed also when the work above failed.
+                _alert.CloseWhenDone();
             }
             #endregion
         }
@@ -546,20 +537,10 @@ internal static class LibraryDatabase
             }
             finally
             {
-                // The dialog runs on its own thread and is closed there, also when the work above
-                // failed; if it comes up only after the work has ended, it closes as soon as shown.
-                // The connection, the caller's or the one made for the updates, is closed too; the
-                // caller opens the file again.
+                // The dialog is closed also when the work above failed, and so is the connection,
+                // the caller's or the one made for the updates; the caller opens the file again.
                 _CloseDB(conn_temp);
-                _alert.OK = true;
-                _alert.Shown += delegate
-                {
-                    _alert.Close();
-                };
-                if (ControlHelper.IsControlReady(_alert))
-                {
-                    _alert.Invoke(new Action(_alert.Close));
-                };
+                _alert.CloseWhenDone();
             }
             #endregion
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -34,6 +35,23 @@ public class ProgressForm : Form
 		MinimizeBox = false;
 		ShowInTaskbar = false;
 		FormClosing += ProgressForm_FormClosing;
+	}
+
+	/// <summary>
+	/// Called by the work when it is done. The window runs on its own thread and is closed there; if
+	/// it comes up only after the work has ended, it closes as soon as it is shown.
+	/// </summary>
+	public void CloseWhenDone()
+	{
+		OK = true;
+		Shown += delegate
+		{
+			Close();
+		};
+		if (ControlHelper.IsControlReady(this))
+		{
+			Invoke(new Action(Close));
+		}
 	}
 
 	private void ProgressForm_FormClosing(object sender, FormClosingEventArgs e)
