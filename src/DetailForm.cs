@@ -64,7 +64,7 @@ public partial class DetailForm : Form
 		{
 			textBox.AutoCompleteCustomSource	.Clear();
 			textBox.AutoCompleteCustomSource	.AddRange(DataService.QueryDistinctTags()	.ToArray());
-			hasTagInput[tabControl_Add	.SelectedIndex]			= UiHelper.ShowPlaceholderIfEmpty(textBox		, "");
+			hasTagInput[Array.IndexOf(inputTagTextBoxes, textBox)]	= UiHelper.ShowPlaceholderIfEmpty(textBox		, "");
 		}
 
 		tabControl_Add.SelectTab(InitialTabIndex);

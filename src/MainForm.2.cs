@@ -353,7 +353,7 @@ public partial class MainForm : Form, IMessageFilter
                 m.PaintBackground(m.CellBounds, true);
                 // Use white text on selected rows so the ellipsis stays readable against the
                 // selection colour.
-                m.Graphics.DrawString("...", m.CellStyle.Font, new SolidBrush((m.State & DataGridViewElementStates.Selected) != 0 ? Color.White : SystemColors.ControlText), m.CellBounds.X + (m.CellBounds.Width - u.Width) / 2, m.CellBounds.Y + (m.CellBounds.Height - u.Height) / 2);
+                m.Graphics.DrawString("...", m.CellStyle.Font, (m.State & DataGridViewElementStates.Selected) != 0 ? Brushes.White : SystemBrushes.ControlText, m.CellBounds.X + (m.CellBounds.Width - u.Width) / 2, m.CellBounds.Y + (m.CellBounds.Height - u.Height) / 2);
                 m.Handled = true;
             }
         }

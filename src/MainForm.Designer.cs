@@ -576,6 +576,13 @@ public partial class MainForm : Form, IMessageFilter
         catch (Exception ex)
         {
             Logger.WriteLog(ex.ToString());
+            // The tag was not saved: the new node goes, a renamed one keeps its old name.
+            e.CancelEdit = true;
+            if (this.TagEditMode == MainForm.TagAction.CreateNewTag)
+                e.Node.Remove();
+            else if (e.Node.Tag is ArticleSummary oldTag)
+                e.Node.Text = UiHelper.FormatTagText(oldTag.Caption, oldTag.Count);
+            UiHelper.ShowErrorMessage(ex.Message);
         }
         finally
         {

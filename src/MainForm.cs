@@ -789,9 +789,10 @@ public partial class MainForm : Form, IMessageFilter
   }
 
   private void OnShowHelpClick(object sender, EventArgs e) {
-    SettingsForm settingsForm = new SettingsForm();
-    settingsForm.StartPosition = FormStartPosition.CenterScreen;
-    settingsForm.ShowDialog();
+    using (SettingsForm settingsForm = new SettingsForm()) {
+      settingsForm.StartPosition = FormStartPosition.CenterScreen;
+      settingsForm.ShowDialog();
+    }
   }
 
   private void OnSearchClick(object sender, EventArgs e) => this.SearchCurrentTab();

@@ -164,11 +164,13 @@ public class SettingsForm : Form
                 this.LoadDefaultDbItems();
                 this.defaultDbBox.Text = dialog.FileName;
                 this.previousDbSelection = this.defaultDbBox.Text;
+                dialog.Dispose();
                 return;
             }
             // On cancel, revert to the previous choice; this raises the event again but with a
             // different index, so the picker does not reopen.
             this.defaultDbBox.Text = this.previousDbSelection;
+            dialog.Dispose();
 
         }
         else

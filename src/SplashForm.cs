@@ -24,7 +24,7 @@ public class SplashForm : Form
 
     /// <summary>
     /// Each tick raises opacity by 0.027, so full opacity takes about 37 ticks (37 × 0.027 ≈ 1.0).
-    /// Form.Opacity is capped at 1.0, and the timer is never stopped here.
+    /// Form.Opacity is capped at 1.0; the timer runs until the form is disposed.
     /// </summary>
     private void FadeTimer_Tick(object sender, EventArgs args)
     {
@@ -36,6 +36,10 @@ public class SplashForm : Form
         if (disposing && this.components != null)
         {
             this.components.Dispose();
+        }
+        if (disposing)
+        {
+            fadeTimer.Dispose();
         }
         base.Dispose(disposing);
     }

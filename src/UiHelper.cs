@@ -34,25 +34,28 @@ internal static class UiHelper
     }
     /// <summary>
     /// Measures without padding, so the width can be compared directly with other unpadded
-    /// measurements; a Graphics is created from the form on every call.
+    /// measurements; a Graphics is created from the form on every call and disposed after it.
     /// </summary>
     internal static int MeasureTextWidth(string text, Font font, Form form)
     {
-        return TextRenderer.MeasureText(form.CreateGraphics(), text, font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+        using (Graphics graphics = form.CreateGraphics())
+            return TextRenderer.MeasureText(graphics, text, font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
     }
     /// <summary>
     /// Closes any startup dialog first so the message is not hidden behind it; the owner is a new
-    /// topmost form so the box appears above other windows.
+    /// topmost form, disposed after the box closes, so the box appears above other windows.
     /// </summary>
     internal static void ShowErrorMessage(string cued)
     {
         CloseStartupDialog();
-        MessageBox.Show(new Form() { TopMost = true }, cued, "出错啦！", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        using (var owner = new Form() { TopMost = true })
+            MessageBox.Show(owner, cued, "出错啦！", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
     internal static void ShowInfoMessage(string cued)
     {
         CloseStartupDialog();
-        MessageBox.Show(new Form() { TopMost = true }, cued, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        using (var owner = new Form() { TopMost = true })
+            MessageBox.Show(owner, cued, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
     private static void CloseStartupDialog()
     {

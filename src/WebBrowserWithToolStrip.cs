@@ -143,8 +143,8 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 			toolStripTextBox_WebSearchInputTextBox.Focus();
 			return;
 		}
-		// 检测是否输入的是URL
-		if (keyword.Contains("."))
+		// 检测是否输入的是URL（不含空白的一个词）
+		if (keyword.Contains(".") && keyword.Trim().Split().Length == 1)
 		{
 			if (keyword.Contains(".com") || keyword.Contains(".cn") || keyword.Contains(".net") || keyword.Contains(".org") || keyword.Contains(".edu") || keyword.Contains(".gov"))
 			{
@@ -263,7 +263,16 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 		engineNames = CategoryCatalog.GetWebSearchTypeNames();
 		if (engineNames != null)
 		{
+			var oldItems = new ToolStripItem[toolStripDropDownButton_WebSearchType.DropDownItems.Count];
+			toolStripDropDownButton_WebSearchType.DropDownItems.CopyTo(oldItems, 0);
 			toolStripDropDownButton_WebSearchType.DropDownItems.Clear();
+			foreach (ToolStripItem oldItem in oldItems)
+			{
+				// 菜单项的字体是下面为它新建的
+				if (oldItem is ToolStripMenuItem)
+					oldItem.Font.Dispose();
+				oldItem.Dispose();
+			}
 			foreach (string item in engineNames)
 			{
 				if (string.IsNullOrEmpty(item))
