@@ -146,7 +146,7 @@ internal static class DataService
     /// <summary>
     /// The AllTags rows directly under parentTag ("" gives the top tags), for the tag tree.
     /// </summary>
-    internal static DataTable cwe(string parentTag)
+    internal static DataTable GetChildTags(string parentTag)
     {
         return LibraryDatabase.QueryStatementTable(new QueryInfo("SELECT * FROM AllTags WHERE ParentTag = @parent ORDER BY UID", new[] { new SQLiteParameter("@parent", parentTag) }));
     }
@@ -198,7 +198,7 @@ internal static class DataService
     /// <summary>
     /// The name of the tag whose UID is uid, or "" when there is none.
     /// </summary>
-    internal static string cwb(int uid)
+    internal static string GetTagName(int uid)
     {
         var name = LibraryDatabase.ScalarStatement(new QueryInfo("SELECT Name FROM AllTags WHERE UID = @uid", new[] { new SQLiteParameter("@uid", uid) }));
         return name == null ? string.Empty : name.ToString();

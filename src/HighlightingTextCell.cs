@@ -30,9 +30,9 @@ public class HighlightingTextCell : DataGridViewTextBoxCell
     {
         // The wrap width is the cell width minus the left and right padding. With a 200 px cell
         // this is 176 px.
-        textBox.Height = textBox.drl(this.GetValue(rowIndex).ToString(), cellStyle.Font, this.GetSize(rowIndex).Width - cellPadding.Left - cellPadding.Right);
+        textBox.Height = textBox.MeasureTextHeight(this.GetValue(rowIndex).ToString(), cellStyle.Font, this.GetSize(rowIndex).Width - cellPadding.Left - cellPadding.Right);
         int contentHeight;
-        textBox.drm(textBox.Width, textBox.Height, MeasuringRichTextBox.RenderMode.Measure, out contentHeight);
+        textBox.RenderContent(textBox.Width, textBox.Height, MeasuringRichTextBox.RenderMode.Measure, out contentHeight);
         // The row height is the measured content plus the top and bottom padding, for example 40 +
         // 24 = 64.
         return new Size(this.GetSize(rowIndex).Width, contentHeight + cellPadding.Top + cellPadding.Bottom);
@@ -62,7 +62,7 @@ public class HighlightingTextCell : DataGridViewTextBoxCell
         // Narrow cells (24 px wide or less) leave no room for text, so nothing is drawn.
         if (cellSize.Width - cellPadding.Left - cellPadding.Right >= 1)
         {
-            textBox.Height = textBox.drl(value.ToString(), cellStyle.Font, cellSize.Width - cellPadding.Left - cellPadding.Right);
+            textBox.Height = textBox.MeasureTextHeight(value.ToString(), cellStyle.Font, cellSize.Width - cellPadding.Left - cellPadding.Right);
             if (textBox.Height < 1)
                 return null;
             Size imageSize = new Size(textBox.Width, textBox.Height);
@@ -112,7 +112,7 @@ public class HighlightingTextCell : DataGridViewTextBoxCell
                         }
                     }
                 }
-                image = textBox.drm(imageSize.Width, imageSize.Height, MeasuringRichTextBox.RenderMode.Render, out contentHeight);
+                image = textBox.RenderContent(imageSize.Width, imageSize.Height, MeasuringRichTextBox.RenderMode.Render, out contentHeight);
             }
             else
             {
@@ -121,7 +121,7 @@ public class HighlightingTextCell : DataGridViewTextBoxCell
                 textBox.SelectionBackColor = this.DataGridView.DefaultCellStyle.SelectionBackColor;
                 textBox.BackColor = this.DataGridView.DefaultCellStyle.SelectionBackColor;
                 textBox.ForeColor = this.DataGridView.DefaultCellStyle.SelectionForeColor;
-                image = textBox.drm(imageSize.Width, imageSize.Height, MeasuringRichTextBox.RenderMode.Render, out contentHeight);
+                image = textBox.RenderContent(imageSize.Width, imageSize.Height, MeasuringRichTextBox.RenderMode.Render, out contentHeight);
                 // Restores the grid's normal colours so the next cell does not inherit the
                 // selection colours.
                 textBox.BackColor = this.DataGridView.DefaultCellStyle.BackColor;

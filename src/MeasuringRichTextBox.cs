@@ -18,7 +18,7 @@ public class MeasuringRichTextBox : RichTextBox
 
 	/// <summary>
 	/// The back colour of each character, by index, as last set through SelectionBackColor since
-	/// the text was laid out by drl; an empty colour means the box's own BackColor.
+	/// the text was laid out by MeasureTextHeight; an empty colour means the box's own BackColor.
 	/// </summary>
 	private Color[] characterBackColors = new Color[0];
 
@@ -41,7 +41,7 @@ public class MeasuringRichTextBox : RichTextBox
 	/// <summary>
 	/// Lays out the text in the font at the width and returns the height the text takes.
 	/// </summary>
-	internal int drl(string text, Font font, int width)
+	internal int MeasureTextHeight(string text, Font font, int width)
 	{
 		// Positions of characters are only known once the box has a handle.
 		if (!IsHandleCreated)
@@ -59,7 +59,7 @@ public class MeasuringRichTextBox : RichTextBox
 	/// Gives the height of the laid-out text, at most the given height, and in Render mode an image
 	/// of the box of the given size with the recorded back colours; in Measure mode no image.
 	/// </summary>
-	internal Image drm(int width, int height, RenderMode mode, out int contentHeight)
+	internal Image RenderContent(int width, int height, RenderMode mode, out int contentHeight)
 	{
 		contentHeight = Math.Min(MeasureContentHeight(), height);
 		if (mode == RenderMode.Measure)

@@ -230,8 +230,8 @@ public class SearchService
 
     public static DataTable QueryResults(int i, int j)
     {
-        var url = DataService.cwb(i);
-        // The int overload gets a keyword from DataService.cwb(i) and runs the exact-tag search
+        var url = DataService.GetTagName(i);
+        // The int overload gets a keyword from DataService.GetTagName(i) and runs the exact-tag search
         // only when TextValidator.IsEmpty rejects it; otherwise it returns a table with no columns.
         if (!TextValidator.IsEmpty(url)) return QueryResults(url, j);
         return new DataTable();

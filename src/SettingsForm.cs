@@ -65,7 +65,7 @@ public class SettingsForm : Form
         this.fontNameBox.Text = AppSettings.Current.DefaultFontName;
         this.fontSizeBox.Text = AppSettings.Current.DefaultFontSize.ToString();
         this.showAbstractCheckBox.Checked = AppSettings.Current.ShowArticleAbstract;
-        // Replaces the designer's fixed list with CategoryCatalog.czn, skipping null or empty
+        // Replaces the designer's fixed list with CategoryCatalog.GetWebSearchTypeNames, skipping null or empty
         // names.
         this.webSearchTypeBox.Items.Clear();
         foreach (string searchType in CategoryCatalog.GetWebSearchTypeNames())

@@ -215,7 +215,7 @@ internal static class UiHelper
             TreeNode tnAllTags = CreateTagNode("所有标签", string.Empty, string.Empty, 0, 0, false);
             tv.Nodes.Add(tnAllTags);
             DataTable dt = new DataTable();
-            dt = DataService.cwe(string.Empty);
+            dt = DataService.GetChildTags(string.Empty);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 TreeNode tn = CreateTagNode(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["Name"].ToString(), dt.Rows[i]["ParentTag"].ToString(), Convert.ToInt32(dt.Rows[i]["IsFavoriteTag"]), Convert.ToInt32(dt.Rows[i]["Linked_Count"]), true);
@@ -226,7 +226,7 @@ internal static class UiHelper
         else
         {
             DataTable dt = new DataTable();
-            dt = DataService.cwe(((ArticleSummary)tnParent.Tag).Caption);
+            dt = DataService.GetChildTags(((ArticleSummary)tnParent.Tag).Caption);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 TreeNode tn = CreateTagNode(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["Name"].ToString(), dt.Rows[i]["ParentTag"].ToString(), Convert.ToInt32(dt.Rows[i]["IsFavoriteTag"]), Convert.ToInt32(dt.Rows[i]["Linked_Count"]), true);

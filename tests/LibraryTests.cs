@@ -455,8 +455,8 @@ public class LibraryTests
         Assert.Equal("父", ((ArticleSummary)child.Tag).Description);
 
         DataService.MoveTag("子", "");
-        Assert.Equal(new[] { "父", "子" }, DataService.cwe("").Rows.Cast<DataRow>().Select(r => r["Name"].ToString()));
-        Assert.Empty(DataService.cwe("父").Rows);
+        Assert.Equal(new[] { "父", "子" }, DataService.GetChildTags("").Rows.Cast<DataRow>().Select(r => r["Name"].ToString()));
+        Assert.Empty(DataService.GetChildTags("父").Rows);
     }
 
     [Fact]
@@ -619,7 +619,7 @@ public class LibraryTests
         Assert.Equal(2, SearchService.QueryResults("党建", SearchService.SearchAll).Rows.Count);
         Assert.Empty(SearchService.QueryResults("党", SearchService.SearchAll).Rows);
         DataService.CreateTag("会议", "");
-        int uid = Convert.ToInt32(DataService.cwe("").Rows[0]["UID"]);
+        int uid = Convert.ToInt32(DataService.GetChildTags("").Rows[0]["UID"]);
         Assert.Equal("一、会议议程", Assert.Single(SearchService.QueryResults(uid, SearchService.SearchOutlines).Rows.Cast<DataRow>())["Text2"]);
         Assert.Empty(SearchService.QueryResults(uid + 1, SearchService.SearchOutlines).Columns);
     }

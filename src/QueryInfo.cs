@@ -1,6 +1,4 @@
 using System.Data.SQLite;
-using HtmlAgilityPack;
-using NReadability;
 
 /// <summary>
 /// Pairs SQL text with its parameters so values are bound rather than concatenated into the
@@ -20,16 +18,4 @@ internal class QueryInfo
 	internal QueryInfo()
 	{
 	}
-}
-internal class ArticleSummary
-{
-	internal string Caption;
-	internal string Description;
-	internal int Rank;
-	internal int Count;
-}
-internal class ArticleTag
-{
-	internal string Key;
-	internal string Value;
 }

@@ -1,0 +1,5 @@
+internal class ArticleTag
+{
+	internal string Key;
+	internal string Value;
+}
