@@ -33,16 +33,10 @@ namespace GongWen_PC.DataModel
 		private string GetDefaultDataBasePath()
 		{
 			string[] array = new string[5];
-			int num = 0;
-			Environment.SpecialFolder personalFolder = Environment.SpecialFolder.Personal;
-			array[num] = Environment.GetFolderPath(personalFolder);
-			int num2 = 1;
-			char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-			array[num2] = directorySeparatorChar.ToString();
+			array[0] = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+			array[1] = System.IO.Path.DirectorySeparatorChar.ToString();
 			array[2] = "公文写作神器素材库";
-			int num3 = 3;
-			directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-			array[num3] = directorySeparatorChar.ToString();
+			array[3] = System.IO.Path.DirectorySeparatorChar.ToString();
 			array[4] = "默认素材库.gwdb";
 			return string.Concat(array);
 		}
