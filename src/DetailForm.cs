@@ -281,7 +281,7 @@ public partial class DetailForm : Form
 				textBox_0.Focus();
 				result.Text		= "新增成功！";
 
-				MainForm.IsBusy			= true;
+				MainForm.UnitsAdded			= true;
 				MainForm.PendingTags			.AddRange(strs);
 			}
 			else

@@ -138,7 +138,7 @@ public class ImportSettingsForm : Form
 		int importedCount = ExportService.Import(this.PlainTextMode, this.filenames, DataService.SplitTags(this.tagsInputBox.Tags), format, defaultMatchTemplateInfo, runner.progressForm, out list);
 		// Files not imported, e.g. 10 chosen and 7 imported gives 3.
 		int failedCount = this.filenames.Length - importedCount;
-		MainForm.IsBusy = true;
+		MainForm.UnitsAdded = true;
 		StringBuilder stringBuilder = new StringBuilder();
 		// The header appears only when some document had its images dropped.
 		if (list.Count > 0)

@@ -60,7 +60,7 @@ public partial class MainForm : Form, IMessageFilter
         {
             // Keep the old name, which the label-edit handler needs to rename in the database and
             // in the tree.
-            lastStatusText = TagListView.SelectedItems[0].Text;
+            tagNameBeforeRename = TagListView.SelectedItems[0].Text;
             TagListView.LabelEdit = true;
             TagEditMode = TagAction.RenameTag;
             TagListView.SelectedItems[0].BeginEdit();
@@ -73,7 +73,7 @@ public partial class MainForm : Form, IMessageFilter
         {
             String u = m.Label.Trim();
             // An unchanged name is cancelled without touching the database.
-            if (u.Equals(lastStatusText))
+            if (u.Equals(tagNameBeforeRename))
             {
                 m.CancelEdit = true;
                 return;
@@ -88,9 +88,9 @@ public partial class MainForm : Form, IMessageFilter
                     // Reopen the editor so the user can correct the name in place.
                     TagListView.SelectedItems[0].BeginEdit();
                 }
-                else if (DataService.RenameTag(lastStatusText, u))
+                else if (DataService.RenameTag(tagNameBeforeRename, u))
                 {
-                    TreeNode[] v = TagTree.Nodes.Find(lastStatusText, true);
+                    TreeNode[] v = TagTree.Nodes.Find(tagNameBeforeRename, true);
                     if (v.Count() > 0)
                     {
                         ArticleSummary w = (ArticleSummary)v[0].Tag;
@@ -100,8 +100,8 @@ public partial class MainForm : Form, IMessageFilter
                         // together, so later Find calls by the new name succeed.
                         v[0].Text = UiHelper.FormatTagText(w.Caption, w.Count);
                     }
-                    SelectTitle(u);
-                    OpenedTemplates.ReplaceTemplateText(lastStatusText, u);
+                    SearchTag(u);
+                    OpenedTemplates.ReplaceTemplateText(tagNameBeforeRename, u);
                 }
                 else
                 {
@@ -126,7 +126,7 @@ public partial class MainForm : Form, IMessageFilter
         TagListView.LabelEdit = false;
     }
 
-    private void TagListView_MouseUp(Object e, MouseEventArgs m)
+    private void TagListView_MouseDown(Object e, MouseEventArgs m)
     {
         if (m.Button == MouseButtons.Right)
         {
@@ -499,7 +499,7 @@ public partial class MainForm : Form, IMessageFilter
         return string.Empty;
     }
 
-    private void ExportArticles_Click(Object e, EventArgs m)
+    private void ImportDocumentsWithTag_Click(Object e, EventArgs m)
     {
         if (!EnsureLibraryOpen())
         {
@@ -508,27 +508,27 @@ public partial class MainForm : Form, IMessageFilter
         ExportService.ImportFiles(GetSelectedTagName());
     }
 
-    private void OpenEditorMode0_Click(Object e, EventArgs m)
+    private void NewTaggedOutline_Click(Object e, EventArgs m)
     {
         OpenEditor(0, GetSelectedTagName());
     }
 
-    private void OpenEditorMode1_Click(Object e, EventArgs m)
+    private void NewTaggedSentence_Click(Object e, EventArgs m)
     {
         OpenEditor(1, GetSelectedTagName());
     }
 
-    private void OpenEditorMode2_Click(Object e, EventArgs m)
+    private void NewTaggedSentenceStructure_Click(Object e, EventArgs m)
     {
         OpenEditor(2, GetSelectedTagName());
     }
 
-    private void OpenEditorMode3_Click(Object e, EventArgs m)
+    private void NewTaggedWord_Click(Object e, EventArgs m)
     {
         OpenEditor(3, GetSelectedTagName());
     }
 
-    private void OpenEditorMode4_Click(Object e, EventArgs m)
+    private void NewTaggedArticle_Click(Object e, EventArgs m)
     {
         OpenEditor(4, GetSelectedTagName());
     }

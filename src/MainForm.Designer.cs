@@ -334,7 +334,7 @@ public partial class MainForm : Form, IMessageFilter
         selectAllItem.Name = "menuItem_ImportWordFiles";
         selectAllItem.Size = new System.Drawing.Size(157, 22);
         selectAllItem.Text = "批量导入文档...";
-        selectAllItem.Click += ShowSearchPanel;
+        selectAllItem.Click += ImportDocuments;
         // 
         // toolsMenuItem
         // 
@@ -396,7 +396,7 @@ public partial class MainForm : Form, IMessageFilter
         moveDownMenuItem.ShortcutKeys = Keys.LButton | Keys.ShiftKey | Keys.Space | Keys.Control;
         moveDownMenuItem.Size = new System.Drawing.Size(192, 22);
         moveDownMenuItem.Text = "新增提纲";
-        moveDownMenuItem.Click += OnOpenLocalEditorClick;
+        moveDownMenuItem.Click += OnNewOutlineClick;
         // 
         // sortMenuItem
         // 
@@ -404,7 +404,7 @@ public partial class MainForm : Form, IMessageFilter
         sortMenuItem.ShortcutKeys = Keys.RButton | Keys.ShiftKey | Keys.Space | Keys.Control;
         sortMenuItem.Size = new System.Drawing.Size(192, 22);
         sortMenuItem.Text = "新增词句";
-        sortMenuItem.Click += OnOpenTitleEditorClick;
+        sortMenuItem.Click += OnNewSentenceClick;
         // 
         // collapseMenuItem
         // 
@@ -412,7 +412,7 @@ public partial class MainForm : Form, IMessageFilter
         collapseMenuItem.ShortcutKeys = Keys.LButton | Keys.RButton | Keys.ShiftKey | Keys.Space | Keys.Control;
         collapseMenuItem.Size = new System.Drawing.Size(192, 22);
         collapseMenuItem.Text = "新增句式";
-        collapseMenuItem.Click += OnOpenFullTextEditorClick;
+        collapseMenuItem.Click += OnNewSentenceStructureClick;
         // 
         // expandMenuItem
         // 
@@ -420,7 +420,7 @@ public partial class MainForm : Form, IMessageFilter
         expandMenuItem.ShortcutKeys = Keys.MButton | Keys.ShiftKey | Keys.Space | Keys.Control;
         expandMenuItem.Size = new System.Drawing.Size(192, 22);
         expandMenuItem.Text = "新增词汇搭配";
-        expandMenuItem.Click += SelectTagsTab;
+        expandMenuItem.Click += OnNewWordClick;
         // 
         // linkMenuItem
         // 
@@ -428,7 +428,7 @@ public partial class MainForm : Form, IMessageFilter
         linkMenuItem.ShortcutKeys = Keys.LButton | Keys.MButton | Keys.ShiftKey | Keys.Space | Keys.Control;
         linkMenuItem.Size = new System.Drawing.Size(192, 22);
         linkMenuItem.Text = "新增全文";
-        linkMenuItem.Click += OnOpenWebEditorClick;
+        linkMenuItem.Click += OnNewArticleClick;
         // 
         // exportMenuItem
         // 
@@ -462,7 +462,7 @@ public partial class MainForm : Form, IMessageFilter
         copyMenuItem.Name = "menuItem_Settings";
         copyMenuItem.Size = new System.Drawing.Size(172, 22);
         copyMenuItem.Text = "选项...";
-        copyMenuItem.Click += OnShowHelpClick;
+        copyMenuItem.Click += OnShowSettingsClick;
         // 
         // pasteMenuItem
         // 
@@ -553,7 +553,7 @@ public partial class MainForm : Form, IMessageFilter
         tagItemMenu.Name = "toolStripMenuItem_AddOutline";
         tagItemMenu.Size = new System.Drawing.Size(162, 24);
         tagItemMenu.Text = "新增提纲";
-        tagItemMenu.Click += OnOpenLocalEditorClick;
+        tagItemMenu.Click += OnNewOutlineClick;
         // 
         // recentMenuItem
         // 
@@ -561,7 +561,7 @@ public partial class MainForm : Form, IMessageFilter
         recentMenuItem.Name = "toolStripMenuItem_AddSentence";
         recentMenuItem.Size = new System.Drawing.Size(162, 24);
         recentMenuItem.Text = "新增词句";
-        recentMenuItem.Click += OnOpenTitleEditorClick;
+        recentMenuItem.Click += OnNewSentenceClick;
         // 
         // pinMenuItem
         // 
@@ -569,14 +569,14 @@ public partial class MainForm : Form, IMessageFilter
         pinMenuItem.Name = "toolStripMenuItem_AddSentenceStructure";
         pinMenuItem.Size = new System.Drawing.Size(162, 24);
         pinMenuItem.Text = "新增句式";
-        pinMenuItem.Click += OnOpenFullTextEditorClick;
+        pinMenuItem.Click += OnNewSentenceStructureClick;
         // 
         // fullTextMenuItem
         // 
         fullTextMenuItem.Name = "toolStripMenuItem_AddWords";
         fullTextMenuItem.Size = new System.Drawing.Size(162, 24);
         fullTextMenuItem.Text = "新增词汇搭配";
-        fullTextMenuItem.Click += SelectTagsTab;
+        fullTextMenuItem.Click += OnNewWordClick;
         // 
         // helpMenuItem
         // 
@@ -584,7 +584,7 @@ public partial class MainForm : Form, IMessageFilter
         helpMenuItem.Name = "toolStripMenuItem_AddArticle";
         helpMenuItem.Size = new System.Drawing.Size(162, 24);
         helpMenuItem.Text = "新增全文";
-        helpMenuItem.Click += OnOpenWebEditorClick;
+        helpMenuItem.Click += OnNewArticleClick;
         // 
         // listSeparator
         // 
@@ -619,7 +619,7 @@ public partial class MainForm : Form, IMessageFilter
         saveButton.Name = "toolStripButton_ImportDocuments";
         saveButton.Size = new System.Drawing.Size(113, 27);
         saveButton.Text = "批量导入文档";
-        saveButton.Click += ShowSearchPanel;
+        saveButton.Click += ImportDocuments;
         // 
         // toolbarSeparator
         // 
@@ -822,42 +822,42 @@ public partial class MainForm : Form, IMessageFilter
         printMenuItem.Name = "新增提纲ToolStripMenuItem";
         printMenuItem.Size = new System.Drawing.Size(148, 22);
         printMenuItem.Text = "新增提纲";
-        printMenuItem.Click += OpenEditorMode0_Click;
+        printMenuItem.Click += NewTaggedOutline_Click;
         // 
         // zoomInMenuItem
         // 
         zoomInMenuItem.Name = "新增词句ToolStripMenuItem";
         zoomInMenuItem.Size = new System.Drawing.Size(148, 22);
         zoomInMenuItem.Text = "新增词句";
-        zoomInMenuItem.Click += OpenEditorMode1_Click;
+        zoomInMenuItem.Click += NewTaggedSentence_Click;
         // 
         // zoomOutMenuItem
         // 
         zoomOutMenuItem.Name = "新增句式ToolStripMenuItem";
         zoomOutMenuItem.Size = new System.Drawing.Size(148, 22);
         zoomOutMenuItem.Text = "新增句式";
-        zoomOutMenuItem.Click += OpenEditorMode2_Click;
+        zoomOutMenuItem.Click += NewTaggedSentenceStructure_Click;
         // 
         // fitMenuItem
         // 
         fitMenuItem.Name = "新增词汇搭配ToolStripMenuItem";
         fitMenuItem.Size = new System.Drawing.Size(148, 22);
         fitMenuItem.Text = "新增词汇搭配";
-        fitMenuItem.Click += OpenEditorMode3_Click;
+        fitMenuItem.Click += NewTaggedWord_Click;
         // 
         // rotateMenuItem
         // 
         rotateMenuItem.Name = "新增全文ToolStripMenuItem";
         rotateMenuItem.Size = new System.Drawing.Size(148, 22);
         rotateMenuItem.Text = "新增全文";
-        rotateMenuItem.Click += OpenEditorMode4_Click;
+        rotateMenuItem.Click += NewTaggedArticle_Click;
         // 
         // flipMenuItem
         // 
         flipMenuItem.Name = "导入文档IToolStripMenuItem";
         flipMenuItem.Size = new System.Drawing.Size(165, 22);
         flipMenuItem.Text = "导入文档...(&I)";
-        flipMenuItem.Click += ExportArticles_Click;
+        flipMenuItem.Click += ImportDocumentsWithTag_Click;
         // 
         // showAllMenuItem
         // 
@@ -1227,42 +1227,42 @@ public partial class MainForm : Form, IMessageFilter
         newOutlineMenuItem.Name = "新增提纲ToolStripMenuItem1";
         newOutlineMenuItem.Size = new System.Drawing.Size(148, 22);
         newOutlineMenuItem.Text = "新增提纲";
-        newOutlineMenuItem.Click += OpenEditorMode0_Click;
+        newOutlineMenuItem.Click += NewTaggedOutline_Click;
         // 
         // colorMenuItem
         // 
         colorMenuItem.Name = "新增词句ToolStripMenuItem1";
         colorMenuItem.Size = new System.Drawing.Size(148, 22);
         colorMenuItem.Text = "新增词句";
-        colorMenuItem.Click += OpenEditorMode1_Click;
+        colorMenuItem.Click += NewTaggedSentence_Click;
         // 
         // grayMenuItem
         // 
         grayMenuItem.Name = "新增句式ToolStripMenuItem1";
         grayMenuItem.Size = new System.Drawing.Size(148, 22);
         grayMenuItem.Text = "新增句式";
-        grayMenuItem.Click += OpenEditorMode2_Click;
+        grayMenuItem.Click += NewTaggedSentenceStructure_Click;
         // 
         // invertMenuItem
         // 
         invertMenuItem.Name = "新增词汇搭配ToolStripMenuItem1";
         invertMenuItem.Size = new System.Drawing.Size(148, 22);
         invertMenuItem.Text = "新增词汇搭配";
-        invertMenuItem.Click += OpenEditorMode3_Click;
+        invertMenuItem.Click += NewTaggedWord_Click;
         // 
         // sharpenMenuItem
         // 
         sharpenMenuItem.Name = "新增全文ToolStripMenuItem1";
         sharpenMenuItem.Size = new System.Drawing.Size(148, 22);
         sharpenMenuItem.Text = "新增全文";
-        sharpenMenuItem.Click += OpenEditorMode4_Click;
+        sharpenMenuItem.Click += NewTaggedArticle_Click;
         // 
         // blurMenuItem
         // 
         blurMenuItem.Name = "导入文档IToolStripMenuItem1";
         blurMenuItem.Size = new System.Drawing.Size(165, 22);
         blurMenuItem.Text = "导入文档...(&I)";
-        blurMenuItem.Click += ExportArticles_Click;
+        blurMenuItem.Click += ImportDocumentsWithTag_Click;
         // 
         // hideAllMenuItem
         // 
@@ -1398,7 +1398,7 @@ public partial class MainForm : Form, IMessageFilter
         TagListView.AfterLabelEdit += TagListView_AfterLabelEdit;
         TagListView.ItemSelectionChanged += OnTagItemSelected;
         TagListView.MouseClick += OnTagItemClicked;
-        TagListView.MouseDown += TagListView_MouseUp;
+        TagListView.MouseDown += TagListView_MouseDown;
         // 
         // tagSearchBox
         // 
@@ -1464,7 +1464,7 @@ public partial class MainForm : Form, IMessageFilter
         MainTabs.SelectedIndex = 0;
         MainTabs.Size = new System.Drawing.Size(967, 614);
         MainTabs.TabIndex = 0;
-        MainTabs.Selected += OnTabSelecting;
+        MainTabs.Selected += OnTabSelected;
         MainTabs.KeyUp += HandleGridKeyUp;
         // 
         // localTab
@@ -2466,11 +2466,11 @@ public partial class MainForm : Form, IMessageFilter
         Name = "FormMain";
         StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         Text = "公文写作神器";
-        Activated += OnFormActivated2;
+        Activated += OnFormActivated;
         Deactivate += ValidateUnlessExiting;
         FormClosing += OnFormClosing;
         Load += OnFormLoad;
-        Shown += OnFormActivated;
+        Shown += OnFormShown;
         DragDrop += HandleFileDrop;
         DragEnter += UpdateFileDragEffect;
         Resize += PathLabel_TextChanged;

@@ -550,7 +550,7 @@ public partial class MainForm : Form, IMessageFilter
                             e.Node.Text = UiHelper.FormatTagText(nodeTag.Caption, nodeTag.Count);
                             if (this.TagEditMode == MainForm.TagAction.RenameTag)
                             {
-                                this.SelectTitle(text);
+                                this.SearchTag(text);
                                 OpenedTemplates.ReplaceTemplateText(oriTag, text);
                             }
                         }
@@ -716,7 +716,7 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (this.TagListView.SelectedItems.Count > 0)
         {
-            this.SelectTitle(e.Item.Text);
+            this.SearchTag(e.Item.Text);
         }
     }
 
@@ -724,37 +724,37 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (this.TagListView.SelectedItems.Count > 0)
         {
-            this.SelectTitle(this.TagListView.SelectedItems[0].Text);
+            this.SearchTag(this.TagListView.SelectedItems[0].Text);
         }
     }
 
-    private void SelectTagsTab(object sender, EventArgs e)
+    private void OnNewWordClick(object sender, EventArgs e)
     {
         this.OpenEditor(3);
     }
 
-    private void OnFormActivated2(object sender, EventArgs e)
+    private void OnFormActivated(object sender, EventArgs e)
     {
-        if (IsBusy)
+        if (UnitsAdded)
         {
             UiHelper.IncrementTagCounts(this.TagTree, PendingTags);
             if (this.MainTabs.SelectedIndex != 6)
             {
                 this.RestoreTabResults(this.MainTabs.SelectedIndex);
             }
-            IsBusy = false;
+            UnitsAdded = false;
             if (PendingTags != null)
             {
                 PendingTags.Clear();
             }
         }
-        if (IsEnabled)
+        if (RowsNeedResize)
         {
             if (this.MainTabs.SelectedIndex < 5)
             {
                 GridViews[this.MainTabs.SelectedIndex].AutoResizeRows(DataGridViewAutoSizeRowsMode.DisplayedCellsExceptHeaders);
             }
-            IsEnabled = false;
+            RowsNeedResize = false;
         }
         if (IsDirty)
         {
@@ -927,7 +927,7 @@ public partial class MainForm : Form, IMessageFilter
         return this.ArticleListBox.Items.Count > 0 && this.CurrentRowView != null && this.CurrentItemId > -1;
     }
 
-    private void ClearContentBody(object sender, EventArgs e)
+    private void SaveContentBody(object sender, EventArgs e)
     {
         if (this.HasSelectedArticle())
         {
@@ -1022,7 +1022,7 @@ public partial class MainForm : Form, IMessageFilter
     {
     }
 
-    private void ShowSearchPanel(object sender, EventArgs e)
+    private void ImportDocuments(object sender, EventArgs e)
     {
         if (!this.EnsureLibraryOpen())
         {

@@ -14,13 +14,13 @@ public partial class MainForm : Form, IMessageFilter
     /// Shared through the whole process because it is static; every MainForm instance and helper
     /// reads and writes the same flag.
     /// </summary>
-    internal static bool IsEnabled = true;
+    internal static bool RowsNeedResize = true;
 
     /// <summary>
     /// Static and not synchronised. It is only consistent when read and written from the UI thread,
     /// or through Invoke or BeginInvoke.
     /// </summary>
-    internal static bool IsBusy = false;
+    internal static bool UnitsAdded = false;
 
     /// <summary>
     /// One list shared by all instances. Callers add to it and clear it; the field itself is never

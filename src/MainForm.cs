@@ -19,7 +19,7 @@ public partial class MainForm : Form, IMessageFilter
   private bool IsLibraryOpen;
   private bool isKeywordSearch = true;
   private string currentKeyword = "";
-  private string selectedFolderId = "";
+  private string rightClickedTagName = "";
   private System.Windows.Forms.Timer refreshTimer = new System.Windows.Forms.Timer();
   internal static DataGridView[] GridViews;
   private string webSearchType = string.Empty;
@@ -37,7 +37,7 @@ public partial class MainForm : Form, IMessageFilter
   private int CurrentItemId = -1;
   private DataRowView CurrentRowView;
   private string EditBackupText = "";
-  private string lastStatusText = string.Empty;
+  private string tagNameBeforeRename = string.Empty;
   private const int MaxTitleLength = 11;
   private const string EllipsisText = "...";
 
@@ -337,7 +337,7 @@ public partial class MainForm : Form, IMessageFilter
     this.tagSearchBox.Placeholder = " 查找标签";
     this.KeyPreview = true;
     this.KeyDown += new System.Windows.Forms.KeyEventHandler(HandleShortcutKeys);
-    this.EditorPanel.ContentBox.Validated += new System.EventHandler(ClearContentBody);
+    this.EditorPanel.ContentBox.Validated += new System.EventHandler(SaveContentBody);
     this.EditorPanel.ContentBox.Enter += new System.EventHandler(OnEmptyAction);
     this.BodyTextBox.MouseHover += new System.EventHandler(HighlightBodyBorder);
     this.BodyTextBox.MouseLeave += new System.EventHandler(ResetBodyBorder);
@@ -422,7 +422,7 @@ public partial class MainForm : Form, IMessageFilter
     // Switching libraries drops every result, keyword and selection from the previous library
     // before the new lists are loaded.
     this.currentKeyword = "";
-    this.selectedFolderId = "";
+    this.rightClickedTagName = "";
     this.CurrentRowView = null;
     this.CurrentItemId = -1;
     this.ClearGridSources();
@@ -498,11 +498,10 @@ public partial class MainForm : Form, IMessageFilter
     this.TopMost = false;
   }
 
-  private void OnFormActivated(object sender, EventArgs e) {
+  private void OnFormShown(object sender, EventArgs e) {
     this.TagTree.SelectedNode = (TreeNode) null;
-    // This runs on every activation, not only the first, so the open-library dialog appears again
-    // each time the form is reactivated while no library is open, or always under
-    // ChooseWhenLaunch.
+    // This runs once, when the form is first shown, so the open-library dialog appears at start
+    // while no library is open, or always under ChooseWhenLaunch.
     if (!this.IsLibraryOpen || AppSettings.Current.OpenDataBaseType == OpenDataBaseType.ChooseWhenLaunch)
       this.ShowOpenLibraryDialog();
     RefreshService.Check();
@@ -537,7 +536,7 @@ public partial class MainForm : Form, IMessageFilter
   /// <summary>
   /// ArticleRepository raises Changed after each change to its cache, from the background load
   /// too. The remembered search of every library tab is dropped, so RestoreTabResults (on a tab
-  /// switch, or on activation after DetailForm set IsBusy) queries again instead of reusing results
+  /// switch, or on activation after DetailForm set UnitsAdded) queries again instead of reusing results
   /// from before the change. The web tab does not show library results and keeps its state. Only
   /// plain fields are touched, so this is safe on the worker thread.
   /// </summary>
@@ -577,12 +576,12 @@ public partial class MainForm : Form, IMessageFilter
   }
 
   /// <summary>
-  /// Tab indices 0 to 4 are the local result tabs, one per entry in GridViews. Index 5 is the tag
+  /// Tab indices 0 to 4 are the local result tabs, one per entry in GridViews. Index 5 is the article
   /// tab and index 6 is the web tab.
   /// </summary>
   private bool IsLocalTabSelected() => this.MainTabs.SelectedIndex < 5;
 
-  private bool IsTagTabSelected() => this.MainTabs.SelectedIndex == 5;
+  private bool IsArticleTabSelected() => this.MainTabs.SelectedIndex == 5;
 
   private bool HasKeyword => !TextValidator.IsEmpty(this.searchBox.Text);
 
@@ -602,7 +601,7 @@ public partial class MainForm : Form, IMessageFilter
     if (!this.IsLibraryOpen)
       return;
     this.currentKeyword = this.searchBox.Text;
-    // isTabSwitching stops OnTabSelecting from rerunning RestoreTabResults while this method
+    // isTabSwitching stops OnTabSelected from rerunning RestoreTabResults while this method
     // changes tabs itself. It must be reset after the search, or later user tab switches would
     // never restore results.
     this.isTabSwitching = true;
@@ -654,7 +653,7 @@ public partial class MainForm : Form, IMessageFilter
     if (page == 6)
       this.isKeywordSearch = true;
     // Only keyword mode gets a second table for the out parameter. Tag mode passes null, matching
-    // what SelectTitle passes to ShowSearchMessage.
+    // what SearchTag passes to ShowSearchMessage.
     DataTable dataSource = this.isKeywordSearch ? new DataTable() : (DataTable) null;
     this.ShowSearchMessage((ItemKind) page, ArticleRepository.SearchUnits(this.currentKeyword, (ItemKind) page, this.isKeywordSearch, out dataSource), dataSource);
     if (page == 6)
@@ -664,14 +663,14 @@ public partial class MainForm : Form, IMessageFilter
     this.pageSets[page].LastPath = this.statusLabel.Text;
   }
 
-  private void SelectTitle(string keyWord) {
+  private void SearchTag(string keyWord) {
     // An empty tag name is ignored, so clicking a blank item keeps the current results.
     if (string.Empty.Equals(keyWord))
       return;
     this.isKeywordSearch = false;
     this.currentKeyword = keyWord;
     // Tag results can't be shown in the web tab, so a tag click made there moves to the first tab.
-    // The move is flagged so OnTabSelecting does not restore old results on top.
+    // The move is flagged so OnTabSelected does not restore old results on top.
     if (this.MainTabs.SelectedIndex == 6) {
       this.isTabSwitching = true;
       this.MainTabs.SelectTab(0);
@@ -788,7 +787,7 @@ public partial class MainForm : Form, IMessageFilter
     }
   }
 
-  private void OnShowHelpClick(object sender, EventArgs e) {
+  private void OnShowSettingsClick(object sender, EventArgs e) {
     using (SettingsForm settingsForm = new SettingsForm()) {
       settingsForm.StartPosition = FormStartPosition.CenterScreen;
       settingsForm.ShowDialog();
@@ -868,7 +867,7 @@ public partial class MainForm : Form, IMessageFilter
   private void OnTitleItemSelected(object sender, ListViewItemSelectionChangedEventArgs e) {
     if (this.ItemListView.SelectedItems.Count <= 0)
       return;
-    this.SelectTitle(e.Item.Text);
+    this.SearchTag(e.Item.Text);
   }
 
   private void OnTitleListIdle(object sender, EventArgs e) {
@@ -880,7 +879,7 @@ public partial class MainForm : Form, IMessageFilter
   private void OnTitleListClick(object sender, MouseEventArgs e) {
     if (this.ItemListView.SelectedItems.Count <= 0)
       return;
-    this.SelectTitle(this.ItemListView.SelectedItems[0].Text);
+    this.SearchTag(this.ItemListView.SelectedItems[0].Text);
   }
 
   private void OnRemoveTitleClick(object sender, EventArgs e) {
@@ -897,13 +896,13 @@ public partial class MainForm : Form, IMessageFilter
     // Right-clicking only records the node and prepares its menu. The root gets no show, hide or
     // delete items, and delete is offered only for nodes without children.
     if (e.Button == MouseButtons.Right) {
-      this.selectedFolderId = summary.Caption;
+      this.rightClickedTagName = summary.Caption;
       if (e.Node.Parent != null) {
         this.showFolderMenuItem.Visible = true;
         this.showAllMenuItem.Visible = true;
         // Show and hide are mutually exclusive, depending on whether the node's caption is already
         // a saved search word.
-        if (DataService.IsSearchWord(this.selectedFolderId))
+        if (DataService.IsSearchWord(this.rightClickedTagName))
         {
           this.showMenuItem.Visible = false;
           this.hideMenuItem.Visible = true;
@@ -933,7 +932,7 @@ public partial class MainForm : Form, IMessageFilter
       // selection event, which searches via OnTreeNodeActivated.
       if (e.Button != MouseButtons.Left || !e.Node.IsSelected)
         return;
-      this.SelectTitle(e.Node.Name);
+      this.SearchTag(e.Node.Name);
     }
   }
 
@@ -942,41 +941,41 @@ public partial class MainForm : Form, IMessageFilter
     // through.
     if (e.Node.IsEditing)
       return;
-    this.SelectTitle(e.Node.Name);
+    this.SearchTag(e.Node.Name);
   }
 
   private void OnFolderTreeIdle(object sender, EventArgs e) {
   }
 
   private void OnShowFolderClick(object sender, EventArgs e) {
-    DataService.AddSearchWord(this.selectedFolderId);
+    DataService.AddSearchWord(this.rightClickedTagName);
     UiHelper.FillListView(this.ItemListView, DataService.GetSearchTypes());
   }
 
   private void OnDeleteFolderClick(object sender, EventArgs e) {
-    DataService.DelSearchWord(this.selectedFolderId);
+    DataService.DelSearchWord(this.rightClickedTagName);
     UiHelper.FillListView(this.ItemListView, DataService.GetSearchTypes());
   }
 
-  private void OnTabSelecting(object sender, TabControlEventArgs e) {
+  private void OnTabSelected(object sender, TabControlEventArgs e) {
     int tabPageIndex = e.TabPageIndex;
     if (!this.isTabSwitching)
       this.RestoreTabResults(tabPageIndex);
   }
 
-  private void OnOpenLocalEditorClick(object sender, EventArgs e) {
+  private void OnNewOutlineClick(object sender, EventArgs e) {
     this.OpenEditor(0);
   }
 
-  private void OnOpenTitleEditorClick(object sender, EventArgs e) {
+  private void OnNewSentenceClick(object sender, EventArgs e) {
     this.OpenEditor(1);
   }
 
-  private void OnOpenFullTextEditorClick(object sender, EventArgs e) {
+  private void OnNewSentenceStructureClick(object sender, EventArgs e) {
     this.OpenEditor(2);
   }
 
-  private void OnOpenWebEditorClick(object sender, EventArgs e) {
+  private void OnNewArticleClick(object sender, EventArgs e) {
     this.OpenEditor(4);
   }
 

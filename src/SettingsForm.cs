@@ -130,7 +130,7 @@ public class SettingsForm : Form
 
         AppSettings.SaveXmlSetting();
         AppSettings.SetWindowState(Program.MainForm);
-        MainForm.IsEnabled = true;
+        MainForm.RowsNeedResize = true;
         // Only when the startup mode is the default library and it differs from the library now
         // open is the user asked whether to switch; a "Yes" just marks MainForm dirty.
         if (AppSettings.Current.OpenDataBaseType != OpenDataBaseType.OpenDefaultDataBase)

@@ -164,12 +164,12 @@ public class EditingTests : IDisposable
         {
             Assert.Equal(second, StoredText(Convert.ToInt32(unit["UID"])));
         }
-        Assert.True(MainForm.IsBusy);
+        Assert.True(MainForm.UnitsAdded);
         Assert.Contains("新增标签", MainForm.PendingTags);
         // The main window takes the pending tags into its tree when it is activated again.
-        Call(main, "OnFormActivated2", main, EventArgs.Empty);
+        Call(main, "OnFormActivated", main, EventArgs.Empty);
         Assert.NotEmpty(Field<TreeView>(main, "TagTree").Nodes.Find("新增标签", true));
-        Assert.False(MainForm.IsBusy);
+        Assert.False(MainForm.UnitsAdded);
         form.Close();
     }
 

@@ -548,7 +548,7 @@ public class MainFormTests : IDisposable
                 f.DialogResult = DialogResult.Yes;
             }
         }, () => Click("copyMenuItem"));
-        Call("OnFormActivated2", this.form, EventArgs.Empty);
+        Call("OnFormActivated", this.form, EventArgs.Empty);
 
         Assert.Equal(new[] { "选项", "提示" }, titles);
         Assert.Equal("公文写作神器  -  默认", this.form.Text);
