@@ -7,19 +7,19 @@ using System.Windows.Forms;
 
 public partial class MainForm : Form, IMessageFilter
 {
-    private void DeleteTag_Click(Object e, EventArgs m)
+    private void DeleteTag_Click(object sender, EventArgs e)
     {
         // Nothing is removed from the UI unless the user confirms and the DataService call returns
         // true.
         if (TagListView.SelectedItems.Count > 0 &&
             MessageBox.Show(UiHelper.BuildDeleteTagMessage(TagListView.SelectedItems[0].Text), "删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK && DataService.DeleteTag(TagListView.SelectedItems[0].Text))
         {
-            String u = TagListView.SelectedItems[0].Text;
+            string tagName = TagListView.SelectedItems[0].Text;
             // The tree is searched recursively by node name, which equals the tag text.
-            TreeNode[] v = TagTree.Nodes.Find(u, true);
-            if (v.Count() > 0)
+            TreeNode[] nodes = TagTree.Nodes.Find(tagName, true);
+            if (nodes.Count() > 0)
             {
-                v[0].Remove();
+                nodes[0].Remove();
             }
             TagListView.SelectedItems[0].Remove();
             // Once the deleted item was the selection, clear the keyword and, on the local tab,
@@ -32,11 +32,11 @@ public partial class MainForm : Form, IMessageFilter
                     GridViews[MainTabs.SelectedIndex].DataSource = null;
                 }
             }
-            OpenedTemplates.RemoveTemplateText(u);
+            OpenedTemplates.RemoveTemplateText(tagName);
         }
     }
 
-    private void AddTagShortcut_Click(Object e, EventArgs m)
+    private void AddTagShortcut_Click(object sender, EventArgs e)
     {
         if (TagListView.SelectedItems.Count > 0)
         {
@@ -45,7 +45,7 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void RemoveTagShortcut_Click(Object e, EventArgs m)
+    private void RemoveTagShortcut_Click(object sender, EventArgs e)
     {
         if (TagListView.SelectedItems.Count > 0)
         {
@@ -54,7 +54,7 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void RenameTag_Click(Object e, EventArgs m)
+    private void RenameTag_Click(object sender, EventArgs e)
     {
         if (TagListView.SelectedItems.Count > 0)
         {
@@ -67,75 +67,75 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void TagListView_AfterLabelEdit(Object e, LabelEditEventArgs m)
+    private void TagListView_AfterLabelEdit(object sender, LabelEditEventArgs e)
     {
-        if (m.Label != null)
+        if (e.Label != null)
         {
-            String u = m.Label.Trim();
+            string newName = e.Label.Trim();
             // An unchanged name is cancelled without touching the database.
-            if (u.Equals(tagNameBeforeRename))
+            if (newName.Equals(tagNameBeforeRename))
             {
-                m.CancelEdit = true;
+                e.CancelEdit = true;
                 return;
             }
-            if (u.Length > 0)
+            if (newName.Length > 0)
             {
                 // The full-width semicolon is rejected, so it cannot appear in tag names.
-                if (u.Contains("；"))
+                if (newName.Contains("；"))
                 {
-                    m.CancelEdit = true;
+                    e.CancelEdit = true;
                     UiHelper.ShowInfoMessage("标签名称不能包含；");
                     // Reopen the editor so the user can correct the name in place.
                     TagListView.SelectedItems[0].BeginEdit();
                 }
-                else if (DataService.RenameTag(tagNameBeforeRename, u))
+                else if (DataService.RenameTag(tagNameBeforeRename, newName))
                 {
-                    TreeNode[] v = TagTree.Nodes.Find(tagNameBeforeRename, true);
-                    if (v.Count() > 0)
+                    TreeNode[] nodes = TagTree.Nodes.Find(tagNameBeforeRename, true);
+                    if (nodes.Count() > 0)
                     {
-                        ArticleSummary w = (ArticleSummary)v[0].Tag;
-                        v[0].Name = u;
-                        w.Caption = u;
+                        ArticleSummary summary = (ArticleSummary)nodes[0].Tag;
+                        nodes[0].Name = newName;
+                        summary.Caption = newName;
                         // Update the tree node's key, its attached summary and its displayed text
                         // together, so later Find calls by the new name succeed.
-                        v[0].Text = UiHelper.FormatTagText(w.Caption, w.Count);
+                        nodes[0].Text = UiHelper.FormatTagText(summary.Caption, summary.Count);
                     }
-                    SearchTag(u);
-                    OpenedTemplates.ReplaceTemplateText(tagNameBeforeRename, u);
+                    SearchTag(newName);
+                    OpenedTemplates.ReplaceTemplateText(tagNameBeforeRename, newName);
                 }
                 else
                 {
-                    m.CancelEdit = true;
+                    e.CancelEdit = true;
                     UiHelper.ShowInfoMessage("已存在同名标签");
                     TagListView.SelectedItems[0].BeginEdit();
                 }
             }
             else
             {
-                m.CancelEdit = true;
+                e.CancelEdit = true;
                 UiHelper.ShowInfoMessage("标签名称不能为空");
                 TagListView.SelectedItems[0].BeginEdit();
             }
         }
         else
         {
-            m.CancelEdit = true;
+            e.CancelEdit = true;
         }
         // Label editing is switched off again on every path, so labels can only be edited through
         // the rename command.
         TagListView.LabelEdit = false;
     }
 
-    private void TagListView_MouseDown(Object e, MouseEventArgs m)
+    private void TagListView_MouseDown(object sender, MouseEventArgs e)
     {
-        if (m.Button == MouseButtons.Right)
+        if (e.Button == MouseButtons.Right)
         {
-            ListViewItem u = TagListView.GetItemAt(m.X, m.Y);
-            if (u != null)
+            ListViewItem item = TagListView.GetItemAt(e.X, e.Y);
+            if (item != null)
             {
                 // The two path items are mutually exclusive and depend on the DataService check
                 // for this tag.
-                if (!DataService.IsSearchWord(u.Text))
+                if (!DataService.IsSearchWord(item.Text))
                 {
                     copyPathMenuItem.Visible = true;
                     openFolderMenuItem.Visible = false;
@@ -145,11 +145,11 @@ public partial class MainForm : Form, IMessageFilter
                     copyPathMenuItem.Visible = false;
                     openFolderMenuItem.Visible = true;
                 }
-                TreeNode[] v = TagTree.Nodes.Find(u.Text, true);
-                if (v.Count() > 0)
+                TreeNode[] nodes = TagTree.Nodes.Find(item.Text, true);
+                if (nodes.Count() > 0)
                 {
                     // Deleting is offered only for tags whose tree node has no children.
-                    if (v[0].Nodes.Count > 0)
+                    if (nodes[0].Nodes.Count > 0)
                     {
                         deleteNodeItem.Visible = false;
                     }
@@ -160,8 +160,8 @@ public partial class MainForm : Form, IMessageFilter
                 }
                 // Select the item under the cursor before the menu opens, so menu commands act on
                 // the item that was right-clicked.
-                u.Selected = true;
-                statusContextMenu.Show(TagListView, m.X, m.Y);
+                item.Selected = true;
+                statusContextMenu.Show(TagListView, e.X, e.Y);
             }
         }
     }
@@ -170,52 +170,51 @@ public partial class MainForm : Form, IMessageFilter
     /// Save pending edits first so switching to another library does not lose changes in the one
     /// being left.
     /// </summary>
-    private void RecentLibrary_Click(Object e, EventArgs m)
+    private void RecentLibrary_Click(object sender, EventArgs e)
     {
         SaveCurrentEdits();
-        String u = ((ToolStripMenuItem)e).Tag.ToString();
-        OpenLibrary(u);
+        OpenLibrary(((ToolStripMenuItem)sender).Tag.ToString());
     }
 
-    private void FileMenu_DropDownOpening(Object e, EventArgs m)
+    private void FileMenu_DropDownOpening(object sender, EventArgs e)
     {
-        ToolStripItemCollection u = fileMenuItem.DropDownItems;
+        ToolStripItemCollection items = fileMenuItem.DropDownItems;
 
-        Int32 v = u.Count;
+        int count = items.Count;
         // The first 11 entries of the File menu are fixed and the last entry is kept, so only the
         // recent-library block between them is cleared. Removing at index 11 each time shifts the
         // next item down. With 15 items, indices 11 to 13 go, leaving 12.
-        for (int w = 11; w < v - 1; w++)
+        for (int i = 11; i < count - 1; i++)
         {
-            u.RemoveAt(11);
+            items.RemoveAt(11);
         }
-        int x = 11;
-        foreach (String y in RecentFiles.Paths)
+        int index = 11;
+        foreach (string path in RecentFiles.Paths)
         {
             // Paths that no longer exist on disk are skipped, so the list shows only openable
             // libraries.
-            if (PathHelper.FileExistsFromStartup(y))
+            if (PathHelper.FileExistsFromStartup(path))
             {
-                String z = PathHelper.GetFullPathFromStartup(y);
-                ToolStripMenuItem aa = new ToolStripMenuItem(Path.GetFileNameWithoutExtension(y));
-                aa.Tag = z;
-                aa.ToolTipText = z;
-                aa.Click += RecentLibrary_Click;
+                string fullPath = PathHelper.GetFullPathFromStartup(path);
+                ToolStripMenuItem item = new ToolStripMenuItem(Path.GetFileNameWithoutExtension(path));
+                item.Tag = fullPath;
+                item.ToolTipText = fullPath;
+                item.Click += RecentLibrary_Click;
                 // Stored paths may be relative to the startup folder, so both sides are compared
                 // in that relative form to tick the library that is open now.
-                if (LibraryDatabase.DatabasePath == PathHelper.ToRelativeToStartup(y))
+                if (LibraryDatabase.DatabasePath == PathHelper.ToRelativeToStartup(path))
                 {
-                    aa.Checked = true;
+                    item.Checked = true;
                 }
-                u.Insert(x, aa);
-                x++;
+                items.Insert(index, item);
+                index++;
             }
         }
         // Add a separator only if at least one recent entry was inserted, so no empty divider
         // appears.
-        if (x > 11)
+        if (index > 11)
         {
-            u.Insert(x, new ToolStripSeparator());
+            items.Insert(index, new ToolStripSeparator());
         }
     }
 
@@ -229,32 +228,32 @@ public partial class MainForm : Form, IMessageFilter
         {
             OpenedTemplates.OpenTemplate(CurrentItemId, TitleBox.Text, BodyTextBox.Text, EditorPanel.ContentBox.RtfText, EditorPanel.CurResultWay);
         }
-        catch (Exception u)
+        catch (Exception ex)
         {
             // A text too large to copy into a new window raises OutOfMemoryException. It gets a
             // friendly message instead of the raw error.
-            if (u is OutOfMemoryException)
+            if (ex is OutOfMemoryException)
             {
                 UiHelper.ShowInfoMessage("您要打开的范文过大，无法在新窗口中打开。");
             }
             else
             {
-                UiHelper.ShowErrorMessage(u.Message);
+                UiHelper.ShowErrorMessage(ex.Message);
             }
         }
     }
 
-    private void OpenInNewWindow_Click(Object e, EventArgs m)
+    private void OpenInNewWindow_Click(object sender, EventArgs e)
     {
         OpenInNewWindow();
     }
 
-    private void OpenInNewWindowButton_Click(Object e, EventArgs m)
+    private void OpenInNewWindowButton_Click(object sender, EventArgs e)
     {
         OpenInNewWindow();
     }
 
-    private void ValidateUnlessExiting(Object e, EventArgs m)
+    private void ValidateUnlessExiting(object sender, EventArgs e)
     {
         if (!Exiting)
         {
@@ -262,7 +261,7 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void CompressLibrary_Click(Object e, EventArgs m)
+    private void CompressLibrary_Click(object sender, EventArgs e)
     {
         if (!EnsureLibraryOpen())
         {
@@ -277,38 +276,38 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void DatabaseMenuButton_DropDownOpening(Object e, EventArgs m)
+    private void DatabaseMenuButton_DropDownOpening(object sender, EventArgs e)
     {
         // Unlike the File menu, this drop-down holds nothing but recent libraries, so it is
         // rebuilt from scratch each time.
         databaseMenuButton.DropDownItems.Clear();
 
-        int u = 0;
-        foreach (String v in RecentFiles.Paths)
+        int index = 0;
+        foreach (string path in RecentFiles.Paths)
         {
-            if (PathHelper.FileExistsFromStartup(v))
+            if (PathHelper.FileExistsFromStartup(path))
             {
-                String w = PathHelper.GetFullPathFromStartup(v);
-                ToolStripMenuItem x = new ToolStripMenuItem(Path.GetFileNameWithoutExtension(v));
-                x.Tag = w;
-                x.ToolTipText = w;
-                x.Click += RecentLibrary_Click;
-                if (LibraryDatabase.DatabasePath == PathHelper.ToRelativeToStartup(v))
+                string fullPath = PathHelper.GetFullPathFromStartup(path);
+                ToolStripMenuItem item = new ToolStripMenuItem(Path.GetFileNameWithoutExtension(path));
+                item.Tag = fullPath;
+                item.ToolTipText = fullPath;
+                item.Click += RecentLibrary_Click;
+                if (LibraryDatabase.DatabasePath == PathHelper.ToRelativeToStartup(path))
                 {
-                    x.Checked = true;
+                    item.Checked = true;
                 }
-                databaseMenuButton.DropDownItems.Insert(u, x);
-                u++;
+                databaseMenuButton.DropDownItems.Insert(index, item);
+                index++;
             }
         }
     }
 
-    private void ShowHelp_Click(Object e, EventArgs m)
+    private void ShowHelp_Click(object sender, EventArgs e)
     {
         HelpDialog.ShowDialog();
     }
 
-    private void PathLabel_TextChanged(Object e, EventArgs m)
+    private void PathLabel_TextChanged(object sender, EventArgs e)
     {
         ResizePathLabel();
     }
@@ -319,76 +318,76 @@ public partial class MainForm : Form, IMessageFilter
         {
             return;
         }
-        int u = TextRenderer.MeasureText(pathLabel.Text, pathLabel.Font).Width;
+        int textWidth = TextRenderer.MeasureText(pathLabel.Text, pathLabel.Font).Width;
         // The path label is capped at half the form width. For example, 700 px of text on a 1000
         // px form gives a width of 500.
-        int v = this.Width / 2;
-        pathLabel.Width = Math.Min(u, v);
+        int maxWidth = this.Width / 2;
+        pathLabel.Width = Math.Min(textWidth, maxWidth);
     }
 
-    private void OpenForum_Click(Object e, EventArgs m)
+    private void OpenForum_Click(object sender, EventArgs e)
     {
         Process.Start("https://www.52pojie.cn");
     }
 
-    private void Grid_EditingControlShowing(Object e, DataGridViewEditingControlShowingEventArgs m)
+    private void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
     {
-        if (m.Control != null)
+        if (e.Control != null)
         {
             // Open the input method in half-width mode whenever a cell editor appears.
-            m.Control.ImeMode = ImeMode.OnHalf;
+            e.Control.ImeMode = ImeMode.OnHalf;
         }
     }
 
-    private void Grid_CellPainting(Object e, DataGridViewCellPaintingEventArgs m)
+    private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
     {
         // Only rows from index 100 on are handled. When column 0's text is wider than the cell
         // minus its padding, a centred "..." is painted instead and default painting is
         // suppressed.
-        if (m.RowIndex > 99 && m.ColumnIndex == 0)
+        if (e.RowIndex > 99 && e.ColumnIndex == 0)
         {
-            if (m.Graphics.MeasureString(m.Value.ToString(), m.CellStyle.Font).Width > m.CellBounds.Width - m.CellStyle.Padding.Left - m.CellStyle.Padding.Right)
+            if (e.Graphics.MeasureString(e.Value.ToString(), e.CellStyle.Font).Width > e.CellBounds.Width - e.CellStyle.Padding.Left - e.CellStyle.Padding.Right)
             {
-                SizeF u = m.Graphics.MeasureString("...", m.CellStyle.Font);
-                m.PaintBackground(m.CellBounds, true);
+                SizeF ellipsisSize = e.Graphics.MeasureString("...", e.CellStyle.Font);
+                e.PaintBackground(e.CellBounds, true);
                 // Use white text on selected rows so the ellipsis stays readable against the
                 // selection colour.
-                m.Graphics.DrawString("...", m.CellStyle.Font, (m.State & DataGridViewElementStates.Selected) != 0 ? Brushes.White : SystemBrushes.ControlText, m.CellBounds.X + (m.CellBounds.Width - u.Width) / 2, m.CellBounds.Y + (m.CellBounds.Height - u.Height) / 2);
-                m.Handled = true;
+                e.Graphics.DrawString("...", e.CellStyle.Font, (e.State & DataGridViewElementStates.Selected) != 0 ? Brushes.White : SystemBrushes.ControlText, e.CellBounds.X + (e.CellBounds.Width - ellipsisSize.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - ellipsisSize.Height) / 2);
+                e.Handled = true;
             }
         }
     }
 
-    private void OpenSelectedRowInNewWindow(Object e, EventArgs m)
+    private void OpenSelectedRowInNewWindow(object sender, EventArgs e)
     {
         try
         {
-            string u = string.Empty;
+            string highlightWord = string.Empty;
             // Only a keyword search passes a highlight term: the last element of the split
             // keyword. Otherwise the term stays empty.
             if (!TextValidator.IsEmpty(currentKeyword) && isKeywordSearch)
             {
-                string[] v = TextValidator.SplitKeywords(currentKeyword);
-                u = v[Math.Max(0, v.Length - 1)];
+                string[] keywords = TextValidator.SplitKeywords(currentKeyword);
+                highlightWord = keywords[Math.Max(0, keywords.Length - 1)];
             }
 
             // The grid's column layout is fixed here: cell 1 holds the id, and cells 4 and 6 hold
             // the texts passed to the new window.
-            int w = Convert.ToInt32(GridViews[MainTabs.SelectedIndex].CurrentRow.Cells[1].Value);
-            string x = GridViews[MainTabs.SelectedIndex].CurrentRow.Cells[4].Value.ToString();
-            string y = GridViews[MainTabs.SelectedIndex].CurrentRow.Cells[6].Value.ToString();
-            OpenedTemplates.OpenTemplateFromBytes(w, x, y, ArticleRepository.GetRichText(w), u);
+            int id = Convert.ToInt32(GridViews[MainTabs.SelectedIndex].CurrentRow.Cells[1].Value);
+            string title = GridViews[MainTabs.SelectedIndex].CurrentRow.Cells[4].Value.ToString();
+            string tags = GridViews[MainTabs.SelectedIndex].CurrentRow.Cells[6].Value.ToString();
+            OpenedTemplates.OpenTemplateFromBytes(id, title, tags, ArticleRepository.GetRichText(id), highlightWord);
         }
-        catch (Exception v)
+        catch (Exception ex)
         {
             // Same handling as OpenInNewWindow for texts too large to open.
-            if (v is OutOfMemoryException)
+            if (ex is OutOfMemoryException)
             {
                 UiHelper.ShowInfoMessage("您要打开的范文过大，无法在新窗口中打开。");
             }
             else
             {
-                UiHelper.ShowErrorMessage(v.Message);
+                UiHelper.ShowErrorMessage(ex.Message);
             }
         }
     }
@@ -401,7 +400,7 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void ExportSelectedTagNode_Click(Object e, EventArgs m)
+    private void ExportSelectedTagNode_Click(object sender, EventArgs e)
     {
         if (SelectedTagNode != null)
         {
@@ -409,32 +408,32 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void ExportTag(String e)
+    private void ExportTag(string tagName)
     {
         if (!IsLibraryOpen)
         {
             WarnNoLibraryOpen();
             return;
         }
-        SaveFileDialog m = new SaveFileDialog
+        SaveFileDialog saveFileDialog = new SaveFileDialog
         {
             InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop),
             Title = "导出素材库",
             Filter = "公文素材库(*.gwdb)|*.gwdb|素材库扩充包(*.gwsp)|*.gwsp",
-            FileName = e + " " + DateTime.Now.ToString("yyyy-MM-dd HHmmss"),
+            FileName = tagName + " " + DateTime.Now.ToString("yyyy-MM-dd HHmmss"),
             DefaultExt = "gwdb",
             AddExtension = true
         };
-        if (m.ShowDialog() == DialogResult.OK)
+        if (saveFileDialog.ShowDialog() == DialogResult.OK)
         {
-            LibraryDatabase.ExportTaggedLibrary(m.FileName, e);
+            LibraryDatabase.ExportTaggedLibrary(saveFileDialog.FileName, tagName);
             UiHelper.ShowInfoMessage("素材库导出成功！");
             // Bring the main window back to the front after the dialog and message box close.
             Activate();
         }
     }
 
-    private void ExportSelectedTag_Click(Object e, EventArgs m)
+    private void ExportSelectedTag_Click(object sender, EventArgs e)
     {
         if (TagListView.SelectedItems.Count > 0)
         {
@@ -442,7 +441,7 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void OnWebArticleDownloaded(String e, String m, Boolean succeeded)
+    private void OnWebArticleDownloaded(string title, string text, bool succeeded)
     {
         if (!succeeded)
         {
@@ -450,38 +449,38 @@ public partial class MainForm : Form, IMessageFilter
             return;
         }
         // Downloaded web text opens in editor mode 4 with its two strings and no tag.
-        OpenEditor(4, e, m, string.Empty);
+        OpenEditor(4, title, text, string.Empty);
     }
 
-    private void Browser_EnterFullScreen(WebBrowserWithToolStrip e)
+    private void Browser_EnterFullScreen(WebBrowserWithToolStrip browser)
     {
         hintLink.Visible = true;
     }
 
-    private void Browser_ExitFullScreen(WebBrowserWithToolStrip e)
+    private void Browser_ExitFullScreen(WebBrowserWithToolStrip browser)
     {
         hintLink.Visible = false;
     }
 
-    private void HintLink_LinkClicked(Object e, LinkLabelLinkClickedEventArgs m)
+    private void HintLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         Shortcuts.ExitFullScreen();
     }
 
-    private void SearchCellOnWeb_Click(Object e, EventArgs m)
+    private void SearchCellOnWeb_Click(object sender, EventArgs e)
     {
-        DataGridView u = GridViews[MainTabs.SelectedIndex];
+        DataGridView grid = GridViews[MainTabs.SelectedIndex];
         // A DBNull cell is searched as an empty string rather than the text of DBNull.
-        String v = u.CurrentCell.Value == DBNull.Value ? string.Empty : u.CurrentCell.Value.ToString();
+        string text = grid.CurrentCell.Value == DBNull.Value ? string.Empty : grid.CurrentCell.Value.ToString();
         // The flag brackets the programmatic switch to tab 6, so tab-change handlers can tell it
         // from a user click.
         isTabSwitching = true;
         MainTabs.SelectTab(6);
         isTabSwitching = false;
-        Shortcuts.SearchDefault(v);
+        Shortcuts.SearchDefault(text);
     }
 
-    private String GetSelectedTagName()
+    private string GetSelectedTagName()
     {
         // When the tree is visible it takes priority over the list. An empty string is returned
         // when nothing is selected.
@@ -499,7 +498,7 @@ public partial class MainForm : Form, IMessageFilter
         return string.Empty;
     }
 
-    private void ImportDocumentsWithTag_Click(Object e, EventArgs m)
+    private void ImportDocumentsWithTag_Click(object sender, EventArgs e)
     {
         if (!EnsureLibraryOpen())
         {
@@ -508,42 +507,42 @@ public partial class MainForm : Form, IMessageFilter
         ExportService.ImportFiles(GetSelectedTagName());
     }
 
-    private void NewTaggedOutline_Click(Object e, EventArgs m)
+    private void NewTaggedOutline_Click(object sender, EventArgs e)
     {
         OpenEditor(0, GetSelectedTagName());
     }
 
-    private void NewTaggedSentence_Click(Object e, EventArgs m)
+    private void NewTaggedSentence_Click(object sender, EventArgs e)
     {
         OpenEditor(1, GetSelectedTagName());
     }
 
-    private void NewTaggedSentenceStructure_Click(Object e, EventArgs m)
+    private void NewTaggedSentenceStructure_Click(object sender, EventArgs e)
     {
         OpenEditor(2, GetSelectedTagName());
     }
 
-    private void NewTaggedWord_Click(Object e, EventArgs m)
+    private void NewTaggedWord_Click(object sender, EventArgs e)
     {
         OpenEditor(3, GetSelectedTagName());
     }
 
-    private void NewTaggedArticle_Click(Object e, EventArgs m)
+    private void NewTaggedArticle_Click(object sender, EventArgs e)
     {
         OpenEditor(4, GetSelectedTagName());
     }
 
-    private void Homepage_Click(Object e, EventArgs m)
+    private void Homepage_Click(object sender, EventArgs e)
     {
-        OpenHomepage(e, m);
+        OpenHomepage(sender, e);
     }
 
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
-        if (e && components != null)
+        if (disposing && components != null)
         {
             components.Dispose();
         }
-        base.Dispose(e);
+        base.Dispose(disposing);
     }
 }
