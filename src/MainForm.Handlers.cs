@@ -53,29 +53,29 @@ public partial class MainForm : Form, IMessageFilter
             return;
         }
         Point point = this.TagTree.PointToClient(new Point(e.X, e.Y));
-        TreeNode node = this.TagTree.GetNodeAt(point);
-        TreeNode tnode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
-        if (tnode == null || node == null)
+        TreeNode targetNode = this.TagTree.GetNodeAt(point);
+        TreeNode draggedNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
+        if (draggedNode == null || targetNode == null)
         {
             return;
         }
-        if (tnode.Equals(node) || this.IsAncestorNode(tnode, node))
+        if (draggedNode.Equals(targetNode) || this.IsAncestorNode(draggedNode, targetNode))
         {
             return;
         }
         if (e.Effect == DragDropEffects.Move)
         {
-            ArticleSummary target = (ArticleSummary)node.Tag;
-            tnode.Remove();
-            node.Nodes.Add(tnode);
-            DataService.MoveTag(tnode.Name, target.Caption);
+            ArticleSummary target = (ArticleSummary)targetNode.Tag;
+            draggedNode.Remove();
+            targetNode.Nodes.Add(draggedNode);
+            DataService.MoveTag(draggedNode.Name, target.Caption);
         }
-        node.Expand();
+        targetNode.Expand();
     }
 
-    private bool IsAncestorNode(TreeNode tnode, TreeNode tparent)
+    private bool IsAncestorNode(TreeNode ancestor, TreeNode node)
     {
-        return tparent.Parent != null && (tparent.Parent.Equals(tnode) || this.IsAncestorNode(tnode, tparent.Parent));
+        return node.Parent != null && (node.Parent.Equals(ancestor) || this.IsAncestorNode(ancestor, node.Parent));
     }
 
     private void ShowGridContextMenu(object sender, DataGridViewCellMouseEventArgs e)
@@ -83,8 +83,8 @@ public partial class MainForm : Form, IMessageFilter
         if (e.Button == MouseButtons.Right && !GridViews[this.MainTabs.SelectedIndex].IsCurrentCellInEditMode && e.RowIndex > -1 && e.ColumnIndex > -1)
         {
             GridViews[this.MainTabs.SelectedIndex].CurrentCell = GridViews[this.MainTabs.SelectedIndex].Rows[e.RowIndex].Cells[e.ColumnIndex];
-            bool flag = e.ColumnIndex == 0 || e.ColumnIndex == 2 || (e.ColumnIndex == 5 && (Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == 2 || Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == 5));
-            if (flag)
+            bool isReadOnlyCell = e.ColumnIndex == 0 || e.ColumnIndex == 2 || (e.ColumnIndex == 5 && (Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == 2 || Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == 5));
+            if (isReadOnlyCell)
             {
                 this.EditMenuItem.Visible = false;
                 this.DeleteMenuItem.Visible = false;
@@ -129,9 +129,9 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (MessageBox.Show("确认删除当前选中的公文素材吗？", "删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
         {
-            string text = ArticleRepository.DeleteUnit(this.GetCurrentRowId());
+            string tagList = ArticleRepository.DeleteUnit(this.GetCurrentRowId());
             GridViews[this.MainTabs.SelectedIndex].Rows.Remove(GridViews[this.MainTabs.SelectedIndex].CurrentRow);
-            UiHelper.DecrementTagCountByName(this.TagTree, text);
+            UiHelper.DecrementTagCountByName(this.TagTree, tagList);
         }
     }
 
@@ -145,9 +145,9 @@ public partial class MainForm : Form, IMessageFilter
         return Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[1].Value);
     }
 
-    private int GetRowId(int i)
+    private int GetRowId(int rowIndex)
     {
-        return Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].Rows[i].Cells[1].Value);
+        return Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].Rows[rowIndex].Cells[1].Value);
     }
 
     private string SaveContentAndTags(string oriText, string newText, int id)
@@ -388,12 +388,12 @@ public partial class MainForm : Form, IMessageFilter
 
     private void UpdateFileDragEffect(object sender, DragEventArgs e)
     {
-        string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-        if (array != null)
+        string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+        if (files != null)
         {
-            if (array.Length == 1)
+            if (files.Length == 1)
             {
-                string extension = Path.GetExtension(array[0]);
+                string extension = Path.GetExtension(files[0]);
                 if (".gwdb".Equals(extension, StringComparison.OrdinalIgnoreCase))
                 {
                     e.Effect = DragDropEffects.Move;
@@ -414,18 +414,18 @@ public partial class MainForm : Form, IMessageFilter
             }
             else
             {
-                if (array.Length > 1)
+                if (files.Length > 1)
                 {
-                    bool flag = true;
-                    foreach (string path in array)
+                    bool allWordFiles = true;
+                    foreach (string path in files)
                     {
                         if (!ExportService.IsWordExtension(Path.GetExtension(path)))
                         {
-                            flag = false;
+                            allWordFiles = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (allWordFiles)
                     {
                         e.Effect = DragDropEffects.Copy;
                         return;
@@ -456,16 +456,16 @@ public partial class MainForm : Form, IMessageFilter
                         BeginInvoke(new Action(context.ReloadView));
                         return;
                     }
-                    bool flag = true;
+                    bool allWordFiles = true;
                     foreach (string path in context.Files)
                     {
                         if (!ExportService.IsWordExtension(Path.GetExtension(path)))
                         {
-                            flag = false;
+                            allWordFiles = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (allWordFiles)
                     {
                         BeginInvoke(new Action(context.ImportFiles));
                     }
@@ -494,7 +494,7 @@ public partial class MainForm : Form, IMessageFilter
     {
         try
         {
-            bool state = false;
+            bool saved = false;
             ArticleSummary nodeTag = null;
             if (e != null && e.Node != null && e.Node.Tag != null)
             {
@@ -535,13 +535,13 @@ public partial class MainForm : Form, IMessageFilter
                     {
                         if (this.TagEditMode == MainForm.TagAction.CreateNewTag)
                         {
-                            state = DataService.CreateTag(text, nodeTag.Description);
+                            saved = DataService.CreateTag(text, nodeTag.Description);
                         }
                         else if (this.TagEditMode == MainForm.TagAction.RenameTag)
                         {
-                            state = DataService.RenameTag(e.Node.Name, text);
+                            saved = DataService.RenameTag(e.Node.Name, text);
                         }
-                        if (state)
+                        if (saved)
                         {
                             string oriTag = e.Node.Name;
                             e.Node.Name = text;
@@ -652,8 +652,8 @@ public partial class MainForm : Form, IMessageFilter
     {
         // Mono leaves FirstDisplayedCell null; the first displayed scrolling row is the same row.
         int firstDisplayedScrollingRowIndex = GridViews[this.MainTabs.SelectedIndex].FirstDisplayedScrollingRowIndex;
-        int num = GridViews[this.MainTabs.SelectedIndex].DisplayedRowCount(true) + firstDisplayedScrollingRowIndex - 1;
-        for (int i = firstDisplayedScrollingRowIndex; i <= num; i++)
+        int lastDisplayedRowIndex = GridViews[this.MainTabs.SelectedIndex].DisplayedRowCount(true) + firstDisplayedScrollingRowIndex - 1;
+        for (int i = firstDisplayedScrollingRowIndex; i <= lastDisplayedRowIndex; i++)
         {
             if (i < GridViews[this.MainTabs.SelectedIndex].RowCount)
             {
@@ -662,16 +662,16 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void AutoFitRow(int i)
+    private void AutoFitRow(int rowIndex)
     {
-        GridViews[this.MainTabs.SelectedIndex].AutoResizeRow(i, DataGridViewAutoSizeRowMode.AllCellsExceptHeader);
+        GridViews[this.MainTabs.SelectedIndex].AutoResizeRow(rowIndex, DataGridViewAutoSizeRowMode.AllCellsExceptHeader);
     }
 
-    private void AutoFitColumn(int j)
+    private void AutoFitColumn(int columnIndex)
     {
         if (GridViews[this.MainTabs.SelectedIndex].Width < this.GridMinWidth)
         {
-            GridViews[this.MainTabs.SelectedIndex].AutoResizeColumn(j, DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader);
+            GridViews[this.MainTabs.SelectedIndex].AutoResizeColumn(columnIndex, DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader);
         }
     }
 
@@ -789,15 +789,15 @@ public partial class MainForm : Form, IMessageFilter
         {
             // The pointer's screen position is used rather than the message's coordinates, which
             // Mono gives relative to the window under the pointer.
-            IntPtr intPtr = KeyStateReader.WindowFromPoint(Control.MousePosition);
-            if (intPtr != IntPtr.Zero && intPtr != m.HWnd && Control.FromHandle(intPtr) != null)
+            IntPtr hWnd = KeyStateReader.WindowFromPoint(Control.MousePosition);
+            if (hWnd != IntPtr.Zero && hWnd != m.HWnd && Control.FromHandle(hWnd) != null)
             {
-                KeyStateReader.PostMessage(intPtr, m.Msg, m.WParam, m.LParam);
+                KeyStateReader.PostMessage(hWnd, m.Msg, m.WParam, m.LParam);
                 return true;
             }
-            if (Control.FromChildHandle(intPtr) is WebBrowser)
+            if (Control.FromChildHandle(hWnd) is WebBrowser)
             {
-                KeyStateReader.PostMessage(intPtr, m.Msg, m.WParam, m.LParam);
+                KeyStateReader.PostMessage(hWnd, m.Msg, m.WParam, m.LParam);
                 return true;
             }
         }
@@ -836,14 +836,14 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (this.ArticleListBox.SelectedIndex >= 0 && this.ArticleListBox.SelectedIndex <= this.ArticleListBox.Items.Count - 1)
         {
-            object obj = this.ArticleListBox.Items[this.ArticleListBox.SelectedIndex];
-            if (obj != null)
+            object selectedItem = this.ArticleListBox.Items[this.ArticleListBox.SelectedIndex];
+            if (selectedItem != null)
             {
-                if (obj == (object)this.CurrentRowView)
+                if (selectedItem == this.CurrentRowView)
                 {
                     return;
                 }
-                this.CurrentRowView = (DataRowView)obj;
+                this.CurrentRowView = (DataRowView)selectedItem;
                 this.CurrentItemId = Convert.ToInt32(this.CurrentRowView[1]);
                 UiHelper.LoadContent(this.TitleBox, this.BodyTextBox, this.EditorPanel, this.CurrentRowView[4].ToString(), this.CurrentRowView[6].ToString(), ArticleRepository.GetRichText(this.CurrentItemId), this.CurrentItemId);
             }
@@ -952,17 +952,17 @@ public partial class MainForm : Form, IMessageFilter
             UiHelper.DecrementTagCountByName(this.TagTree, tagList);
             if (this.ArticleListBox.Items.Count == 0)
             {
-                object[] array = (object[])this.ArticleListBox.Tag;
-                LinkLabel linkLabel = (LinkLabel)array[0];
-                TextBox textBox = (TextBox)array[1];
-                TextBox textBox2 = (TextBox)array[2];
-                ArticleEditor editor = (ArticleEditor)array[3];
+                object[] controls = (object[])this.ArticleListBox.Tag;
+                LinkLabel linkLabel = (LinkLabel)controls[0];
+                TextBox titleBox = (TextBox)controls[1];
+                TextBox bodyTextBox = (TextBox)controls[2];
+                ArticleEditor editor = (ArticleEditor)controls[3];
                 linkLabel.Visible = true;
-                textBox.Clear();
-                textBox2.Clear();
+                titleBox.Clear();
+                bodyTextBox.Clear();
                 editor.ContentBox.Clear();
-                textBox.Enabled = false;
-                textBox2.Enabled = false;
+                titleBox.Enabled = false;
+                bodyTextBox.Enabled = false;
                 editor.Enabled = false;
             }
         }
@@ -972,10 +972,10 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (e.Button == MouseButtons.Right)
         {
-            int num = this.ArticleListBox.IndexFromPoint(e.X, e.Y);
-            if (num >= 0 && num < this.ArticleListBox.Items.Count)
+            int index = this.ArticleListBox.IndexFromPoint(e.X, e.Y);
+            if (index >= 0 && index < this.ArticleListBox.Items.Count)
             {
-                this.ArticleListBox.SelectedIndex = num;
+                this.ArticleListBox.SelectedIndex = index;
                 this.ArticleContextMenu.Show(this.ArticleListBox, e.X, e.Y);
             }
         }

@@ -356,25 +356,25 @@ public partial class MainForm : Form, IMessageFilter
     for (int i = 0; i < this.MainTabs.TabCount; i++) {
       this.pageSets[i] = new ViewState();
     }
-    Random r = new Random();
+    Random random = new Random();
     // The refresh interval is drawn at random so the check doesn't land on a fixed beat.
     // Random.Next excludes its upper bound, so this gives 301000 to 359999 ms, roughly five to six
     // minutes.
-    this.refreshTimer.Interval = r.Next(301 * 1000, 360 * 1000);
+    this.refreshTimer.Interval = random.Next(301 * 1000, 360 * 1000);
     this.refreshTimer.Tick += new System.EventHandler(OnRefreshTick);
     // The list box carries the controls it drives in its Tag. Their order in this array is part of
     // the contract with whatever reads the Tag.
     if (this.ArticleListBox != null) {
-      this.ArticleListBox.Tag = (object)new object[] {
-                  (object) this.helpLinkLabel,
-                  (object) this.TitleBox,
-                  (object) this.BodyTextBox,
-                  (object) this.EditorPanel
+      this.ArticleListBox.Tag = new object[] {
+                  this.helpLinkLabel,
+                  this.TitleBox,
+                  this.BodyTextBox,
+                  this.EditorPanel
               };
     }
     // The form itself is registered as an application-wide message filter, so it sees messages for
     // every control before they are dispatched.
-    Application.AddMessageFilter((IMessageFilter) this);
+    Application.AddMessageFilter(this);
     // The grid order must match the tab order, because grids are picked by tab index and ItemKind
     // is cast from the same index.
     MainForm.GridViews = new DataGridView[5] {
@@ -391,11 +391,11 @@ public partial class MainForm : Form, IMessageFilter
       dataGridView.ImeMode = ImeMode.OnHalf;
       // DoubleBuffered is protected on Control, so it is set by reflection to reduce flicker when
       // large result grids repaint.
-      typeof(Control).InvokeMember("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.SetProperty, (Binder) null, (object) dataGridView, new object[1] {
-        (object) true
+      typeof(Control).InvokeMember("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.SetProperty, (Binder) null, dataGridView, new object[1] {
+        true
       });
     }
-    AppSettings.SetWindowState((Form) this);
+    AppSettings.SetWindowState(this);
     if (AppSettings.Current.DefaultWindowState == FormWindowState.Normal) {
       this.WindowState = FormWindowState.Normal;
       // The designer centres the window; the saved place holds only with a manual start position.
@@ -430,7 +430,7 @@ public partial class MainForm : Form, IMessageFilter
     this.ClearTagResults();
     List<string> keywords = DataService.QueryDistinctTags();
     UiHelper.FillListView(this.ItemListView, DataService.GetSearchTypes());
-    UiHelper.LoadTagTree(this.TagTree, (TreeNode) null);
+    UiHelper.LoadTagTree(this.TagTree, null);
     // LoadTagTree is expected to create a single root node. Only that root is expanded.
     this.TagTree.Nodes[0].Expand();
     this.searchBox.AutoCompleteCustomSource.Clear();
@@ -444,12 +444,12 @@ public partial class MainForm : Form, IMessageFilter
   private void ClearGridSources() {
     foreach (DataGridView dataGridView in MainForm.GridViews) {
       if (dataGridView.DataSource != null)
-        dataGridView.DataSource = (object) null;
+        dataGridView.DataSource = null;
     }
   }
 
   private void ResetSearchInputs() {
-    this.ArticleListBox.DataSource = (object) null;
+    this.ArticleListBox.DataSource = null;
     this.TitleBox.Clear();
     this.BodyTextBox.Clear();
     this.EditorPanel.ContentBox.Clear();
@@ -499,7 +499,7 @@ public partial class MainForm : Form, IMessageFilter
   }
 
   private void OnFormShown(object sender, EventArgs e) {
-    this.TagTree.SelectedNode = (TreeNode) null;
+    this.TagTree.SelectedNode = null;
     // This runs once, when the form is first shown, so the open-library dialog appears at start
     // while no library is open, or always under ChooseWhenLaunch.
     if (!this.IsLibraryOpen || AppSettings.Current.OpenDataBaseType == OpenDataBaseType.ChooseWhenLaunch)
@@ -649,7 +649,7 @@ public partial class MainForm : Form, IMessageFilter
     }
     // The web tab is always queried in keyword mode. The previous mode is saved here and put back
     // afterwards, so a tag search on the other tabs keeps its mode.
-    bool isKeywordSearch = this.isKeywordSearch;
+    bool wasKeywordSearch = this.isKeywordSearch;
     if (page == 6)
       this.isKeywordSearch = true;
     // Only keyword mode gets a second table for the out parameter. Tag mode passes null, matching
@@ -657,18 +657,18 @@ public partial class MainForm : Form, IMessageFilter
     DataTable dataSource = this.isKeywordSearch ? new DataTable() : (DataTable) null;
     this.ShowSearchMessage((ItemKind) page, ArticleRepository.SearchUnits(this.currentKeyword, (ItemKind) page, this.isKeywordSearch, out dataSource), dataSource);
     if (page == 6)
-      this.isKeywordSearch = isKeywordSearch;
+      this.isKeywordSearch = wasKeywordSearch;
     this.pageSets[page].SearchKeyword = this.currentKeyword;
     this.pageSets[page].IsEnabled = this.isKeywordSearch;
     this.pageSets[page].LastPath = this.statusLabel.Text;
   }
 
-  private void SearchTag(string keyWord) {
+  private void SearchTag(string tagName) {
     // An empty tag name is ignored, so clicking a blank item keeps the current results.
-    if (string.Empty.Equals(keyWord))
+    if (string.Empty.Equals(tagName))
       return;
     this.isKeywordSearch = false;
-    this.currentKeyword = keyWord;
+    this.currentKeyword = tagName;
     // Tag results can't be shown in the web tab, so a tag click made there moves to the first tab.
     // The move is flagged so OnTabSelected does not restore old results on top.
     if (this.MainTabs.SelectedIndex == 6) {
@@ -677,7 +677,7 @@ public partial class MainForm : Form, IMessageFilter
       this.isTabSwitching = false;
     }
     this.EditorPanel.SelectWord();
-    this.ShowSearchMessage((ItemKind) this.MainTabs.SelectedIndex, ArticleRepository.SearchByTag(this.currentKeyword, (ItemKind) this.MainTabs.SelectedIndex), (DataTable) null);
+    this.ShowSearchMessage((ItemKind) this.MainTabs.SelectedIndex, ArticleRepository.SearchByTag(this.currentKeyword, (ItemKind) this.MainTabs.SelectedIndex), null);
     this.pageSets[this.MainTabs.SelectedIndex].SearchKeyword = this.currentKeyword;
     this.pageSets[this.MainTabs.SelectedIndex].IsEnabled = this.isKeywordSearch;
     this.pageSets[this.MainTabs.SelectedIndex].LastPath = this.statusLabel.Text;
@@ -688,7 +688,7 @@ public partial class MainForm : Form, IMessageFilter
     DataTable resultOfKeyWord,
     DataTable resultOfKeyWordExceptExportedData) {
     bool found = UiHelper.BindView(this.isKeywordSearch, this.currentKeyword, resultPage, MainForm.GridViews, this.ArticleListBox, resultOfKeyWord, resultOfKeyWordExceptExportedData, this.Shortcuts);
-    string str = this.isKeywordSearch ? "您输入的关键词" : "您点击的标签";
+    string searchSubject = this.isKeywordSearch ? "您输入的关键词" : "您点击的标签";
     // Only the local tab offers the web-search hint link, and only for keyword searches, because
     // the hint text quotes the typed keyword and names Enter as its shortcut.
     if (resultPage == ItemKind.All) {
@@ -697,10 +697,10 @@ public partial class MainForm : Form, IMessageFilter
         this.hintLinkLabel.Visible = false;
         return;
       }
-      this.statusLabel.Text = str + "暂无本地匹配结果，请转到\"网络搜索\"选项卡继续搜索";
+      this.statusLabel.Text = searchSubject + "暂无本地匹配结果，请转到\"网络搜索\"选项卡继续搜索";
       if (this.isKeywordSearch)
       {
-        this.hintLinkLabel.Text = string.Format("网络搜索 \"{0}\"\n快捷键: Enter（回车）", (object)this.searchBox.Text.Trim());
+        this.hintLinkLabel.Text = string.Format("网络搜索 \"{0}\"\n快捷键: Enter（回车）", this.searchBox.Text.Trim());
         this.hintLinkLabel.Visible = true;
         return;
       }
@@ -709,7 +709,7 @@ public partial class MainForm : Form, IMessageFilter
     else if (resultPage == ItemKind.Web)
       this.statusLabel.Text = string.Empty;
     else if (!found)
-      this.statusLabel.Text = string.Format(str + "在\"{0}\"中暂无本地匹配结果，请转到其他选项卡继续搜索", (object) ArticleRepository.TypeLabel((Article) resultPage));
+      this.statusLabel.Text = string.Format(searchSubject + "在\"{0}\"中暂无本地匹配结果，请转到其他选项卡继续搜索", ArticleRepository.TypeLabel((Article) resultPage));
     else
       this.statusLabel.Text = string.Empty;
   }
@@ -761,7 +761,7 @@ public partial class MainForm : Form, IMessageFilter
             // GridViews has five entries, so this default branch is reached only for indices 0 to
             // 4. Tabs 5 and 6 are handled by their own cases above.
             if (MainForm.GridViews[this.MainTabs.SelectedIndex].DataSource != null) {
-              MainForm.GridViews[this.MainTabs.SelectedIndex].DataSource = (object) null;
+              MainForm.GridViews[this.MainTabs.SelectedIndex].DataSource = null;
               break;
             }
             break;
@@ -826,7 +826,7 @@ public partial class MainForm : Form, IMessageFilter
       this.searchBox.Focus();
   }
 
-  private void OnScopeMenuClick(object sender, EventArgs e) => this.folderContextMenu.Show((Control) this.scopeMenuButton, new Point(-this.folderContextMenu.Width / 2, this.scopeMenuButton.Height));
+  private void OnScopeMenuClick(object sender, EventArgs e) => this.folderContextMenu.Show(this.scopeMenuButton, new Point(-this.folderContextMenu.Width / 2, this.scopeMenuButton.Height));
 
   private void OnLocalScopeClick(object sender, EventArgs e) {
     this.searchScopeButton.Text = "本地检索";
@@ -958,9 +958,8 @@ public partial class MainForm : Form, IMessageFilter
   }
 
   private void OnTabSelected(object sender, TabControlEventArgs e) {
-    int tabPageIndex = e.TabPageIndex;
     if (!this.isTabSwitching)
-      this.RestoreTabResults(tabPageIndex);
+      this.RestoreTabResults(e.TabPageIndex);
   }
 
   private void OnNewOutlineClick(object sender, EventArgs e) {
@@ -979,19 +978,19 @@ public partial class MainForm : Form, IMessageFilter
     this.OpenEditor(4);
   }
 
-  private void OpenEditor(int intex) {
-    this.OpenEditor(intex, string.Empty, string.Empty, string.Empty);
+  private void OpenEditor(int tabIndex) {
+    this.OpenEditor(tabIndex, string.Empty, string.Empty, string.Empty);
   }
 
-  private void OpenEditor(int intex, string resultSearchText) {
-    this.OpenEditor(intex, string.Empty, string.Empty, resultSearchText);
+  private void OpenEditor(int tabIndex, string tags) {
+    this.OpenEditor(tabIndex, string.Empty, string.Empty, tags);
   }
 
   private void OpenEditor(
-    int intex,
-    string resultSearchText,
-    string keyString,
-    string resultSearchText2) {
+    int tabIndex,
+    string title,
+    string content,
+    string tags) {
     // Editors need an open library. Without one the user is warned and no window opens.
     if (!this.IsLibraryOpen) {
       this.WarnNoLibraryOpen();
@@ -999,10 +998,10 @@ public partial class MainForm : Form, IMessageFilter
     }
     var detailForm = new DetailForm();
     detailForm.StartPosition = FormStartPosition.CenterScreen;
-    detailForm.InitialTabIndex = intex;
-    detailForm.InitialTitle = resultSearchText;
-    detailForm.InitialContent = keyString;
-    detailForm.InitialTags = resultSearchText2;
+    detailForm.InitialTabIndex = tabIndex;
+    detailForm.InitialTitle = title;
+    detailForm.InitialContent = content;
+    detailForm.InitialTags = tags;
     detailForm.Show();
   }
 
