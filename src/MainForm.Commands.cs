@@ -475,7 +475,7 @@ public partial class MainForm : Form, IMessageFilter
         // The flag brackets the programmatic switch to tab 6, so tab-change handlers can tell it
         // from a user click.
         isTabSwitching = true;
-        MainTabs.SelectTab(6);
+        MainTabs.SelectTab((int)ItemKind.Web);
         isTabSwitching = false;
         Shortcuts.SearchDefault(text);
     }

@@ -83,7 +83,7 @@ public partial class MainForm : Form, IMessageFilter
         if (e.Button == MouseButtons.Right && !GridViews[this.MainTabs.SelectedIndex].IsCurrentCellInEditMode && e.RowIndex > -1 && e.ColumnIndex > -1)
         {
             GridViews[this.MainTabs.SelectedIndex].CurrentCell = GridViews[this.MainTabs.SelectedIndex].Rows[e.RowIndex].Cells[e.ColumnIndex];
-            bool isReadOnlyCell = e.ColumnIndex == 0 || e.ColumnIndex == 2 || (e.ColumnIndex == 5 && (Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == 2 || Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == 5));
+            bool isReadOnlyCell = e.ColumnIndex == 0 || e.ColumnIndex == 2 || (e.ColumnIndex == 5 && (Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == (int)Article.Sentence || Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) == (int)Article.Article));
             if (isReadOnlyCell)
             {
                 this.EditMenuItem.Visible = false;
@@ -94,7 +94,7 @@ public partial class MainForm : Form, IMessageFilter
                 this.EditMenuItem.Visible = true;
                 this.DeleteMenuItem.Visible = true;
             }
-            if (Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) != 5)
+            if (Convert.ToInt32(GridViews[this.MainTabs.SelectedIndex].CurrentRow.Cells[3].Value) != (int)Article.Article)
             {
                 this.TagMenuItem.Visible = false;
                 this.TagMenuSeparator.Visible = false;
@@ -375,7 +375,7 @@ public partial class MainForm : Form, IMessageFilter
 
     private void SaveCurrentEdits()
     {
-        if (this.MainTabs.SelectedIndex == 5 && this.HasSelectedArticle())
+        if (this.MainTabs.SelectedIndex == (int)ItemKind.Articles && this.HasSelectedArticle())
         {
             if (!TextValidator.IsNullOrBlank(this.TitleBox.Text))
             {
@@ -738,7 +738,7 @@ public partial class MainForm : Form, IMessageFilter
         if (UnitsAdded)
         {
             UiHelper.IncrementTagCounts(this.TagTree, PendingTags);
-            if (this.MainTabs.SelectedIndex != 6)
+            if (this.MainTabs.SelectedIndex != (int)ItemKind.Web)
             {
                 this.RestoreTabResults(this.MainTabs.SelectedIndex);
             }
@@ -861,10 +861,10 @@ public partial class MainForm : Form, IMessageFilter
 
     private void OnArticleGridCellClick(object sender, DataGridViewCellEventArgs e)
     {
-        if (e.RowIndex >= 0 && e.RowIndex <= this.ArticleGrid.Rows.Count - 1 && Convert.ToInt32(this.ArticleGrid.Rows[e.RowIndex].Cells[3].Value) == 5)
+        if (e.RowIndex >= 0 && e.RowIndex <= this.ArticleGrid.Rows.Count - 1 && Convert.ToInt32(this.ArticleGrid.Rows[e.RowIndex].Cells[3].Value) == (int)Article.Article)
         {
             this.ArticleListBox.SelectedIndexChanged -= new EventHandler(this.OnArticleSelected);
-            this.MainTabs.SelectTab(5);
+            this.MainTabs.SelectTab((int)ItemKind.Articles);
             this.ArticleListBox.SelectedIndexChanged += new EventHandler(this.OnArticleSelected);
             object value = this.ArticleGrid.Rows[e.RowIndex].Cells[1].Value;
             if (value != null && !value.ToString().Equals(string.Empty))
@@ -1033,7 +1033,7 @@ public partial class MainForm : Form, IMessageFilter
 
     private void HandleShortcutKeys(object sender, KeyEventArgs e)
     {
-        if (this.MainTabs.SelectedIndex == 5)
+        if (this.MainTabs.SelectedIndex == (int)ItemKind.Articles)
         {
             if (e.Control && e.KeyCode == Keys.F)
             {
@@ -1045,7 +1045,7 @@ public partial class MainForm : Form, IMessageFilter
                 }
             }
         }
-        else if (this.MainTabs.SelectedIndex == 6)
+        else if (this.MainTabs.SelectedIndex == (int)ItemKind.Web)
         {
             this.Shortcuts.HandleShortcut(e);
         }

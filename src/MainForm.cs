@@ -581,14 +581,14 @@ public partial class MainForm : Form, IMessageFilter
   /// </summary>
   private bool IsLocalTabSelected() => this.MainTabs.SelectedIndex < 5;
 
-  private bool IsArticleTabSelected() => this.MainTabs.SelectedIndex == 5;
+  private bool IsArticleTabSelected() => this.MainTabs.SelectedIndex == (int) ItemKind.Articles;
 
   private bool HasKeyword => !TextValidator.IsEmpty(this.searchBox.Text);
 
   private void RunPendingSearch() {
     if (!this.HasKeyword)
       return;
-    if (this.MainTabs.SelectedIndex == 6) {
+    if (this.MainTabs.SelectedIndex == (int) ItemKind.Web) {
       this.isKeywordSearch = true;
       this.currentKeyword = this.searchBox.Text;
       this.Shortcuts.SearchText = this.currentKeyword;
@@ -638,7 +638,7 @@ public partial class MainForm : Form, IMessageFilter
     // last showed. The web tab reuses on a keyword match alone, and its status text is always
     // cleared.
     if (this.currentKeyword == this.pageSets[page].SearchKeyword) {
-      if (page == 6) {
+      if (page == (int) ItemKind.Web) {
         this.statusLabel.Text = string.Empty;
         return;
       }
@@ -650,13 +650,13 @@ public partial class MainForm : Form, IMessageFilter
     // The web tab is always queried in keyword mode. The previous mode is saved here and put back
     // afterwards, so a tag search on the other tabs keeps its mode.
     bool wasKeywordSearch = this.isKeywordSearch;
-    if (page == 6)
+    if (page == (int) ItemKind.Web)
       this.isKeywordSearch = true;
     // Only keyword mode gets a second table for the out parameter. Tag mode passes null, matching
     // what SearchTag passes to ShowSearchMessage.
     DataTable dataSource = this.isKeywordSearch ? new DataTable() : (DataTable) null;
     this.ShowSearchMessage((ItemKind) page, ArticleRepository.SearchUnits(this.currentKeyword, (ItemKind) page, this.isKeywordSearch, out dataSource), dataSource);
-    if (page == 6)
+    if (page == (int) ItemKind.Web)
       this.isKeywordSearch = wasKeywordSearch;
     this.pageSets[page].SearchKeyword = this.currentKeyword;
     this.pageSets[page].IsEnabled = this.isKeywordSearch;
@@ -671,9 +671,9 @@ public partial class MainForm : Form, IMessageFilter
     this.currentKeyword = tagName;
     // Tag results can't be shown in the web tab, so a tag click made there moves to the first tab.
     // The move is flagged so OnTabSelected does not restore old results on top.
-    if (this.MainTabs.SelectedIndex == 6) {
+    if (this.MainTabs.SelectedIndex == (int) ItemKind.Web) {
       this.isTabSwitching = true;
-      this.MainTabs.SelectTab(0);
+      this.MainTabs.SelectTab((int) ItemKind.All);
       this.isTabSwitching = false;
     }
     this.EditorPanel.SelectWord();
@@ -750,10 +750,10 @@ public partial class MainForm : Form, IMessageFilter
         this.isKeywordSearch = true;
         this.currentKeyword = string.Empty;
         switch (this.MainTabs.SelectedIndex) {
-          case 5:
+          case (int) ItemKind.Articles:
             this.ResetSearchInputs();
             break;
-          case 6:
+          case (int) ItemKind.Web:
             this.Shortcuts.SearchText = string.Empty;
             break;
           default:
@@ -802,16 +802,16 @@ public partial class MainForm : Form, IMessageFilter
     this.isKeywordSearch = true;
     if (this.HasKeyword) {
       this.isTabSwitching = true;
-      this.MainTabs.SelectTab(6);
+      this.MainTabs.SelectTab((int) ItemKind.Web);
       this.isTabSwitching = false;
       if (ControlHelper.IsControlReady(this.Shortcuts.FullScreenWindow))
         this.Shortcuts.FullScreenWindow.Activate();
       this.currentKeyword = this.searchBox.Text;
       this.Shortcuts.SearchText = this.currentKeyword;
       this.Shortcuts.Search(this.currentKeyword);
-      this.pageSets[6].SearchKeyword = this.currentKeyword;
-      this.pageSets[6].IsEnabled = true;
-      this.pageSets[6].LastPath = string.Empty;
+      this.pageSets[(int) ItemKind.Web].SearchKeyword = this.currentKeyword;
+      this.pageSets[(int) ItemKind.Web].IsEnabled = true;
+      this.pageSets[(int) ItemKind.Web].LastPath = string.Empty;
       this.statusLabel.Text = string.Empty;
     } else
       this.searchBox.Focus();
