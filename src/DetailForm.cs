@@ -56,7 +56,7 @@ public partial class DetailForm : Form
 	}
 	#endregion
 	#region 事件
-	private void Event_FormAddGongWenUnit_Load(object e, EventArgs m)
+	private void Event_FormAddGongWenUnit_Load(object sender, EventArgs e)
 	{
 		MainForm.PendingTags?		.Clear();
 
@@ -82,24 +82,24 @@ public partial class DetailForm : Form
 		contentTextBoxes[InitialTabIndex].Select();
 	}
 
-	private void					Event_textBox_Enter(object e, EventArgs m)
+	private void Event_textBox_Enter(object sender, EventArgs e)
 	{
-		UiHelper.ResetTextBoxColor((TextBox)e	,  hasTagInput[tabControl_Add	.SelectedIndex]);
+		UiHelper.ResetTextBoxColor((TextBox)sender	,  hasTagInput[tabControl_Add	.SelectedIndex]);
 	}
 
-	private void					Event_all_textBox_TextChanged(object e, EventArgs m)
+	private void Event_all_textBox_TextChanged(object sender, EventArgs e)
 	{
-		hasTagInput[tabControl_Add		.SelectedIndex]			= UiHelper.ShowPlaceholderIfEmpty((TextBox)e		,   " 在这里输入标签，然后回车");
+		hasTagInput[tabControl_Add		.SelectedIndex]			= UiHelper.ShowPlaceholderIfEmpty((TextBox)sender		,   " 在这里输入标签，然后回车");
 	}
 	//清除错误提示框
-	private void					Event_textBox_TextChanged(object e, EventArgs m)
+	private void Event_textBox_TextChanged(object sender, EventArgs e)
 	{
-		hasTagInput[tabControl_Add		.SelectedIndex]			= !TextValidator.IsNullOrBlank(((TextBox)e).Text);
+		hasTagInput[tabControl_Add		.SelectedIndex]			= !TextValidator.IsNullOrBlank(((TextBox)sender).Text);
 
-		Event_richTextBox_ArticleContent_TextChanged(e, m);
+		Event_richTextBox_ArticleContent_TextChanged(sender, e);
 	}
 
-	private void					Event_textboxInput_KeyDown(object 		e, KeyEventArgs				m)
+	private void Event_textboxInput_KeyDown(object sender, KeyEventArgs e)
 	{
 		if (inputTagTextBoxes[tabControl_Add	.SelectedIndex].Text == null) return;
 
@@ -107,7 +107,7 @@ public partial class DetailForm : Form
 
 		if (input		.Length == 0) return;
 
-		if (Keys.Return != m.KeyCode) return;
+		if (Keys.Return != e.KeyCode) return;
 
 		if (!string.Empty		.Equals(tagsTextBoxes[tabControl_Add		.SelectedIndex].Text))
 			tagsTextBoxes[tabControl_Add				.SelectedIndex].Text+= $"；{ input }";
@@ -117,13 +117,13 @@ public partial class DetailForm : Form
 		inputTagTextBoxes[tabControl_Add					.SelectedIndex].Text	= string.Empty;
 	}
 
-	private void Event_richTextBox_ArticleContent_TextChanged(object 		e, EventArgs m)
+	private void Event_richTextBox_ArticleContent_TextChanged(object sender, EventArgs e)
 	{
-		var textbox								= (TextBoxBase)e;
+		var textbox								= (TextBoxBase)sender;
 		var control								= (Control)textbox		.Tag;
-		var pro									= (ErrorProvider)control			.Tag;
+		var errorProvider						= (ErrorProvider)control			.Tag;
 
-		if (!TextValidator.IsNullOrBlank(textbox		.Text)) { pro		.SetError(control	, string.Empty); }
+		if (!TextValidator.IsNullOrBlank(textbox		.Text)) { errorProvider		.SetError(control	, string.Empty); }
 
 		label_SaveStatus1			.Text						= label_SaveStatus2	.Text	= label_SaveStatus3.Text	= label_SaveStatus4.Text	= label_SaveStatus5.Text	= string.Empty;
 	}
@@ -132,48 +132,48 @@ public partial class DetailForm : Form
 	/// <summary>
 	/// 检查输入文本并显示提示
 	/// </summary>
-	private bool					Check_textbox_empty	(TextBoxBase e		, string m)
+	private bool Check_textbox_empty(TextBoxBase textBox, string message)
 	{
-		var ab									= (Control)e	.Tag;
-		var errorProvider						= (ErrorProvider)ab	.Tag;
+		var control								= (Control)textBox	.Tag;
+		var errorProvider						= (ErrorProvider)control	.Tag;
 
-		if (!TextValidator.IsNullOrBlank(e		.Text)) { return false; }
+		if (!TextValidator.IsNullOrBlank(textBox		.Text)) { return false; }
 
-		errorProvider		.SetError(ab		, m);
+		errorProvider		.SetError(control		, message);
 		return				true;
 	}
 
 	/// <summary>
 	/// 检查文本长度是否超出限制，并显示提示
 	/// </summary>
-	private bool					Check_textbox_length(TextBoxBase e		, string m)
+	private bool Check_textbox_length(TextBoxBase textBox, string message)
 	{
-		var  ab									= (Control)e	.Tag;
-		var ProviderBig							= (ErrorProvider)ab		.Tag;
+		var control								= (Control)textBox	.Tag;
+		var errorProvider						= (ErrorProvider)control		.Tag;
 
-		if (!Check_textbox_length_bool(e)) { return false; }
+		if (!Check_textbox_length_bool(textBox)) { return false; }
 
-		ProviderBig			.SetError(ab		, m);
+		errorProvider			.SetError(control		, message);
 		return				true;
 	}
 	/// <summary>
 	/// 检查文本长度是否超出限制
 	/// </summary>
-	private bool					Check_textbox_length_bool(TextBoxBase e)
+	private bool Check_textbox_length_bool(TextBoxBase textBox)
 	{
-		return				e.Lines		.Length > 30 || e.Text.Length > 600;
+		return				textBox.Lines		.Length > 30 || textBox.Text.Length > 600;
 	}
 	/// <summary>
 	/// 检查文本长度是否超出限制
 	/// </summary>
-	private bool					Check_textbox_length(TextBoxBase e)
+	private bool Check_textbox_length(TextBoxBase textBox)
 	{
-		if (Check_textbox_length_bool(e))
+		if (Check_textbox_length_bool(textBox))
 		{
 			UiHelper.ShowInfoMessage("输入的内容过多，请保存为“范文”类型素材的“内容”部分");
 
 			richTextBox_ArticleContent.ContentBox.Font		= new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
-			richTextBox_ArticleContent.ContentBox.ContentText			= e.Text;
+			richTextBox_ArticleContent.ContentBox.ContentText			= textBox.Text;
 
 			tabControl_Add		.SelectTab(4);
 			return	true;
@@ -183,106 +183,106 @@ public partial class DetailForm : Form
 	}
 
 	//基本的新增功能
-	private void AddGongwenunit_Basic(int	i, TextBox textBox_0, TextBoxBase textBox_1, bool add_textbox, TextBox textBox_2, TextBox textBox_3, Label result)
+	private void AddGongwenunit_Basic(int tab, TextBox mainBox, TextBoxBase extraBox, bool extraBoxOptional, TextBox inputTagBox, TextBox tagsBox, Label result)
 	{
 		bool	check_1			= false;
 		bool	check_2			= false;
 		bool	check_3			= false;
-		string	str1			= string.Empty;
-		string	str2			= string.Empty;
-		byte[]	b				= { };
+		string	extraText			= string.Empty;
+		string	tagText			= string.Empty;
+		byte[]	contentBytes	= { };
 
 		//检查内容是否超出字数限制或没有内容（简直狗屎）
 		//如果输入内容超出限制或没有
-		check_1					= Check_textbox_empty(textBox_0		, "请输入内容！");
+		check_1					= Check_textbox_empty(mainBox		, "请输入内容！");
 
 		if (!check_1)
 		{
-			check_1				= Check_textbox_length(textBox_0);
+			check_1				= Check_textbox_length(mainBox);
 
 			if (check_1) return;
 		}
 
-		if (textBox_1 != null)
+		if (extraBox != null)
 		{
 			//对两个对象进行检查
-			if (!add_textbox)
+			if (!extraBoxOptional)
 			{
-				check_2			= Check_textbox_empty(textBox_1	, "请输入内容！");
+				check_2			= Check_textbox_empty(extraBox	, "请输入内容！");
 
 				if (!check_2)
 				{
 					//检查文本是否超数量
-					if (textBox_1 is RichTextDocument richTextBox)
+					if (extraBox is RichTextDocument richTextBox)
 					{
-						str1	= richTextBox.Text;
-						b		= richTextBox.CompressRichText();
+						extraText	= richTextBox.Text;
+						contentBytes	= richTextBox.CompressRichText();
 					}
 					else
 					{
-						check_2	= Check_textbox_length(textBox_1);
-						str1	= textBox_1.Text;
+						check_2	= Check_textbox_length(extraBox);
+						extraText	= extraBox.Text;
 					}
 				}
 			}
-			else if (textBox_1 is RichTextDocument richTextBox)
+			else if (extraBox is RichTextDocument richTextBox)
 			{
-				str1	= richTextBox.Text;
-				b		= richTextBox.CompressRichText();
+				extraText	= richTextBox.Text;
+				contentBytes	= richTextBox.CompressRichText();
 			}
 			else
 			{
-				check_2	= Check_textbox_length(textBox_1);
-				str1	= textBox_1.Text;
+				check_2	= Check_textbox_length(extraBox);
+				extraText	= extraBox.Text;
 			}
 		}
 
-		if (TextValidator.IsNullOrBlank(textBox_3.Text))
+		if (TextValidator.IsNullOrBlank(tagsBox.Text))
 		{
-			if (hasTagInput[i])
+			if (hasTagInput[tab])
 			{
-				check_3 = Check_textbox_empty(textBox_2, "");
+				check_3 = Check_textbox_empty(inputTagBox, "");
 
 				if (!check_3)
 				{
-					check_3 = Check_textbox_length(textBox_2, "输入的标签过多，请减少标签数量");
+					check_3 = Check_textbox_length(inputTagBox, "输入的标签过多，请减少标签数量");
 				}
-				str2		= textBox_2.Text;
+				tagText		= inputTagBox.Text;
 			}
 			else
 			{
 				check_3		= true;
-				str2		= String.Empty;
-				var controlBigBig= (Control)textBox_2.Tag;
-				((ErrorProvider)controlBigBig.Tag).SetError(controlBigBig, "请至少输入一个标签");
+				tagText		= String.Empty;
+				var control= (Control)inputTagBox.Tag;
+				((ErrorProvider)control.Tag).SetError(control, "请至少输入一个标签");
 			}
 		}
 		else
 		{
-			check_3			= Check_textbox_length(textBox_3, "输入的标签过多，请减少标签数量");
-			str2			= textBox_3.Text;
+			check_3			= Check_textbox_length(tagsBox, "输入的标签过多，请减少标签数量");
+			tagText			= tagsBox.Text;
 		}
 
 		// 输入内容不超出限制  
 		if (!check_1 && !check_2 && !check_3)
 		{
-			List<string> strs	= DataService.SplitTags(str2).ToList();
+			List<string> tags	= DataService.SplitTags(tagText).ToList();
 			// 检查数据库中是否已经存在相同的内容。如果没有，就提交数据库，完成
-			if (ArticleRepository.AddUnit((Article)(i + 1), textBox_0.Text.TrimEnd(), str1.TrimEnd(), DataService.JoinTags(strs), b))
+			if (ArticleRepository.AddUnit((Article)(tab + 1), mainBox.Text.TrimEnd(), extraText.TrimEnd(), DataService.JoinTags(tags), contentBytes))
 			{
-				textBox_0.Text	= String.Empty;
-				if (textBox_1 != null)
+				mainBox.Text	= String.Empty;
+				if (extraBox != null)
 				{
-					textBox_1.Text = String.Empty;
+					extraBox.Text = String.Empty;
 				}
-				textBox_2.Text	= String.Empty;
-				textBox_3.Text	= String.Empty;
-				textBox_2.Focus();
-				textBox_0.Focus();
+				inputTagBox.Text	= String.Empty;
+				tagsBox.Text	= String.Empty;
+				inputTagBox.Focus();
+				mainBox.Focus();
 				result.Text		= "新增成功！";
 
 				MainForm.UnitsAdded			= true;
-				MainForm.PendingTags			.AddRange(strs);
+				MainForm.PendingTags			.AddRange(tags);
 			}
 			else
 			{
@@ -299,20 +299,20 @@ public partial class DetailForm : Form
 	/// <summary>
 	/// 按钮变灰色
 	/// </summary>
-	private void					ButtonEnabledFalse(Button e		, Button m)
+	private void ButtonEnabledFalse(Button closeButton, Button addButton)
 	{
-		e.Enabled					= false;
-		m.Enabled					= false;
+		closeButton.Enabled					= false;
+		addButton.Enabled					= false;
 	}
 	/// <summary>
 	/// 按钮恢复正常
 	/// </summary>
-	private void					ButtonEnabledTrue(Button e		, Button m)
+	private void ButtonEnabledTrue(Button closeButton, Button addButton)
 	{
-		e.Enabled					= true;
-		m.Enabled					= true;
+		closeButton.Enabled					= true;
+		addButton.Enabled					= true;
 	}
-	private void					Event_button_AddOutline_Click(object e				, EventArgs m)
+	private void Event_button_AddOutline_Click(object sender, EventArgs e)
 	{
 		ButtonEnabledFalse(button_Close1		, button_AddOutline);
 		//判断文本是否可以放入数据库
@@ -321,7 +321,7 @@ public partial class DetailForm : Form
 		ButtonEnabledTrue(button_Close1		, button_AddOutline);
 	}
 
-	private void					Event_button_AddSentence_Click(object e				, EventArgs m)
+	private void Event_button_AddSentence_Click(object sender, EventArgs e)
 	{
 		ButtonEnabledFalse(button_Close2		, button_AddSentence);
 		//判断文本是否可以放入数据库
@@ -330,7 +330,7 @@ public partial class DetailForm : Form
 		ButtonEnabledTrue(button_Close2		, button_AddSentence);
 	}
 
-	private void					Event_button_AddSentenceStructure_Click(object e	, EventArgs m)
+	private void Event_button_AddSentenceStructure_Click(object sender, EventArgs e)
 	{
 		//不允许用户点击
 		ButtonEnabledFalse(button_Close3		, button_AddSentenceStructure);
@@ -340,7 +340,7 @@ public partial class DetailForm : Form
 		ButtonEnabledTrue(button_Close3		, button_AddSentenceStructure);
 	}
 
-	private void					Event_button_AddWord_Click(object 			e		, EventArgs m)
+	private void Event_button_AddWord_Click(object sender, EventArgs e)
 	{
 		//不允许用户点击
 		ButtonEnabledFalse(button_Close4		, button_AddWord);
@@ -350,7 +350,7 @@ public partial class DetailForm : Form
 		ButtonEnabledTrue(button_Close4		, button_AddWord);
 	}
 
-	private void					Event_button_AddArticle_Click(object 		e		, EventArgs m)
+	private void Event_button_AddArticle_Click(object sender, EventArgs e)
 	{
 		//两个按钮不可点击
 		ButtonEnabledFalse(button_Close5		, button_AddArticle);
@@ -361,13 +361,13 @@ public partial class DetailForm : Form
 		linkLabel_ImportWordFiles							.Enabled = true;
 	}
 
-	private void					Event_button_Close_Click(object				e		, EventArgs m)
+	private void Event_button_Close_Click(object sender, EventArgs e)
 	{
 		Close();
 	}
 	#endregion
 
-	private void Event_richTextBox_ArticleContent_KeyDown(object 		e, KeyEventArgs				m)
+	private void Event_richTextBox_ArticleContent_KeyDown(object sender, KeyEventArgs e)
 	{
 	}
 
@@ -379,7 +379,7 @@ public partial class DetailForm : Form
 	}
 
 	//检查标题框中内容
-	private void Event_richTextBox_ArticleContent_Validated(object e, EventArgs m)
+	private void Event_richTextBox_ArticleContent_Validated(object sender, EventArgs e)
 	{
 		if (TextValidator.IsNullOrBlank(textBox_ArticleTitle.Text) && richTextBox_ArticleContent.ContentBox.Lines.Length > 0)
 		{
@@ -387,17 +387,17 @@ public partial class DetailForm : Form
 		}
 	}
 
-	private void Event_FormAddGongWenUnit_Activated(object sender, EventArgs m)
+	private void Event_FormAddGongWenUnit_Activated(object sender, EventArgs e)
 	{
 		Text = "新增素材  -  " + Path.GetFileNameWithoutExtension(LibraryDatabase.DatabasePath);
 	}
 
-	private void Event_all_richTextBox_KeyPress(object e, KeyPressEventArgs m)
+	private void Event_all_richTextBox_KeyPress(object sender, KeyPressEventArgs e)
 	{
-		if (m.KeyChar == 1)
+		if (e.KeyChar == 1)
 		{
 			textBox_ArticleTitle		.SelectAll();
-			m.Handled					= true;
+			e.Handled					= true;
 		}
 	}
 }
