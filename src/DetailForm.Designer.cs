@@ -190,7 +190,7 @@ partial class DetailForm
 		this.textBox_Outline.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Outline.Size = new System.Drawing.Size(379, 255);
 		this.textBox_Outline.TabIndex = 21;
-		this.textBox_Outline.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Outline.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// textBox_RelatedWords
 		// 
@@ -224,7 +224,7 @@ partial class DetailForm
 		this.textBox_InputTag1.TextChanged += new System.EventHandler(this.Event_textBox_TextChanged);
 		this.textBox_InputTag1.Enter += new System.EventHandler(this.Event_textBox_Enter);
 		this.textBox_InputTag1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Event_textboxInput_KeyDown);
-		this.textBox_InputTag1.Leave += new System.EventHandler(this.Event_all_textBox_TextChanged);
+		this.textBox_InputTag1.Leave += new System.EventHandler(this.Event_textboxInput_Leave);
 		// 
 		// label_Outline
 		// 
@@ -275,7 +275,7 @@ partial class DetailForm
 		this.textBox_Tags1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Tags1.Size = new System.Drawing.Size(379, 98);
 		this.textBox_Tags1.TabIndex = 27;
-		this.textBox_Tags1.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Tags1.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// tableLayoutPanel6
 		// 
@@ -378,7 +378,7 @@ partial class DetailForm
 		this.textBox_Sentence.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Sentence.Size = new System.Drawing.Size(379, 404);
 		this.textBox_Sentence.TabIndex = 21;
-		this.textBox_Sentence.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Sentence.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// textBox_InputTag2
 		// 
@@ -397,7 +397,7 @@ partial class DetailForm
 		this.textBox_InputTag2.TextChanged += new System.EventHandler(this.Event_textBox_TextChanged);
 		this.textBox_InputTag2.Enter += new System.EventHandler(this.Event_textBox_Enter);
 		this.textBox_InputTag2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Event_textboxInput_KeyDown);
-		this.textBox_InputTag2.Leave += new System.EventHandler(this.Event_all_textBox_TextChanged);
+		this.textBox_InputTag2.Leave += new System.EventHandler(this.Event_textboxInput_Leave);
 		// 
 		// label_Sentence
 		// 
@@ -437,7 +437,7 @@ partial class DetailForm
 		this.textBox_Tags2.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Tags2.Size = new System.Drawing.Size(379, 99);
 		this.textBox_Tags2.TabIndex = 27;
-		this.textBox_Tags2.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Tags2.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// tableLayoutPanel8
 		// 
@@ -542,7 +542,7 @@ partial class DetailForm
 		this.textBox_SentenceStructure.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_SentenceStructure.Size = new System.Drawing.Size(379, 181);
 		this.textBox_SentenceStructure.TabIndex = 21;
-		this.textBox_SentenceStructure.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_SentenceStructure.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// textBox_Examples
 		// 
@@ -576,7 +576,7 @@ partial class DetailForm
 		this.textBox_InputTag3.TextChanged += new System.EventHandler(this.Event_textBox_TextChanged);
 		this.textBox_InputTag3.Enter += new System.EventHandler(this.Event_textBox_Enter);
 		this.textBox_InputTag3.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Event_textboxInput_KeyDown);
-		this.textBox_InputTag3.Leave += new System.EventHandler(this.Event_all_textBox_TextChanged);
+		this.textBox_InputTag3.Leave += new System.EventHandler(this.Event_textboxInput_Leave);
 		// 
 		// label_SentenceStructure
 		// 
@@ -627,7 +627,7 @@ partial class DetailForm
 		this.textBox_Tags3.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Tags3.Size = new System.Drawing.Size(379, 98);
 		this.textBox_Tags3.TabIndex = 27;
-		this.textBox_Tags3.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Tags3.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// tableLayoutPanel4
 		// 
@@ -730,7 +730,7 @@ partial class DetailForm
 		this.textBox_Word.Name = "textBox_Word";
 		this.textBox_Word.Size = new System.Drawing.Size(379, 25);
 		this.textBox_Word.TabIndex = 21;
-		this.textBox_Word.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Word.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// textBox_Word2
 		// 
@@ -746,7 +746,7 @@ partial class DetailForm
 		this.textBox_Word2.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Word2.Size = new System.Drawing.Size(379, 377);
 		this.textBox_Word2.TabIndex = 22;
-		this.textBox_Word2.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Word2.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// textBox_InputTag4
 		// 
@@ -765,7 +765,7 @@ partial class DetailForm
 		this.textBox_InputTag4.TextChanged += new System.EventHandler(this.Event_textBox_TextChanged);
 		this.textBox_InputTag4.Enter += new System.EventHandler(this.Event_textBox_Enter);
 		this.textBox_InputTag4.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Event_textboxInput_KeyDown);
-		this.textBox_InputTag4.Leave += new System.EventHandler(this.Event_all_textBox_TextChanged);
+		this.textBox_InputTag4.Leave += new System.EventHandler(this.Event_textboxInput_Leave);
 		// 
 		// label_Word
 		// 
@@ -816,7 +816,7 @@ partial class DetailForm
 		this.textBox_Tags4.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Tags4.Size = new System.Drawing.Size(379, 91);
 		this.textBox_Tags4.TabIndex = 27;
-		this.textBox_Tags4.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Tags4.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// tableLayoutPanel2
 		// 
@@ -923,8 +923,8 @@ partial class DetailForm
 		this.textBox_ArticleTitle.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_ArticleTitle.Size = new System.Drawing.Size(379, 48);
 		this.textBox_ArticleTitle.TabIndex = 21;
-		this.textBox_ArticleTitle.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
-		this.textBox_ArticleTitle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Event_all_richTextBox_KeyPress);
+		this.textBox_ArticleTitle.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
+		this.textBox_ArticleTitle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Event_textBox_ArticleTitle_KeyPress);
 		// 
 		// textBox_InputTag5
 		// 
@@ -943,7 +943,7 @@ partial class DetailForm
 		this.textBox_InputTag5.TextChanged += new System.EventHandler(this.Event_textBox_TextChanged);
 		this.textBox_InputTag5.Enter += new System.EventHandler(this.Event_textBox_Enter);
 		this.textBox_InputTag5.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Event_textboxInput_KeyDown);
-		this.textBox_InputTag5.Leave += new System.EventHandler(this.Event_all_textBox_TextChanged);
+		this.textBox_InputTag5.Leave += new System.EventHandler(this.Event_textboxInput_Leave);
 		// 
 		// label_ArticleTitle
 		// 
@@ -994,7 +994,7 @@ partial class DetailForm
 		this.textBox_Tags5.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		this.textBox_Tags5.Size = new System.Drawing.Size(379, 86);
 		this.textBox_Tags5.TabIndex = 27;
-		this.textBox_Tags5.TextChanged += new System.EventHandler(this.Event_richTextBox_ArticleContent_TextChanged);
+		this.textBox_Tags5.TextChanged += new System.EventHandler(this.Event_all_textBox_TextChanged);
 		// 
 		// tableLayoutPanel10
 		// 

@@ -28,7 +28,7 @@ public partial class DetailForm : Form
 		ImeMode = ImeMode.OnHalf;
 		ControlHelper.SetImeModeRecursive(Controls, ImeMode.OnHalf);
 
-		richTextBox_ArticleContent.ContentBox.TextChanged += Event_richTextBox_ArticleContent_TextChanged;
+		richTextBox_ArticleContent.ContentBox.TextChanged += Event_all_textBox_TextChanged;
 		richTextBox_ArticleContent.ContentBox.Validated += Event_richTextBox_ArticleContent_Validated;
 
 		contentTextBoxes = new[] { textBox_Outline, textBox_Sentence, textBox_SentenceStructure, textBox_Word, textBox_ArticleTitle };
@@ -87,7 +87,7 @@ public partial class DetailForm : Form
 		UiHelper.ResetTextBoxColor((TextBox)sender	,  hasTagInput[tabControl_Add	.SelectedIndex]);
 	}
 
-	private void Event_all_textBox_TextChanged(object sender, EventArgs e)
+	private void Event_textboxInput_Leave(object sender, EventArgs e)
 	{
 		hasTagInput[tabControl_Add		.SelectedIndex]			= UiHelper.ShowPlaceholderIfEmpty((TextBox)sender		,   " 在这里输入标签，然后回车");
 	}
@@ -96,7 +96,7 @@ public partial class DetailForm : Form
 	{
 		hasTagInput[tabControl_Add		.SelectedIndex]			= !TextValidator.IsNullOrBlank(((TextBox)sender).Text);
 
-		Event_richTextBox_ArticleContent_TextChanged(sender, e);
+		Event_all_textBox_TextChanged(sender, e);
 	}
 
 	private void Event_textboxInput_KeyDown(object sender, KeyEventArgs e)
@@ -117,7 +117,7 @@ public partial class DetailForm : Form
 		inputTagTextBoxes[tabControl_Add					.SelectedIndex].Text	= string.Empty;
 	}
 
-	private void Event_richTextBox_ArticleContent_TextChanged(object sender, EventArgs e)
+	private void Event_all_textBox_TextChanged(object sender, EventArgs e)
 	{
 		var textbox								= (TextBoxBase)sender;
 		var control								= (Control)textbox		.Tag;
@@ -392,7 +392,7 @@ public partial class DetailForm : Form
 		Text = "新增素材  -  " + Path.GetFileNameWithoutExtension(LibraryDatabase.DatabasePath);
 	}
 
-	private void Event_all_richTextBox_KeyPress(object sender, KeyPressEventArgs e)
+	private void Event_textBox_ArticleTitle_KeyPress(object sender, KeyPressEventArgs e)
 	{
 		if (e.KeyChar == 1)
 		{
