@@ -45,17 +45,17 @@ internal static class UiHelper
     /// Closes any startup dialog first so the message is not hidden behind it; the owner is a new
     /// topmost form, disposed after the box closes, so the box appears above other windows.
     /// </summary>
-    internal static void ShowErrorMessage(string cued)
+    internal static void ShowErrorMessage(string message)
     {
         CloseStartupDialog();
         using (var owner = new Form() { TopMost = true })
-            MessageBox.Show(owner, cued, "出错啦！", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(owner, message, "出错啦！", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
-    internal static void ShowInfoMessage(string cued)
+    internal static void ShowInfoMessage(string message)
     {
         CloseStartupDialog();
         using (var owner = new Form() { TopMost = true })
-            MessageBox.Show(owner, cued, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(owner, message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
     private static void CloseStartupDialog()
     {
@@ -108,12 +108,12 @@ internal static class UiHelper
             return true;
         }
     }
-    internal static void LoadContent(TextBox textBox, TextBox textBoxTag, ArticleEditor editorCore, string title, string sTags, byte[] bText, int textFormat)
+    internal static void LoadContent(TextBox textBox, TextBox textBoxTag, ArticleEditor editorCore, string title, string sTags, byte[] bText, int uid)
     {
         textBox.Text = title;
         textBoxTag.Text = sTags;
         // If the stored bytes cannot be loaded, the editor falls back to a default font and text
-        // taken from the repository for this format, and the error is only logged.
+        // taken from the repository for this uid, and the error is only logged.
         try
         {
             editorCore.ContentBox.LoadFromBytes(bText);
@@ -121,7 +121,7 @@ internal static class UiHelper
         catch (Exception ex)
         {
             editorCore.ContentBox.Font = new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            editorCore.ContentBox.ContentText = ArticleRepository.GetSecondText(textFormat);
+            editorCore.ContentBox.ContentText = ArticleRepository.GetSecondText(uid);
             Logger.WriteLog(ex.ToString());
         }
         if (editorCore.HasCurResultWay)
@@ -138,12 +138,11 @@ internal static class UiHelper
         }
     }
     /// <summary>
-    /// Looks up the tags linked to this UID and lowers each one's count in the tree.
+    /// Splits the tag text into its tags and lowers each one's count in the tree.
     /// </summary>
-    internal static void DecrementTagCountByName(TreeView tv, string UID)
+    internal static void DecrementTagCountByName(TreeView tv, string tagText)
     {
-        List<string> deleteTags = DataService.SplitTags(UID).ToList();
-        DecrementTagCounts(tv, deleteTags);
+        DecrementTagCounts(tv, DataService.SplitTags(tagText).ToList());
     }
     /// <summary>
     /// Every node whose Name matches is updated, so a tag that appears at several places in the
@@ -214,8 +213,7 @@ internal static class UiHelper
             tv.Nodes.Clear();
             TreeNode tnAllTags = CreateTagNode("所有标签", string.Empty, string.Empty, 0, 0, false);
             tv.Nodes.Add(tnAllTags);
-            DataTable dt = new DataTable();
-            dt = DataService.GetChildTags(string.Empty);
+            DataTable dt = DataService.GetChildTags(string.Empty);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 TreeNode tn = CreateTagNode(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["Name"].ToString(), dt.Rows[i]["ParentTag"].ToString(), Convert.ToInt32(dt.Rows[i]["IsFavoriteTag"]), Convert.ToInt32(dt.Rows[i]["Linked_Count"]), true);
@@ -225,8 +223,7 @@ internal static class UiHelper
         }
         else
         {
-            DataTable dt = new DataTable();
-            dt = DataService.GetChildTags(((ArticleSummary)tnParent.Tag).Caption);
+            DataTable dt = DataService.GetChildTags(((ArticleSummary)tnParent.Tag).Caption);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 TreeNode tn = CreateTagNode(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["Name"].ToString(), dt.Rows[i]["ParentTag"].ToString(), Convert.ToInt32(dt.Rows[i]["IsFavoriteTag"]), Convert.ToInt32(dt.Rows[i]["Linked_Count"]), true);
@@ -251,11 +248,11 @@ internal static class UiHelper
         }
     }
     /// <summary>
-    /// Articles bind the list box, Web sets the search text and only searches when flag is true,
+    /// Articles bind the list box, Web sets the search text and only searches when isKeywordSearch is true,
     /// and any other kind indexes the grid array by its enum value, so the array order must match
     /// ItemKind.
     /// </summary>
-    internal static bool BindView(bool flag, string UID, ItemKind curGridView, DataGridView[] dataGridViews, ListBox lbTitles, DataTable dt0Titles, DataTable dtAll, WebBrowserWithToolStrip webAssistant)
+    internal static bool BindView(bool isKeywordSearch, string keyword, ItemKind curGridView, DataGridView[] dataGridViews, ListBox lbTitles, DataTable dt0Titles, DataTable dtAll, WebBrowserWithToolStrip webAssistant)
     {
         if (curGridView == ItemKind.Articles)
         {
@@ -263,10 +260,10 @@ internal static class UiHelper
         }
         else if (curGridView == ItemKind.Web)
         {
-            webAssistant.SearchText = UID;
-            if (flag)
+            webAssistant.SearchText = keyword;
+            if (isKeywordSearch)
             {
-                webAssistant.Search(UID);
+                webAssistant.Search(keyword);
             }
             return true;
         }
@@ -302,12 +299,12 @@ internal static class UiHelper
     /// <summary>
     /// When the box is judged empty, writes the grey placeholder text into it and returns false.
     /// </summary>
-    internal static bool ShowPlaceholderIfEmpty(TextBox textBox, string s)
+    internal static bool ShowPlaceholderIfEmpty(TextBox textBox, string placeholder)
     {
         if (TextValidator.IsEmpty(textBox.Text))
         {
             textBox.ForeColor = Color.Gray;
-            textBox.Text = s;
+            textBox.Text = placeholder;
             return false;
         }
         return true;
@@ -315,15 +312,15 @@ internal static class UiHelper
     /// <summary>
     /// Passing false also clears the text, as when a placeholder is being removed before typing.
     /// </summary>
-    internal static void ResetTextBoxColor(TextBox textBox, bool flag)
+    internal static void ResetTextBoxColor(TextBox textBox, bool keepText)
     {
-        if (!flag)
+        if (!keepText)
             textBox.Text = string.Empty;
         textBox.ForeColor = Color.Black;
     }
-    internal static bool IsNullOrEmptyText(string s)
+    internal static bool IsNullOrEmptyText(string text)
     {
-        return string.IsNullOrEmpty(s);
+        return string.IsNullOrEmpty(text);
     }
     internal static ToolStripSeparator NewSeparator()
     {
@@ -337,9 +334,9 @@ internal static class UiHelper
     {
         return new ToolStripMenuItem(text);
     }
-    internal static void AddClickHandler(ToolStripItem tsi, EventHandler ansiEvent)
+    internal static void AddClickHandler(ToolStripItem tsi, EventHandler handler)
     {
-        tsi.Click += ansiEvent;
+        tsi.Click += handler;
     }
     internal static string ConcatThree(string a, string b, string c)
     {
@@ -353,37 +350,37 @@ internal static class UiHelper
     {
         return new Form();
     }
-    internal static void SetTopMost(Form f, bool b)
+    internal static void SetTopMost(Form form, bool topMost)
     {
-        f.TopMost = b;
+        form.TopMost = topMost;
     }
-    internal static DialogResult ShowMessage(IWin32Window win32, string s1, string s2, MessageBoxButtons msbtns, MessageBoxIcon msbics)
+    internal static DialogResult ShowMessage(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
     {
-        return MessageBox.Show(win32, s1, s2, msbtns, msbics);
+        return MessageBox.Show(owner, text, caption, buttons, icon);
     }
     internal static object InvokeOnControl(Control c, Delegate dlg)
     {
         return c.Invoke(dlg);
     }
-    internal static void ActivateForm(Form f)
+    internal static void ActivateForm(Form form)
     {
-        f.Activate();
+        form.Activate();
     }
     internal static object GetControlTag(Control c)
     {
         return c.Tag;
     }
-    internal static void SetDisplayMember(ListControl c, string s)
+    internal static void SetDisplayMember(ListControl control, string member)
     {
-        c.DisplayMember = s;
+        control.DisplayMember = member;
     }
-    internal static void SetValueMember(ListControl c, string s)
+    internal static void SetValueMember(ListControl control, string member)
     {
-        c.ValueMember = s;
+        control.ValueMember = member;
     }
-    internal static void SetDataSource(ListControl c, object o)
+    internal static void SetDataSource(ListControl control, object dataSource)
     {
-        c.DataSource = o;
+        control.DataSource = dataSource;
     }
     internal static ListBox.ObjectCollection GetListItems(ListBox lbX)
     {
@@ -393,33 +390,33 @@ internal static class UiHelper
     {
         return objC.Count;
     }
-    internal static void SetVisible(Control o, bool flag)
+    internal static void SetVisible(Control control, bool visible)
     {
-        o.Visible = flag;
+        control.Visible = visible;
     }
     internal static void ClearTextBox(TextBoxBase tbb)
     {
         tbb.Clear();
     }
-    internal static void SetEnabled(Control o, bool flag)
+    internal static void SetEnabled(Control control, bool enabled)
     {
-        o.Enabled = flag;
+        control.Enabled = enabled;
     }
-    internal static void SetControlText(Control o, string s)
+    internal static void SetControlText(Control control, string text)
     {
-        o.Text = s;
+        control.Text = text;
     }
     internal static Font CreateFont(string familyName, float emSize, FontStyle fs, GraphicsUnit gu, byte gCharSet)
     {
         return new Font(familyName, emSize, fs, gu, gCharSet);
     }
-    internal static void SetControlFont(Control o, Font f)
+    internal static void SetControlFont(Control control, Font font)
     {
-        o.Font = f;
+        control.Font = font;
     }
-    internal static string ToText(object o)
+    internal static string ToText(object value)
     {
-        return o.ToString();
+        return value.ToString();
     }
     internal static ListView.ListViewItemCollection GetListViewItems(ListView lvX)
     {
@@ -429,9 +426,9 @@ internal static class UiHelper
     {
         lvIX.Clear();
     }
-    internal static ListViewItem AddListViewItem(ListView.ListViewItemCollection lvIX, string s)
+    internal static ListViewItem AddListViewItem(ListView.ListViewItemCollection lvIX, string text)
     {
-        return lvIX.Add(s);
+        return lvIX.Add(text);
     }
     internal static TreeNodeCollection GetTreeNodes(TreeView tvX)
     {
@@ -445,9 +442,9 @@ internal static class UiHelper
     {
         return tn.Tag;
     }
-    internal static void SetNodeText(TreeNode tn, string s)
+    internal static void SetNodeText(TreeNode tn, string text)
     {
-        tn.Text = s;
+        tn.Text = text;
     }
     internal static TreeNode GetNodeAt(TreeNodeCollection tnCX, int i)
     {
@@ -465,13 +462,13 @@ internal static class UiHelper
     {
         return new TreeNode();
     }
-    internal static void SetNodeName(TreeNode tn, string s)
+    internal static void SetNodeName(TreeNode tn, string name)
     {
-        tn.Name = s;
+        tn.Name = name;
     }
-    internal static void SetNodeTag(TreeNode tn, object o)
+    internal static void SetNodeTag(TreeNode tn, object tag)
     {
-        tn.Tag = o;
+        tn.Tag = tag;
     }
     internal static void ClearTreeNodes(TreeNodeCollection tnCX)
     {
@@ -489,29 +486,29 @@ internal static class UiHelper
     {
         return dtRX[i];
     }
-    internal static object GetRowValue(DataRow dtRW, string s)
+    internal static object GetRowValue(DataRow dtRW, string columnName)
     {
-        return dtRW[s];
+        return dtRW[columnName];
     }
-    internal static int ToInt(object o)
+    internal static int ToInt(object value)
     {
-        return Convert.ToInt32(o);
+        return Convert.ToInt32(value);
     }
     internal static int GetCollectionCount(InternalDataCollectionBase idCB)
     {
         return idCB.Count;
     }
-    internal static string ConcatObjects(object[] ao)
+    internal static string ConcatObjects(object[] values)
     {
-        return string.Concat(ao);
+        return string.Concat(values);
     }
-    internal static void SetControlTag(Control o, object ob)
+    internal static void SetControlTag(Control control, object tag)
     {
-        o.Tag = ob;
+        control.Tag = tag;
     }
-    internal static void SetGridDataSource(DataGridView dgv, object ob)
+    internal static void SetGridDataSource(DataGridView dgv, object dataSource)
     {
-        dgv.DataSource = ob;
+        dgv.DataSource = dataSource;
     }
     internal static string GetControlText(Control c)
     {
