@@ -21,9 +21,9 @@ public class SearchService
     ///     搜索关键字的方法
     /// </summary>
     /// <param name="keyWord">关键词</param>
-    /// <param name="i">搜索的数据库序号</param>
+    /// <param name="searchType">搜索的数据库序号</param>
     /// <returns></returns>
-    public static DataTable BuildSearchTable(string keyWord, int i)
+    public static DataTable BuildSearchTable(string keyWord, int searchType)
     {
         // Keywords are split on runs of whitespace. An empty or blank query gives one empty
         // keyword, which every text contains, so every row then matches.
@@ -35,11 +35,11 @@ public class SearchService
         resultTable.Columns.Add("Text2", typeof(string));
         resultTable.Columns.Add("Tags", typeof(string));
         resultTable.Columns.Add("Relation", typeof(int));
-        switch (i)
+        switch (searchType)
         {
             // The values 0 to 3 match SearchAll through SearchStructures. Value 4 gives an empty
             // table with the columns, and any other value gives null.
-            case 0:
+            case SearchAll:
                 resultTable = FindOutlines(keywords, resultTable);
                 resultTable = FindSentences(keywords, resultTable);
                 resultTable = FindStructures(keywords, resultTable);
@@ -48,17 +48,17 @@ public class SearchService
                 resultTable.DefaultView.Sort = "TypeIndex ASC, Relation DESC";
                 resultTable = resultTable.DefaultView.ToTable();
                 break;
-            case 1:
+            case SearchOutlines:
                 resultTable = FindOutlines(keywords, resultTable);
                 resultTable.DefaultView.Sort = "Relation DESC";
                 resultTable = resultTable.DefaultView.ToTable();
                 break;
-            case 2:
+            case SearchSentences:
                 resultTable = FindSentences(keywords, resultTable);
                 resultTable.DefaultView.Sort = "Relation DESC";
                 resultTable = resultTable.DefaultView.ToTable();
                 break;
-            case 3:
+            case SearchStructures:
                 resultTable = FindStructures(keywords, resultTable);
                 resultTable.DefaultView.Sort = "Relation DESC";
                 resultTable = resultTable.DefaultView.ToTable();
@@ -92,12 +92,12 @@ public class SearchService
     {
         var sentencesReader = LibraryDatabase.ReadTable("Sentences");
         int totalNumber;
-        var keepIt = false;
+        var tagMatched = false;
 
         while (sentencesReader.Read())
         {
             totalNumber = 0;
-            keepIt = false;
+            tagMatched = false;
 
             for (var j = 0; j < keywords.Length; j++)
             {
@@ -108,7 +108,7 @@ public class SearchService
                     totalNumber++;
                     // Relation becomes 1 when any keyword matched a tag. Example: keywords "a b"
                     // where only "a" hits a tag give Relation 1.
-                    keepIt = true;
+                    tagMatched = true;
                 }
                 else
                 {
@@ -121,7 +121,7 @@ public class SearchService
 
             if (totalNumber < keywords.Length) continue;
 
-            if (keepIt)
+            if (tagMatched)
                 resultTable.Rows.Add("词句", 2, "无", sentencesReader["Text"], sentencesReader["Tags"], 1);
             else
                 resultTable.Rows.Add("词句", 2, "无", sentencesReader["Text"], sentencesReader["Tags"], 0);
@@ -142,17 +142,17 @@ public class SearchService
     {
         var outlineReader = LibraryDatabase.ReadTable("Outlines");
         int totalNumber;
-        var keepIt = false;
+        var tagMatched = false;
         while (outlineReader.Read())
         {
             totalNumber = 0;
-            keepIt = false;
+            tagMatched = false;
             for (var j = 0; j < keywords.Length; j++)
             {
                 if (MatchesAnyTag(keywords[j], outlineReader["Tags"].ToString()))
                 {
                     totalNumber++;
-                    keepIt = true;
+                    tagMatched = true;
                 }
                 else
                 {
@@ -168,7 +168,7 @@ public class SearchService
 
             if (totalNumber < keywords.Length) continue;
 
-            if (!keepIt)
+            if (!tagMatched)
                 resultTable.Rows.Add("提纲", 1, outlineReader["Words"], outlineReader["Text"],
                     outlineReader["Tags"], 0);
             else
@@ -190,18 +190,18 @@ public class SearchService
     {
         var structureReader = LibraryDatabase.ReadTable("SentenceStructures");
         int totalNumber;
-        var keepIt = false;
+        var tagMatched = false;
 
         while (structureReader.Read())
         {
             totalNumber = 0;
-            keepIt = false;
+            tagMatched = false;
             for (var j = 0; j < keywords.Length; j++)
             {
                 if (MatchesAnyTag(keywords[j], structureReader["Tags"].ToString()))
                 {
                     totalNumber++;
-                    keepIt = true;
+                    tagMatched = true;
                 }
                 else
                 {
@@ -215,7 +215,7 @@ public class SearchService
 
             if (totalNumber < keywords.Length) continue;
 
-            if (!keepIt)
+            if (!tagMatched)
                 resultTable.Rows.Add("句式", 3, structureReader["Text"],
                     structureReader["Examples"], structureReader["Tags"], 0);
             else
@@ -228,12 +228,12 @@ public class SearchService
         return resultTable;
     }
 
-    public static DataTable QueryResults(int i, int j)
+    public static DataTable QueryResults(int tagUid, int searchType)
     {
-        var url = DataService.GetTagName(i);
-        // The int overload gets a keyword from DataService.GetTagName(i) and runs the exact-tag search
+        var tagName = DataService.GetTagName(tagUid);
+        // The int overload gets a keyword from DataService.GetTagName(tagUid) and runs the exact-tag search
         // only when TextValidator.IsEmpty rejects it; otherwise it returns a table with no columns.
-        if (!TextValidator.IsEmpty(url)) return QueryResults(url, j);
+        if (!TextValidator.IsEmpty(tagName)) return QueryResults(tagName, searchType);
         return new DataTable();
     }
 
@@ -241,7 +241,7 @@ public class SearchService
     /// This search needs an exact tag match on the whole keyword, without splitting it; every row
     /// found gets Relation 1.
     /// </summary>
-    public static DataTable QueryResults(string keyWord, int i)
+    public static DataTable QueryResults(string keyWord, int searchType)
     {
         var resultTable = new DataTable();
         resultTable.Columns.Add("Type", typeof(string));
@@ -250,9 +250,9 @@ public class SearchService
         resultTable.Columns.Add("Text2", typeof(string));
         resultTable.Columns.Add("Tags", typeof(string));
         resultTable.Columns.Add("Relation", typeof(int));
-        switch (i)
+        switch (searchType)
         {
-            case 0:
+            case SearchAll:
             {
                 var reader = LibraryDatabase.ReadTable("Outlines");
                 while (reader.Read())
@@ -281,7 +281,7 @@ public class SearchService
                 reader.Close();
                 break;
             }
-            case 1:
+            case SearchOutlines:
             {
                 var reader = LibraryDatabase.ReadTable("Outlines");
                 while (reader.Read())
@@ -293,7 +293,7 @@ public class SearchService
                 reader.Close();
                 break;
             }
-            case 2:
+            case SearchSentences:
             {
                 var reader = LibraryDatabase.ReadTable("Sentences");
                 while (reader.Read())
@@ -305,7 +305,7 @@ public class SearchService
                 reader.Close();
                 break;
             }
-            case 3:
+            case SearchStructures:
             {
                 var reader = LibraryDatabase.ReadTable("SentenceStructures");
                 while (reader.Read())
@@ -337,22 +337,22 @@ public class SearchService
     }
 
     /// <summary>
-    ///     判断关键词k与以“；”分隔的标签s中的任一标签是否相互包含
+    ///     判断关键词keyword与以“；”分隔的标签tagText中的任一标签是否相互包含
     /// </summary>
-    /// <param name="k"></param>
-    /// <param name="s"></param>
+    /// <param name="keyword"></param>
+    /// <param name="tagText"></param>
     /// <returns></returns>
-    private static bool MatchesAnyTag(string k, string s)
+    private static bool MatchesAnyTag(string keyword, string tagText)
     {
         // Tags are split only on the full-width semicolon "；". An empty field or a trailing
         // separator leaves an empty tag, which is skipped: every keyword contains it.
-        var strings = Regex.Split(s, "；");
+        var strings = Regex.Split(tagText, "；");
         var i = 0;
         while (i < strings.Length)
         {
-            if (strings[i].Length > 0 && k.Contains(strings[i]))
+            if (strings[i].Length > 0 && keyword.Contains(strings[i]))
                 return true;
-            if (strings[i].Contains(k))
+            if (strings[i].Contains(keyword))
                 return true;
             i++;
         }
@@ -361,20 +361,20 @@ public class SearchService
     }
 
     /// <summary>
-    ///     判断关键词k是否等于以“；”分隔的标签s中的任一标签
+    ///     判断关键词keyword是否等于以“；”分隔的标签tagText中的任一标签
     /// </summary>
-    /// <param name="k"></param>
-    /// <param name="s"></param>
+    /// <param name="keyword"></param>
+    /// <param name="tagText"></param>
     /// <returns></returns>
-    private static bool EqualsAnyTag(string k, string s)
+    private static bool EqualsAnyTag(string keyword, string tagText)
     {
-        var strings = Regex.Split(s, "；");
+        var strings = Regex.Split(tagText, "；");
         var i = 0;
         while (i < strings.Length)
         {
             // The comparison is exact and case-sensitive with no trimming, so a tag written as "
             // x" does not match "x".
-            if (k.Equals(strings[i]))
+            if (keyword.Equals(strings[i]))
                 return true;
 
             i++;
@@ -393,17 +393,17 @@ public class SearchService
 
     internal static Type GetTypeFromHandle(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
 
-    internal static DataColumn AddColumn(DataColumnCollection colum, string v, Type type) => colum.Add(v, type);
+    internal static DataColumn AddColumn(DataColumnCollection columns, string name, Type type) => columns.Add(name, type);
 
     internal static DataView GetDefaultView(DataTable resultTable) => resultTable.DefaultView;
 
-    internal static void SetSort(DataView view, string v) => view.Sort = v;
+    internal static void SetSort(DataView view, string sort) => view.Sort = sort;
 
     internal static DataTable ToTable(DataView view) => view.ToTable();
 
     internal static DataColumn CreateColumn() => new DataColumn();
 
-    internal static void SetColumnName(DataColumn dataColumn, string v) => dataColumn.ColumnName = v;
+    internal static void SetColumnName(DataColumn dataColumn, string name) => dataColumn.ColumnName = name;
 
     internal static void SetAutoIncrement(DataColumn dataColumn, bool value) => dataColumn.AutoIncrement = value;
 
@@ -411,23 +411,23 @@ public class SearchService
 
     internal static void SetAutoIncrementStep(DataColumn dataColumn, long step) => dataColumn.AutoIncrementStep = step;
 
-    internal static void AddColumnObject(DataColumnCollection clo, DataColumn dataColumn) => clo.Add(dataColumn);
+    internal static void AddColumnObject(DataColumnCollection columns, DataColumn dataColumn) => columns.Add(dataColumn);
 
     internal static void MergeTables(DataTable newtable, DataTable resultTable) => newtable.Merge(resultTable);
 
-    internal static object GetReaderValue(DbDataReader reader, string v) => reader[v];
+    internal static object GetReaderValue(DbDataReader reader, string name) => reader[name];
 
-    internal static string ObjectToText(object v1) => v1.ToString();
+    internal static string ObjectToText(object value) => value.ToString();
 
-    internal static bool ContainsValue(string v1, string v2) => v1.Contains(v2);
+    internal static bool ContainsValue(string text, string value) => text.Contains(value);
 
     internal static DataRowCollection GetRows(DataTable resultTable) => resultTable.Rows;
 
-    internal static DataRow AddRow(DataRowCollection row, object[] v) => row.Add(v);
+    internal static DataRow AddRow(DataRowCollection rows, object[] values) => rows.Add(values);
 
     internal static bool ReadNext(DbDataReader reader) => reader.Read();
 
     internal static void CloseReader(DbDataReader reader) => reader.Close();
 
-    internal static bool EqualsValue(string v1, string v2) => v1.Equals(v2);
+    internal static bool EqualsValue(string text, string value) => text.Equals(value);
 }
