@@ -22,19 +22,19 @@ public class ArticleForm : Form
         this.KeyPreview = true;
     }
 
-    public ArticleForm(int articleId, string title, string tags, string contentRtf, string plainContent) : this()
+    public ArticleForm(int articleId, string title, string tags, string contentRtf, string searchWord) : this()
     {
         this.articleView.ArticleId = articleId;
         this.articleView.Title = title;
         this.articleView.Tags = tags;
         this.articleView.ContentRtf = contentRtf;
-        this.articleView.PlainContent = plainContent;
+        this.articleView.PlainContent = searchWord;
         // The caption gets the product suffix here. Later title changes set the bare title,
         // without the suffix.
         this.Text = title + " - 公文写作神器";
     }
 
-    public ArticleForm(int articleId, string title, string tags, byte[] content, string plainContent) : this()
+    public ArticleForm(int articleId, string title, string tags, byte[] content, string searchWord) : this()
     {
         this.articleView.ArticleId = articleId;
         this.articleView.Title = title;
@@ -42,7 +42,7 @@ public class ArticleForm : Form
         // Stored content arrives as bytes here and is loaded by the view. The other constructor
         // takes RTF text instead.
         this.articleView.LoadContent(content);
-        this.articleView.PlainContent = plainContent;
+        this.articleView.PlainContent = searchWord;
         this.Text = title + " - 公文写作神器";
     }
 
@@ -145,7 +145,7 @@ public class ArticleForm : Form
                 DataRowView dataRowView = (DataRowView)OpenedTemplates.ArticleList.SelectedItem;
                 if (Convert.ToInt32(dataRowView[1]) == articleId)
                 {
-                    OpenedTemplates.ContentBox.Text = tags;
+                    OpenedTemplates.TagsBox.Text = tags;
                     dataRowView.BeginEdit();
                     // Column 6 holds the tags. On the list tab, tags are copied only when this
                     // article is the selected item. Unlike titles, no other rows are searched.
@@ -225,7 +225,7 @@ public class ArticleForm : Form
         }
     }
 
-    public string Body
+    public string Tags
     {
         get
         {

@@ -14,7 +14,7 @@ internal static class OpenedTemplates
     internal static ListBox ArticleList;
     internal static TreeView TagTree;
     internal static TextBox TitleBox;
-    internal static TextBox ContentBox;
+    internal static TextBox TagsBox;
     internal static ArticleEditor Editor;
     internal static List<ArticleForm> Templates = new List<ArticleForm>();
     private const int MaxOpenTemplates = 12;
@@ -26,7 +26,7 @@ internal static class OpenedTemplates
         ArticleList = lbTitles;
         TagTree = tvTags;
         TitleBox = tbTitle;
-        ContentBox = tbTags;
+        TagsBox = tbTags;
         Editor = editorCore;
     }
 
@@ -34,7 +34,7 @@ internal static class OpenedTemplates
     /// An article that is already open is brought to the front instead of opening a second window
     /// for the same UID.
     /// </summary>
-    internal static void OpenTemplate(int UID, string form_Title, string form_Tags, string tempContent, string myWord)
+    internal static void OpenTemplate(int UID, string title, string tags, string contentRtf, string searchWord)
     {
         bool isOpen = false;
         foreach (ArticleForm form in Templates)
@@ -48,11 +48,9 @@ internal static class OpenedTemplates
         }
         if (!isOpen)
         {
-            // The limit is written as 12 here rather than through MaxOpenTemplates; both must
-            // change together.
-            if (Templates.Count() < 12)
+            if (Templates.Count() < MaxOpenTemplates)
             {
-                ArticleForm newForm = new ArticleForm(UID, form_Title, form_Tags, tempContent, myWord);
+                ArticleForm newForm = new ArticleForm(UID, title, tags, contentRtf, searchWord);
                 Templates.Add(newForm);
                 newForm.Show();
             }
@@ -62,7 +60,7 @@ internal static class OpenedTemplates
             }
         }
     }
-    internal static void OpenTemplateFromBytes(int UID, string form_Title, string form_Tags, byte[] txtBytes, string myWord)
+    internal static void OpenTemplateFromBytes(int UID, string title, string tags, byte[] content, string searchWord)
     {
         bool isOpen = false;
         foreach (ArticleForm form in Templates)
@@ -76,13 +74,13 @@ internal static class OpenedTemplates
         }
         if (!isOpen)
         {
-            if (Templates.Count() >= 12)
+            if (Templates.Count() >= MaxOpenTemplates)
             {
                 UiHelper.ShowInfoMessage("您打开了过多的范文，请关闭一些范文后重试！");
             }
             else
             {
-                ArticleForm newForm = new ArticleForm(UID, form_Title, form_Tags, txtBytes, myWord);
+                ArticleForm newForm = new ArticleForm(UID, title, tags, content, searchWord);
                 Templates.Add(newForm);
                 newForm.Show();
             }
@@ -121,52 +119,52 @@ internal static class OpenedTemplates
     /// Null arguments leave the matching field unchanged; only the first window with this UID is
     /// updated.
     /// </summary>
-    internal static void UpdateTemplate(int UID, string form_Title, string form_Tags, string tempContent)
+    internal static void UpdateTemplate(int UID, string title, string tags, string contentRtf)
     {
         foreach (ArticleForm form in Templates)
         {
             if (form.ArticleId == UID)
             {
-                if (form_Title != null)
-                    form.Title = form_Title;
-                if (form_Tags != null)
-                    form.Body = form_Tags;
-                if (tempContent != null)
-                    form.RtfContent = tempContent;
+                if (title != null)
+                    form.Title = title;
+                if (tags != null)
+                    form.Tags = tags;
+                if (contentRtf != null)
+                    form.RtfContent = contentRtf;
                 break;
             }
         }
     }
 
     /// <summary>
-    /// Every open template has its body changed.
+    /// Every open template has its tags changed.
     /// </summary>
-    internal static void ReplaceTemplateText(string title, string aliasTitle)
+    internal static void ReplaceTemplateText(string tag, string newTag)
     {
         foreach (ArticleForm form in Templates)
         {
-            form.Body = DataService.ReplaceTag(form.Body, title, aliasTitle, 1);
+            form.Tags = DataService.ReplaceTag(form.Tags, tag, newTag, 1);
         }
     }
 
-    internal static void RemoveTemplateText(string title)
+    internal static void RemoveTemplateText(string tag)
     {
         foreach (ArticleForm form in Templates)
         {
-            form.Body = DataService.ReplaceTag(form.Body, title, string.Empty, 0);
+            form.Tags = DataService.ReplaceTag(form.Tags, tag, string.Empty, 0);
         }
     }
 
-    internal static void ActivateWindow(Form f)
+    internal static void ActivateWindow(Form form)
     {
-        f.Activate();
+        form.Activate();
     }
     internal static void ShowWindow(Control c)
     {
         c.Show();
     }
-    internal static void CloseWindow(Form f)
+    internal static void CloseWindow(Form form)
     {
-        f.Close();
+        form.Close();
     }
 }

@@ -359,7 +359,7 @@ public class MainFormTests : IDisposable
         Click("refreshMenuItem");
         Call("TagListView_AfterLabelEdit", list, new LabelEditEventArgs(0, "大会"));
 
-        Assert.Equal(new[] { "大会；通知", "通知；大会" }, OpenedTemplates.Templates.Select(t => t.Body));
+        Assert.Equal(new[] { "大会；通知", "通知；大会" }, OpenedTemplates.Templates.Select(t => t.Tags));
         Assert.Equal("大会", Node("大会").Name);
         Assert.Empty(Get<TreeView>("TagTree").Nodes.Find("会议", true));
         Assert.Equal("大会；通知", ArticleRepository.UnitCache.Rows[0]["Tags"]);
@@ -376,7 +376,7 @@ public class MainFormTests : IDisposable
 
         Dialogs.Answer(DialogResult.OK, () => Click("deleteFolderMenuItem"));
 
-        Assert.Equal(new[] { "通知", "通知" }, OpenedTemplates.Templates.Select(t => t.Body));
+        Assert.Equal(new[] { "通知", "通知" }, OpenedTemplates.Templates.Select(t => t.Tags));
         Assert.Empty(Get<TreeView>("TagTree").Nodes.Find("会议", true));
         Assert.Null(TagColumn("会议", "Name"));
         Assert.Equal("通知", ArticleRepository.UnitCache.Rows[0]["Tags"]);
