@@ -51,9 +51,9 @@ public class ArticleForm : Form
         this.Text = title;
         // Tab index 5 shows the article list and tab 0 shows the grid. On any other tab only the
         // window caption changes.
-        if (OpenedTemplates.TabPanel.SelectedIndex == 5)
+        if (OpenedTemplates.TabPanel.SelectedIndex == (int)ItemKind.Articles)
         {
-            bool flag = false;
+            bool selectedUpdated = false;
             if (OpenedTemplates.ArticleList.SelectedItem != null)
             {
                 DataRowView dataRowView = (DataRowView)OpenedTemplates.ArticleList.SelectedItem;
@@ -61,7 +61,7 @@ public class ArticleForm : Form
                 // the grid cells.
                 if (Convert.ToInt32(dataRowView[1]) == articleId)
                 {
-                    flag = true;
+                    selectedUpdated = true;
                     // The title box is only overwritten when the edited article is the selected
                     // one, so another article's open details are left untouched.
                     OpenedTemplates.TitleBox.Text = title;
@@ -72,21 +72,21 @@ public class ArticleForm : Form
             }
             // If the edited article is not selected, this scans all list items. It updates only
             // the first row with a matching id and then stops.
-            if (!flag)
+            if (!selectedUpdated)
             {
                 IEnumerator enumerator = OpenedTemplates.ArticleList.Items.GetEnumerator();
                 try
                 {
                     while (enumerator.MoveNext())
                     {
-                        DataRowView dataRowView2 = (DataRowView)enumerator.Current;
-                        if (Convert.ToInt32(dataRowView2[1]) != articleId)
+                        DataRowView dataRowView = (DataRowView)enumerator.Current;
+                        if (Convert.ToInt32(dataRowView[1]) != articleId)
                         {
                             continue;
                         }
-                        dataRowView2.BeginEdit();
-                        dataRowView2[4] = title;
-                        dataRowView2.EndEdit();
+                        dataRowView.BeginEdit();
+                        dataRowView[4] = title;
+                        dataRowView.EndEdit();
                         return;
                     }
                     return;
@@ -101,14 +101,14 @@ public class ArticleForm : Form
                 }
             }
         }
-        else if (OpenedTemplates.TabPanel.SelectedIndex == 0)
+        else if (OpenedTemplates.TabPanel.SelectedIndex == (int)ItemKind.All)
         {
-            IEnumerator enumerator2 = ((IEnumerable)OpenedTemplates.Grid.Rows).GetEnumerator();
+            IEnumerator enumerator = ((IEnumerable)OpenedTemplates.Grid.Rows).GetEnumerator();
             try
             {
-                while (enumerator2.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator2.Current;
+                    DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
                     if (Convert.ToInt32(dataGridViewRow.Cells[1].Value) != articleId)
                     {
                         continue;
@@ -120,10 +120,10 @@ public class ArticleForm : Form
             }
             finally
             {
-                IDisposable disposable2 = enumerator2 as IDisposable;
-                if (disposable2 != null)
+                IDisposable disposable = enumerator as IDisposable;
+                if (disposable != null)
                 {
-                    disposable2.Dispose();
+                    disposable.Dispose();
                 }
             }
         }
@@ -132,13 +132,13 @@ public class ArticleForm : Form
     private void OnTagsChanged(int articleId, string oldTags, string tags)
     {
         List<string> addedTags = new List<string>();
-        List<string> list = new List<string>();
+        List<string> removedTags = new List<string>();
         // UpdateTags may return a different string from the one typed. It replaces both the view's
         // tags and the local copy, so the list, grid and tag tree all show what UpdateTags
         // returned. Its out lists say which tag counts to raise and lower.
-        this.articleView.Tags = ArticleRepository.UpdateTags(oldTags, tags, articleId, out addedTags, out list);
+        this.articleView.Tags = ArticleRepository.UpdateTags(oldTags, tags, articleId, out addedTags, out removedTags);
         tags = this.articleView.Tags;
-        if (OpenedTemplates.TabPanel.SelectedIndex == 5)
+        if (OpenedTemplates.TabPanel.SelectedIndex == (int)ItemKind.Articles)
         {
             if (OpenedTemplates.ArticleList.SelectedItem != null)
             {
@@ -154,7 +154,7 @@ public class ArticleForm : Form
                 }
             }
         }
-        else if (OpenedTemplates.TabPanel.SelectedIndex == 0)
+        else if (OpenedTemplates.TabPanel.SelectedIndex == (int)ItemKind.All)
         {
             IEnumerator enumerator = ((IEnumerable)OpenedTemplates.Grid.Rows).GetEnumerator();
             try
@@ -182,14 +182,14 @@ public class ArticleForm : Form
         // Tag counts are adjusted whichever tab is selected, after the row updates. If a tag is
         // both added and removed, its count nets out.
         UiHelper.IncrementTagCounts(OpenedTemplates.TagTree, addedTags);
-        UiHelper.DecrementTagCounts(OpenedTemplates.TagTree, list);
+        UiHelper.DecrementTagCounts(OpenedTemplates.TagTree, removedTags);
     }
 
     private void OnContentChanged(int articleId, string content)
     {
         // Content is pushed to the main editor only on the list tab, and only while this article
         // is selected.
-        if (OpenedTemplates.TabPanel.SelectedIndex == 5 && OpenedTemplates.ArticleList.SelectedItem != null)
+        if (OpenedTemplates.TabPanel.SelectedIndex == (int)ItemKind.Articles && OpenedTemplates.ArticleList.SelectedItem != null)
         {
             DataRowView dataRowView = (DataRowView)OpenedTemplates.ArticleList.SelectedItem;
             if (Convert.ToInt32(dataRowView[1]) != articleId)
