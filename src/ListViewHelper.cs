@@ -22,8 +22,8 @@ public static class ListViewHelper
     {
         lvIX.Clear();
     }
-    internal static ListViewItem AddItem(ListView.ListViewItemCollection lvIX, string s)
+    internal static ListViewItem AddItem(ListView.ListViewItemCollection lvIX, string text)
     {
-        return lvIX.Add(s);
+        return lvIX.Add(text);
     }
 }
