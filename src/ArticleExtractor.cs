@@ -94,22 +94,22 @@ internal static class ArticleExtractor
         LoadHtmlText(htmdoc, html);
         if (GetDocumentNode(htmdoc) != null)
         {
-            var nd = string.Empty;
-            bool flag;
+            string titlePath;
+            bool repeatTitle;
             // The page layout is detected by a plain substring test on the raw HTML, so the class
             // name appearing anywhere in the page picks the first XPath.
             if (ContainsText(html, "render-detail-titles"))
             {
-                nd = "//div[@class='render-detail-titles']";
-                flag = true;
+                titlePath = "//div[@class='render-detail-titles']";
+                repeatTitle = true;
             }
             else
             {
-                nd = "//div[@id='Cd1smadng91s00']";
-                flag = false;
+                titlePath = "//div[@id='Cd1smadng91s00']";
+                repeatTitle = false;
             }
 
-            var tlenode = SelectNode(GetDocumentNode(htmdoc), nd);
+            var tlenode = SelectNode(GetDocumentNode(htmdoc), titlePath);
             if (tlenode != null)
             {
                 var title = GetInnerText(tlenode);
@@ -134,7 +134,7 @@ internal static class ArticleExtractor
                     {
                         // The title is repeated in the text only for the render-detail-titles
                         // layout.
-                        var titleText = flag ? title + "\n" : string.Empty;
+                        var titleText = repeatTitle ? title + "\n" : string.Empty;
                         result.Value = ConcatText(titleText, ExtractFormattedText(texnode)); // 捕获文章内容
                     }
                     else
@@ -212,11 +212,11 @@ internal static class ArticleExtractor
                 // 文本节点，input it
                 var htn = (HtmlTextNode) hn;
 
-                var node = GetNodeText(htn);
+                var text = GetNodeText(htn);
 
                 // Entities are decoded before whitespace handling, so a non-breaking space written
                 // as an entity is kept as a visible space.
-                AppendChars(sb, ref state, ToCharArray2(DecodeEntities(node)));
+                AppendChars(sb, ref state, ToCharArray(DecodeEntities(text)));
             }
             else
             {
@@ -298,9 +298,9 @@ internal static class ArticleExtractor
             {
                 // 文本节点，input it
                 var htn = (HtmlTextNode) hn;
-                var node = GetNodeText(htn);
+                var text = GetNodeText(htn);
 
-                AppendChars(sb, ref state, ToCharArray2(DecodeEntities(node)));
+                AppendChars(sb, ref state, ToCharArray(DecodeEntities(text)));
             }
             else
             {
@@ -407,11 +407,11 @@ internal static class ArticleExtractor
 
     internal static string GetInnerText(HtmlNode node) => node.InnerText;
 
-    internal static string ReplaceByPattern(string title, string markup, string val) => Regex.Replace(title, markup, val);
+    internal static string ReplaceByPattern(string title, string pattern, string replacement) => Regex.Replace(title, pattern, replacement);
 
     internal static string TrimText(string title) => title.Trim();
 
-    internal static bool ContainsText(string html, string v) => html.Contains(v);
+    internal static bool ContainsText(string html, string value) => html.Contains(value);
 
     internal static int GetTextLength(string title) => title.Length;
 
@@ -432,15 +432,15 @@ internal static class ArticleExtractor
 
     internal static string GetNodeText(HtmlTextNode htn) => htn.Text;
 
-    internal static string DecodeEntities(string node) => HtmlEntity.DeEntitize(node);
+    internal static string DecodeEntities(string text) => HtmlEntity.DeEntitize(text);
 
-    internal static char[] ToCharArray2(string v) => v.ToCharArray();
+    internal static char[] ToCharArray(string text) => text.ToCharArray();
 
     internal static string GetNodeName(HtmlNode hn) => hn.Name;
 
     internal static string ToLowerText(string tag) => tag.ToLower();
 
-    internal static bool TextEquals(string tag, string v) => tag == v;
+    internal static bool TextEquals(string tag, string value) => tag == value;
 
     internal static StringBuilder AppendNewLine(StringBuilder sb) => sb.AppendLine();
 
@@ -450,15 +450,15 @@ internal static class ArticleExtractor
 
     internal static HtmlAttributeCollection GetAttributes(HtmlNode hn) => hn.Attributes;
 
-    internal static HtmlAttribute GetAttributeByName(HtmlAttributeCollection hn, string v) => hn[v];
+    internal static HtmlAttribute GetAttributeByName(HtmlAttributeCollection attributes, string name) => attributes[name];
 
     internal static string GetAttributeValue(HtmlAttribute cssProperties) => cssProperties.Value;
 
-    internal static StringBuilder AppendText(StringBuilder sb, string v) => sb.Append(v);
+    internal static StringBuilder AppendText(StringBuilder sb, string text) => sb.Append(text);
 
     internal static bool MoveNextItem(IEnumerator hnc) => hnc.MoveNext();
 
-    internal static StringBuilder AppendChar(StringBuilder sb, char v) => sb.Append(v);
+    internal static StringBuilder AppendChar(StringBuilder sb, char c) => sb.Append(c);
 
     /// <summary>
     /// StartLine means nothing has been written on the current line yet; WhiteSpace means a
