@@ -169,14 +169,13 @@ internal static class ArticleRepository {
                         switch (type) {
                             case Article.Outline:
                                 if (TextValidator.ContainsKeyword(text2, keywords[k])) {
-                                    // Casts of 0, 1 and 3 give Match, TitleMatch and LongMatch.
                                     // Short keywords still match but rank low.
-                                    textLevel = (MatchLevel)(keywordLengths[k] <= 1 ? 0 : 3);
+                                    textLevel = keywordLengths[k] <= 1 ? MatchLevel.Match : MatchLevel.LongMatch;
                                 }
                                 // The title is checked only if the body has not already reached
                                 // LongMatch, so a weaker title hit cannot lower the level.
                                 if (textLevel < MatchLevel.LongMatch && TextValidator.ContainsKeyword(text1, keywords[k])) {
-                                    textLevel = (MatchLevel)(keywordLengths[k] <= 3 ? 0 : 3);
+                                    textLevel = keywordLengths[k] <= 3 ? MatchLevel.Match : MatchLevel.LongMatch;
                                 }
                                 break;
                             case Article.Sentence:
@@ -186,18 +185,18 @@ internal static class ArticleRepository {
                                     // stored sentence. The title is then kept for highlighting.
                                     if (TextValidator.ContainsKeyword(keywords[k], text1)) {
                                         matchedTitles.Add(text1);
-                                        textLevel = (MatchLevel)(text1.Length > 2 ? 3 : 0);
+                                        textLevel = text1.Length > 2 ? MatchLevel.LongMatch : MatchLevel.Match;
                                     }
                                 } else {
-                                    textLevel = (MatchLevel)(keywordLengths[k] > 2 ? 3 : 0);
+                                    textLevel = keywordLengths[k] > 2 ? MatchLevel.LongMatch : MatchLevel.Match;
                                 }
                                 break;
                             case Article.SentenceStructure:
                                 if (TextValidator.ContainsKeyword(text2, keywords[k])) {
-                                    textLevel = (MatchLevel)(keywordLengths[k] > 3 ? 3 : 0);
+                                    textLevel = keywordLengths[k] > 3 ? MatchLevel.LongMatch : MatchLevel.Match;
                                 }
                                 if (textLevel < MatchLevel.LongMatch && TextValidator.ContainsKeyword(text1, keywords[k])) {
-                                    textLevel = (MatchLevel)(keywordLengths[k] > 3 ? 3 : 0);
+                                    textLevel = keywordLengths[k] > 3 ? MatchLevel.LongMatch : MatchLevel.Match;
                                 }
                                 break;
                             case Article.Word:
@@ -207,10 +206,10 @@ internal static class ArticleRepository {
                                     textLevel = MatchLevel.TagsFullMatch;
                                 } else {
                                     if (TextValidator.ContainsKeyword(text2, keywords[k])) {
-                                        textLevel = (MatchLevel)(keywordLengths[k] <= 2 ? 0 : 3);
+                                        textLevel = keywordLengths[k] <= 2 ? MatchLevel.Match : MatchLevel.LongMatch;
                                     } else if (TextValidator.ContainsKeyword(keywords[k], text2)) {
                                         matchedTexts.Add(text2);
-                                        textLevel = (MatchLevel)(text2.Length > 2 ? 3 : 0);
+                                        textLevel = text2.Length > 2 ? MatchLevel.LongMatch : MatchLevel.Match;
                                     }
                                     if (textLevel < MatchLevel.LongMatch) {
                                         if (TextValidator.ContainsKeyword(keywords[k], text1)) {
@@ -220,13 +219,13 @@ internal static class ArticleRepository {
                                             // otherwise Match. For example, a 4-character keyword
                                             // against a 2-character title gives 4-2=2, which is
                                             // not below 2, so Match.
-                                            textLevel = (MatchLevel)(keywordLengths[k] - text1.Length < 2 ? 3 : 0);
+                                            textLevel = keywordLengths[k] - text1.Length < 2 ? MatchLevel.LongMatch : MatchLevel.Match;
                                         } else if (TextValidator.ContainsKeyword(text1, keywords[k])) {
                                             // The title contains the keyword. It is LongMatch when
                                             // the title is at most one character longer. For
                                             // example, a 5-character title and a 4-character
                                             // keyword give 5-4=1, so LongMatch.
-                                            textLevel = (MatchLevel)(text1.Length - keywordLengths[k] >= 2 ? 0 : 3);
+                                            textLevel = text1.Length - keywordLengths[k] >= 2 ? MatchLevel.Match : MatchLevel.LongMatch;
                                         }
                                     }
                                 }
@@ -239,19 +238,19 @@ internal static class ArticleRepository {
                                     if (!TextValidator.ContainsKeyword(text2, keywords[k], out position)) {
                                         if (TextValidator.ContainsKeyword(keywords[k], text1)) {
                                             matchedTitles.Add(text1);
-                                            textLevel = (MatchLevel)(keywordLengths[k] - text1.Length < 2 ? MatchLevel.LongMatch : MatchLevel.TitleMatch);
+                                            textLevel = keywordLengths[k] - text1.Length < 2 ? MatchLevel.LongMatch : MatchLevel.TitleMatch;
                                         }
                                     } else {
                                         // This moves the abstract anchor past the keyword plus 10
                                         // characters. A hit at 100 with a 4-character keyword
                                         // gives 114, which BuildAbstract centres on.
                                         position = position + keywordLengths[k] + 10;
-                                        textLevel = (MatchLevel)(keywordLengths[k] > 4 ? MatchLevel.LongMatch : 0);
+                                        textLevel = keywordLengths[k] > 4 ? MatchLevel.LongMatch : MatchLevel.Match;
                                     }
                                 } else if (text1 == keywords[k]) {
                                     textLevel = MatchLevel.TagsFullMatch;
                                 } else {
-                                    textLevel = (MatchLevel)(keywordLengths[k] > 3 ? 3 : 1);
+                                    textLevel = keywordLengths[k] > 3 ? MatchLevel.LongMatch : MatchLevel.TitleMatch;
                                 }
                                 break;
                         }
@@ -354,7 +353,7 @@ internal static class ArticleRepository {
         }
         // Only type 5 rows get an abstract or a placeholder. Other types return their second text
         // whole.
-        if (type != 5) {
+        if (type != (int)Article.Article) {
             return text;
         }
         if (AppSettings.Current.ShowArticleAbstract) {
@@ -473,7 +472,7 @@ internal static class ArticleRepository {
         DataTable result = NewResultTable();
         for (int row = 0; row < UnitCache.Rows.Count; row++) {
             var type = Convert.ToInt32(UnitCache.Rows[row]["Type"]);
-            if (type != 5) {
+            if (type != (int)Article.Article) {
                 continue;
             }
             object[] array = { UnitCache.Rows[row][UidColumn], TypeLabel((Article)type), UnitCache.Rows[row][TypeColumn], UnitCache.Rows[row][Text1Column], FormatSecondText(UnitCache.Rows[row][Text2Column].ToString(), type, ItemKind.Articles, -1), UnitCache.Rows[row][TagsColumn], 1, UnitCache.Rows[row][InLinkColumn], UnitCache.Rows[row][OutLinkColumn] };
@@ -889,8 +888,7 @@ internal static class ArticleRepository {
     public delegate void ChangedHandler();
 
     /// <summary>
-    /// Larger values rank higher. The casts in SearchUnitsMatched rely on these exact numbers, and
-    /// NotMatch is -1 so it sorts below every match.
+    /// Larger values rank higher, and NotMatch is -1 so it sorts below every match.
     /// </summary>
     private enum MatchLevel {
         TagsFullMatch = 4,
