@@ -154,10 +154,10 @@ internal static class LibraryDatabase
     {
         var _original_version = _version;                   //当前打开的程序数据库版本
         var _original_path = DatabasePath;
-        SQLiteConnection _conn_2 = null;
+        SQLiteConnection _previous_conn = null;
         // The clone is taken before _CloseDB disposes the original, so a usable copy of the old
         // connection survives a failed open.
-        if (_conn_temp != null) _conn_2 = _conn_temp.Clone() as SQLiteConnection;       //将原始的素材库链接暂存起来
+        if (_conn_temp != null) _previous_conn = _conn_temp.Clone() as SQLiteConnection;       //将原始的素材库链接暂存起来
 
         try
         {
@@ -181,7 +181,7 @@ internal static class LibraryDatabase
                     {
                         UiHelper.ShowInfoMessage("该素材库是由高版本软件生成的，请升级软件后重试。\n升级软件的办法请点击软件菜单“帮助-获取软件最新版本”。");
                         DatabasePath = _original_path;
-                        if (_conn_2 != null) _conn_temp = _conn_2;
+                        if (_previous_conn != null) _conn_temp = _previous_conn;
                         return false;
                     };
 
@@ -195,7 +195,7 @@ internal static class LibraryDatabase
                 }
                 else
                 {
-                    if (_conn_2 != null) _conn_temp = _conn_2;
+                    if (_previous_conn != null) _conn_temp = _previous_conn;
                     return false;
                 };
             }
@@ -210,7 +210,7 @@ internal static class LibraryDatabase
             Logger.WriteLog(ex.ToString());
             UiHelper.ShowErrorMessage(string.Format("打开文件时出错！具体错误信息如下:\n{0}\n\n可能的原因及解决方案：\n1.运行权限不足，请右键以管理员身份运行本软件。\n2.软件组件缺失或损坏，请重新下载软件完整压缩包，并确保已正确安装。\n3.正在打开的文件不是一个素材库文件，或文件已损坏。", ex.Message));
             DatabasePath = _original_path;
-            if (_conn_2 != null) _conn_temp = _conn_2;
+            if (_previous_conn != null) _conn_temp = _previous_conn;
             return false;
         };
     }
@@ -379,11 +379,11 @@ internal static class LibraryDatabase
     /// connection. A dated copy of the source file is saved first with an "导入" name, so the
     /// imported file's original is kept.
     /// </summary>
-    private static void DataBaseUpgrade(int original, int current, string _copyToPath, SQLiteConnection conn_temp)
+    private static void DataBaseUpgrade(int original, int current, string _importPath, SQLiteConnection conn_temp)
     {
         Directory.SetCurrentDirectory(Application.StartupPath);
         if (!Directory.Exists(_bak_folder)) Directory.CreateDirectory(_bak_folder);
-        File.Copy(_copyToPath, _bak_folder + @"\" + "备份的公文素材库（导入） " + DateTime.Now.ToString("yyyy-MM-dd HHmmss") + ".gwdb", true);
+        File.Copy(_importPath, _bak_folder + @"\" + "备份的公文素材库（导入） " + DateTime.Now.ToString("yyyy-MM-dd HHmmss") + ".gwdb", true);
 
 
         if (current == _version && original == 0)
@@ -486,7 +486,7 @@ internal static class LibraryDatabase
                 if (_sqlList.Count > 0)
                 {
                     _CloseDB(conn_temp);               //关掉素材库
-                    conn_temp = CreateConnection(_copyToPath);
+                    conn_temp = CreateConnection(_importPath);
 
 
                     SQLiteTransaction _transaction = null;
