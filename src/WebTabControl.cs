@@ -73,7 +73,7 @@ internal class WebTabControl : BrowserTabControlBase
     }
 
 
-    internal bool OpenUrlInNewTab(String url)
+    internal bool OpenUrlInNewTab(string url)
     {
         if (!CreateTab())
             return false;
@@ -329,10 +329,7 @@ internal class WebTabControl : BrowserTabControlBase
             WebBrowser webBrowser = this.GetCurrentBrowser();
             if (webBrowser == null)
                 return null;
-            string url = string.Empty;
-
-
-            url = webBrowser.Url == null ? null : webBrowser.Url.ToString();
+            string url = webBrowser.Url == null ? null : webBrowser.Url.ToString();
             // WeChat and xuexi pages skip stream decoding and use their own extractors.
             if (url.StartsWith("https://mp.weixin.qq.com"))
                 return ArticleExtractor.ExtractWeChatArticle(url);
@@ -341,7 +338,7 @@ internal class WebTabControl : BrowserTabControlBase
             // The raw bytes are decoded by the page's declared charset. Anything but gb2312 or gbk
             // is read as UTF-8.
             Stream docStream = webBrowser.DocumentStream;
-            Byte[] bytes = new Byte[docStream.Length];
+            byte[] bytes = new byte[docStream.Length];
             docStream.Read(bytes, 0, (int)docStream.Length);
             string encoding = webBrowser.Document.Encoding.ToLower();
             Encoding decodingType = Encoding.UTF8;
