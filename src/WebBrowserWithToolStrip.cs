@@ -222,9 +222,9 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	public WebBrowserWithToolStrip()
 	{
 		InitializeComponent();
-		webTabControl1.BackStateChanged += OnDocumentCompleted;
+		webTabControl1.BackStateChanged += OnUpdateGoBackStatus;
 		webTabControl1.ForwardStateChanged += OnUpdateGoFromwardStatus;
-		webTabControl1.PreviewKeyDownForwarded += OnToolStripControlKeyDown;
+		webTabControl1.PreviewKeyDownForwarded += OnWebPageKeyDown;
 		toolStripButton_CloseFullScreen.Visible = false;
 	}
 
@@ -250,7 +250,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// 网页按键处理
 	/// </summary>
 	/// <param name="e"></param>
-	private void OnToolStripControlKeyDown(object sender, PreviewKeyDownEventArgs e)
+	private void OnWebPageKeyDown(object sender, PreviewKeyDownEventArgs e)
 	{
 		HandleShortcut(new KeyEventArgs(e.KeyData));
 	}
@@ -278,14 +278,11 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 				if (string.IsNullOrEmpty(item))
 				{
 					// 分隔条
-					var toolStripSeparator = new ToolStripSeparator();
-					toolStripDropDownButton_WebSearchType.DropDownItems.Add(toolStripSeparator);
+					toolStripDropDownButton_WebSearchType.DropDownItems.Add(new ToolStripSeparator());
 					continue;
 				}
 				ToolStripMenuItem tsmi = new ToolStripMenuItem(item);
-				System.Drawing.Font fntOld = toolStripDropDownButton_WebSearchType.Font;
-				System.Drawing.Font fntNew = new System.Drawing.Font(fntOld, System.Drawing.FontStyle.Regular);
-				tsmi.Font = fntNew;
+				tsmi.Font = new System.Drawing.Font(toolStripDropDownButton_WebSearchType.Font, System.Drawing.FontStyle.Regular);
 				tsmi.Click += OnSetSearchEngine;
 				if (CurrentEngine == item)
 					tsmi.Checked = true;
@@ -317,7 +314,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// <summary>
 	/// 更新后退按钮状态
 	/// </summary>
-	private void OnDocumentCompleted(object sender, EventArgs e)
+	private void OnUpdateGoBackStatus(object sender, EventArgs e)
 	{
 		WebBrowser wb = sender as WebBrowser;
 		if (wb != null)
