@@ -15,7 +15,7 @@ public class ArticleEditor : UserControl
 	/// <summary>
 	/// The term the content was looked up by: the last keyword of a keyword search.
 	/// </summary>
-	public string CurResultWay { get; set; } = "";
+	public string SearchTerm { get; set; } = "";
 
 	public bool IsReadOnly
 	{
@@ -29,11 +29,11 @@ public class ArticleEditor : UserControl
 		}
 	}
 
-	internal bool HasCurResultWay
+	internal bool HasSearchTerm
 	{
 		get
 		{
-			return !string.IsNullOrEmpty(CurResultWay);
+			return !string.IsNullOrEmpty(SearchTerm);
 		}
 	}
 
@@ -69,16 +69,16 @@ public class ArticleEditor : UserControl
 
 	private bool SelectNextWord(int start)
 	{
-		if (!HasCurResultWay || start > ContentBox.TextLength)
+		if (!HasSearchTerm || start > ContentBox.TextLength)
 		{
 			return false;
 		}
-		int index = ContentBox.Text.IndexOf(CurResultWay, start, StringComparison.Ordinal);
+		int index = ContentBox.Text.IndexOf(SearchTerm, start, StringComparison.Ordinal);
 		if (index < 0)
 		{
 			return false;
 		}
-		ContentBox.Select(index, CurResultWay.Length);
+		ContentBox.Select(index, SearchTerm.Length);
 		ContentBox.ScrollToCaret();
 		return true;
 	}

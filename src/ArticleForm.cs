@@ -28,7 +28,7 @@ public class ArticleForm : Form
         this.articleView.Title = title;
         this.articleView.Tags = tags;
         this.articleView.ContentRtf = contentRtf;
-        this.articleView.PlainContent = searchWord;
+        this.articleView.SearchTerm = searchWord;
         // The caption gets the product suffix here. Later title changes set the bare title,
         // without the suffix.
         this.Text = title + " - 公文写作神器";
@@ -42,7 +42,7 @@ public class ArticleForm : Form
         // Stored content arrives as bytes here and is loaded by the view. The other constructor
         // takes RTF text instead.
         this.articleView.LoadContent(content);
-        this.articleView.PlainContent = searchWord;
+        this.articleView.SearchTerm = searchWord;
         this.Text = title + " - 公文写作神器";
     }
 

@@ -90,15 +90,15 @@ public class ArticleView : UserControl
             }
         }
 
-		public string PlainContent
+		public string SearchTerm
         {
             get
             {
-                return this.articleEditor.CurResultWay;
+                return this.articleEditor.SearchTerm;
             }
             set
             {
-                this.articleEditor.CurResultWay = value;
+                this.articleEditor.SearchTerm = value;
             }
         }
 
@@ -297,7 +297,7 @@ public class ArticleView : UserControl
             this.articleEditor.Location = new Point(5, 65);
             this.articleEditor.Margin = new Padding(5, 8, 5, 8);
             this.articleEditor.Name = "customRichTextBox_ArticleContent";
-            this.articleEditor.CurResultWay = "";
+            this.articleEditor.SearchTerm = "";
             this.articleEditor.Size = new Size(586, 537);
             this.articleEditor.TabIndex = 3;
             this.tagsTextBox.BackColor = Color.White;

@@ -1056,7 +1056,7 @@ partial class DetailForm
 		this.richTextBox_ArticleContent.IsReadOnly = false;
 		this.richTextBox_ArticleContent.Location = new System.Drawing.Point(75, 70);
 		this.richTextBox_ArticleContent.Name = "richTextBox_ArticleContent";
-		this.richTextBox_ArticleContent.CurResultWay = "";
+		this.richTextBox_ArticleContent.SearchTerm = "";
 		this.richTextBox_ArticleContent.Size = new System.Drawing.Size(383, 365);
 		this.richTextBox_ArticleContent.TabIndex = 22;
 		this.richTextBox_ArticleContent.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Event_richTextBox_ArticleContent_KeyDown);

@@ -226,7 +226,7 @@ public partial class MainForm : Form, IMessageFilter
         }
         try
         {
-            OpenedTemplates.OpenTemplate(CurrentItemId, TitleBox.Text, BodyTextBox.Text, EditorPanel.ContentBox.RtfText, EditorPanel.CurResultWay);
+            OpenedTemplates.OpenTemplate(CurrentItemId, TitleBox.Text, BodyTextBox.Text, EditorPanel.ContentBox.RtfText, EditorPanel.SearchTerm);
         }
         catch (Exception ex)
         {

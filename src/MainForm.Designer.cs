@@ -2349,7 +2349,7 @@ public partial class MainForm : Form, IMessageFilter
         EditorPanel.Location = new System.Drawing.Point(5, 67);
         EditorPanel.Margin = new System.Windows.Forms.Padding(5, 8, 5, 0);
         EditorPanel.Name = "customRichTextBox_ArticleContent";
-        EditorPanel.CurResultWay = "";
+        EditorPanel.SearchTerm = "";
         EditorPanel.Size = new System.Drawing.Size(670, 505);
         EditorPanel.TabIndex = 3;
         // 

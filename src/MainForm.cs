@@ -608,7 +608,7 @@ public partial class MainForm : Form, IMessageFilter
     this.MainTabs.SelectTab(page);
     string[] keywords = TextValidator.SplitKeywords(this.currentKeyword);
     // The editor receives the last of the space-separated keywords. For "通知 会议" that is "会议".
-    this.EditorPanel.CurResultWay = keywords[Math.Max(0, keywords.Length - 1)];
+    this.EditorPanel.SearchTerm = keywords[Math.Max(0, keywords.Length - 1)];
     DataTable queryResults = new DataTable();
     this.ShowSearchMessage((ItemKind) page, ArticleRepository.SearchUnitsMatched(this.currentKeyword, (ItemKind) page, out queryResults), queryResults);
     this.searchBox.Focus();

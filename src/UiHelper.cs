@@ -124,7 +124,7 @@ internal static class UiHelper
             editorCore.ContentBox.ContentText = ArticleRepository.GetSecondText(uid);
             Logger.WriteLog(ex.ToString());
         }
-        if (editorCore.HasCurResultWay)
+        if (editorCore.HasSearchTerm)
         {
             editorCore.SelectWord();
         }

@@ -255,7 +255,7 @@ public class EditingTests : IDisposable
         var content = Field<ArticleEditor>(view, "articleEditor").ContentBox;
         Assert.Equal("会议通知 - 公文写作神器", form.Text);
         Assert.Equal("定于下周召开会议。", content.Text);
-        Assert.Equal("会议", view.PlainContent);
+        Assert.Equal("会议", view.SearchTerm);
 
         var viewTitle = Field<TextBox>(view, "titleTextBox");
         Edit(viewTitle, () => viewTitle.Text = "会议通知（修订）");
