@@ -134,14 +134,14 @@ public class ImportSettingsForm : Form
 		// while Import blocks the UI thread.
 		Thread thread = new Thread(new ThreadStart(runner.ShowProgressDialog));
 		thread.Start();
-		List<string> list;
-		int importedCount = ExportService.Import(this.PlainTextMode, this.filenames, DataService.SplitTags(this.tagsInputBox.Tags), format, defaultMatchTemplateInfo, runner.progressForm, out list);
+		List<string> namesWithImagesDropped;
+		int importedCount = ExportService.Import(this.PlainTextMode, this.filenames, DataService.SplitTags(this.tagsInputBox.Tags), format, defaultMatchTemplateInfo, runner.progressForm, out namesWithImagesDropped);
 		// Files not imported, e.g. 10 chosen and 7 imported gives 3.
 		int failedCount = this.filenames.Length - importedCount;
 		MainForm.UnitsAdded = true;
 		StringBuilder stringBuilder = new StringBuilder();
 		// The header appears only when some document had its images dropped.
-		if (list.Count > 0)
+		if (namesWithImagesDropped.Count > 0)
 		{
 			stringBuilder.AppendLine("\n\n注意: 以下范文虽已成功导入，但因体积过大，内含的图片已自动屏蔽: ");
 		}
@@ -149,9 +149,9 @@ public class ImportSettingsForm : Form
 		{
 			stringBuilder.Append(string.Empty);
 		}
-		foreach (string value in list)
+		foreach (string name in namesWithImagesDropped)
 		{
-			stringBuilder.AppendLine(value);
+			stringBuilder.AppendLine(name);
 		}
 		if (failedCount > 0)
 		{
