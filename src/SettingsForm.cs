@@ -9,9 +9,8 @@ using System.Windows.Forms;
 public class SettingsForm : Form
 {
     /// <summary>
-    /// Index of the "选择素材库..." entry that LoadDefaultDbItems always adds third; the selection
-    /// handler compares against the literal 2, so both must move together if the fixed entries are
-    /// reordered.
+    /// Index of the "选择素材库..." entry that LoadDefaultDbItems always adds third; it must move
+    /// with that entry if the fixed entries are reordered.
     /// </summary>
     private const int ChooseLibraryIndex = 2;
     private IContainer components = null;
@@ -149,7 +148,7 @@ public class SettingsForm : Form
         // Opens the picker when the "choose library" entry is picked. On OK the file joins the
         // recent list and the list is rebuilt, which clears the selection, so the chosen path is
         // then reselected by text.
-        if (this.defaultDbBox.SelectedIndex == 2)
+        if (this.defaultDbBox.SelectedIndex == ChooseLibraryIndex)
         {
             var dialog = new OpenFileDialog
             {
