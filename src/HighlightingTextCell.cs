@@ -73,11 +73,10 @@ public class HighlightingTextCell : DataGridViewTextBoxCell
                 // Clears the yellow left on the shared box by an earlier cell before new keywords
                 // are marked.
                 textBox.SelectionBackColor = this.DataGridView.DefaultCellStyle.BackColor;
-                var tagTable = this.DataGridView.Tag as DataTable;
-                var table = tagTable;
+                var table = this.DataGridView.Tag as DataTable;
                 // Keywords come from the DataTable in the grid's Tag. Its last row, column 4,
                 // holds the list shared by all rows.
-                if (tagTable != null && table.Rows.Count > 0)
+                if (table != null && table.Rows.Count > 0)
                 {
                     List<string> cellKeywords;
                     if ((cellKeywords = table.Rows[rowIndex][this.ColumnIndex] as List<string>) != null)
