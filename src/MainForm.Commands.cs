@@ -226,7 +226,7 @@ public partial class MainForm : Form, IMessageFilter
         }
         try
         {
-            OpenedTemplates.OpenTemplate(CurrentItemId, TitleBox.Text, BodyTextBox.Text, EditorPanel.ContentBox.RtfText, EditorPanel.SearchTerm);
+            OpenedTemplates.OpenTemplate(CurrentItemId, TitleBox.Text, TagsBox.Text, EditorPanel.ContentBox.RtfText, EditorPanel.SearchTerm);
         }
         catch (Exception ex)
         {
@@ -464,7 +464,7 @@ public partial class MainForm : Form, IMessageFilter
 
     private void HintLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        Shortcuts.ExitFullScreen();
+        WebBrowserPanel.ExitFullScreen();
     }
 
     private void SearchCellOnWeb_Click(object sender, EventArgs e)
@@ -477,7 +477,7 @@ public partial class MainForm : Form, IMessageFilter
         isTabSwitching = true;
         MainTabs.SelectTab((int)ItemKind.Web);
         isTabSwitching = false;
-        Shortcuts.SearchDefault(text);
+        WebBrowserPanel.SearchDefault(text);
     }
 
     private string GetSelectedTagName()

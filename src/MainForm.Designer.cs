@@ -175,7 +175,7 @@ public partial class MainForm : Form, IMessageFilter
         MainTabs = new System.Windows.Forms.TabControl();
         localTab = new System.Windows.Forms.TabPage();
         hintLinkLabel = new System.Windows.Forms.LinkLabel();
-        ArticleGrid = new System.Windows.Forms.DataGridView();
+        AllTypesGrid = new System.Windows.Forms.DataGridView();
         titleColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         sourceColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         dateColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -184,8 +184,8 @@ public partial class MainForm : Form, IMessageFilter
         sourceFilter = new RichTextBoxColumn();
         dateFilter = new RichTextBoxColumn();
         pathColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        titleTab = new System.Windows.Forms.TabPage();
-        fullTextGrid = new System.Windows.Forms.DataGridView();
+        outlinesTab = new System.Windows.Forms.TabPage();
+        outlinesGrid = new System.Windows.Forms.DataGridView();
         numberColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         nameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         typeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -194,8 +194,8 @@ public partial class MainForm : Form, IMessageFilter
         nameFilter = new RichTextBoxColumn();
         typeFilter = new RichTextBoxColumn();
         modifiedColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        fullTextTab = new System.Windows.Forms.TabPage();
-        categoryGrid = new System.Windows.Forms.DataGridView();
+        sentencesTab = new System.Windows.Forms.TabPage();
+        sentencesGrid = new System.Windows.Forms.DataGridView();
         createdColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         lengthColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         countColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -204,8 +204,8 @@ public partial class MainForm : Form, IMessageFilter
         createdFilter = new RichTextBoxColumn();
         lengthFilter = new RichTextBoxColumn();
         fileColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        categoryTab = new System.Windows.Forms.TabPage();
-        webGrid = new System.Windows.Forms.DataGridView();
+        sentenceStructuresTab = new System.Windows.Forms.TabPage();
+        sentenceStructuresGrid = new System.Windows.Forms.DataGridView();
         lineColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         positionColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         valueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -214,8 +214,8 @@ public partial class MainForm : Form, IMessageFilter
         extraFilter = new RichTextBoxColumn();
         lineFilter = new RichTextBoxColumn();
         wordColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        tagPage = new System.Windows.Forms.TabPage();
-        historyGrid = new System.Windows.Forms.DataGridView();
+        wordsTab = new System.Windows.Forms.TabPage();
+        wordsGrid = new System.Windows.Forms.DataGridView();
         phraseColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         keyColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
         linkColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -224,16 +224,16 @@ public partial class MainForm : Form, IMessageFilter
         phraseFilter = new RichTextBoxColumn();
         keyFilter = new RichTextBoxColumn();
         linkCountColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        webTab = new System.Windows.Forms.TabPage();
+        articlesTab = new System.Windows.Forms.TabPage();
         sideSplitter = new System.Windows.Forms.SplitContainer();
         helpLinkLabel = new System.Windows.Forms.LinkLabel();
         ArticleListBox = new FocusLossFilterListBox();
         searchLayout = new System.Windows.Forms.TableLayoutPanel();
         TitleBox = new System.Windows.Forms.TextBox();
         EditorPanel = new ArticleEditor();
-        BodyTextBox = new System.Windows.Forms.TextBox();
-        historyTab = new System.Windows.Forms.TabPage();
-        Shortcuts = new WebBrowserWithToolStrip();
+        TagsBox = new System.Windows.Forms.TextBox();
+        webTab = new System.Windows.Forms.TabPage();
+        WebBrowserPanel = new WebBrowserWithToolStrip();
         hintLink = new System.Windows.Forms.LinkLabel();
         rightLayout = new System.Windows.Forms.TableLayoutPanel();
         searchBox = new PlaceholderTextBox();
@@ -258,21 +258,21 @@ public partial class MainForm : Form, IMessageFilter
         detailGroup.SuspendLayout();
         MainTabs.SuspendLayout();
         localTab.SuspendLayout();
-        ((ISupportInitialize)ArticleGrid).BeginInit();
-        titleTab.SuspendLayout();
-        ((ISupportInitialize)fullTextGrid).BeginInit();
-        fullTextTab.SuspendLayout();
-        ((ISupportInitialize)categoryGrid).BeginInit();
-        categoryTab.SuspendLayout();
-        ((ISupportInitialize)webGrid).BeginInit();
-        tagPage.SuspendLayout();
-        ((ISupportInitialize)historyGrid).BeginInit();
-        webTab.SuspendLayout();
+        ((ISupportInitialize)AllTypesGrid).BeginInit();
+        outlinesTab.SuspendLayout();
+        ((ISupportInitialize)outlinesGrid).BeginInit();
+        sentencesTab.SuspendLayout();
+        ((ISupportInitialize)sentencesGrid).BeginInit();
+        sentenceStructuresTab.SuspendLayout();
+        ((ISupportInitialize)sentenceStructuresGrid).BeginInit();
+        wordsTab.SuspendLayout();
+        ((ISupportInitialize)wordsGrid).BeginInit();
+        articlesTab.SuspendLayout();
         sideSplitter.Panel1.SuspendLayout();
         sideSplitter.Panel2.SuspendLayout();
         sideSplitter.SuspendLayout();
         searchLayout.SuspendLayout();
-        historyTab.SuspendLayout();
+        webTab.SuspendLayout();
         rightLayout.SuspendLayout();
         SuspendLayout();
         // 
@@ -1449,12 +1449,12 @@ public partial class MainForm : Form, IMessageFilter
         // MainTabs
         // 
         MainTabs.Controls.Add(localTab);
-        MainTabs.Controls.Add(titleTab);
-        MainTabs.Controls.Add(fullTextTab);
-        MainTabs.Controls.Add(categoryTab);
-        MainTabs.Controls.Add(tagPage);
+        MainTabs.Controls.Add(outlinesTab);
+        MainTabs.Controls.Add(sentencesTab);
+        MainTabs.Controls.Add(sentenceStructuresTab);
+        MainTabs.Controls.Add(wordsTab);
+        MainTabs.Controls.Add(articlesTab);
         MainTabs.Controls.Add(webTab);
-        MainTabs.Controls.Add(historyTab);
         MainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
         MainTabs.Font = new System.Drawing.Font("微软雅黑", 10F);
         MainTabs.ImageList = iconList;
@@ -1470,7 +1470,7 @@ public partial class MainForm : Form, IMessageFilter
         // localTab
         // 
         localTab.Controls.Add(hintLinkLabel);
-        localTab.Controls.Add(ArticleGrid);
+        localTab.Controls.Add(AllTypesGrid);
         localTab.ForeColor = System.Drawing.SystemColors.ControlText;
         localTab.Location = new System.Drawing.Point(4, 32);
         localTab.Name = "tabPage3";
@@ -1496,16 +1496,16 @@ public partial class MainForm : Form, IMessageFilter
         hintLinkLabel.Visible = false;
         hintLinkLabel.LinkClicked += OpenHelpLink;
         // 
-        // ArticleGrid
+        // AllTypesGrid
         // 
-        ArticleGrid.AllowUserToAddRows = false;
-        ArticleGrid.AllowUserToResizeColumns = false;
-        ArticleGrid.AllowUserToResizeRows = false;
-        ArticleGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-        ArticleGrid.BackgroundColor = System.Drawing.SystemColors.Control;
-        ArticleGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        ArticleGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
-        ArticleGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        AllTypesGrid.AllowUserToAddRows = false;
+        AllTypesGrid.AllowUserToResizeColumns = false;
+        AllTypesGrid.AllowUserToResizeRows = false;
+        AllTypesGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+        AllTypesGrid.BackgroundColor = System.Drawing.SystemColors.Control;
+        AllTypesGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+        AllTypesGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
+        AllTypesGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
         dataGridViewCellStyle9.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle9.BackColor = System.Drawing.SystemColors.Control;
         dataGridViewCellStyle9.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1513,9 +1513,9 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle9.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
         dataGridViewCellStyle9.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle9.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-        ArticleGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle9;
-        ArticleGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-        ArticleGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { titleColumn, sourceColumn, dateColumn, authorColumn, titleFilter, sourceFilter, dateFilter, pathColumn });
+        AllTypesGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle9;
+        AllTypesGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        AllTypesGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { titleColumn, sourceColumn, dateColumn, authorColumn, titleFilter, sourceFilter, dateFilter, pathColumn });
         dataGridViewCellStyle10.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
         dataGridViewCellStyle10.BackColor = System.Drawing.Color.White;
         dataGridViewCellStyle10.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1524,44 +1524,44 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle10.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle10.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
         dataGridViewCellStyle10.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-        ArticleGrid.DefaultCellStyle = dataGridViewCellStyle10;
-        ArticleGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-        ArticleGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-        ArticleGrid.EnableHeadersVisualStyles = false;
-        ArticleGrid.GridColor = System.Drawing.Color.LightGray;
-        ArticleGrid.ImeMode = System.Windows.Forms.ImeMode.On;
-        ArticleGrid.Location = new System.Drawing.Point(3, 3);
-        ArticleGrid.Name = "dataGridView_AllTypes";
-        ArticleGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        AllTypesGrid.DefaultCellStyle = dataGridViewCellStyle10;
+        AllTypesGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+        AllTypesGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+        AllTypesGrid.EnableHeadersVisualStyles = false;
+        AllTypesGrid.GridColor = System.Drawing.Color.LightGray;
+        AllTypesGrid.ImeMode = System.Windows.Forms.ImeMode.On;
+        AllTypesGrid.Location = new System.Drawing.Point(3, 3);
+        AllTypesGrid.Name = "dataGridView_AllTypes";
+        AllTypesGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
         dataGridViewCellStyle11.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle11.BackColor = System.Drawing.SystemColors.Control;
         dataGridViewCellStyle11.Font = new System.Drawing.Font("微软雅黑", 10F);
         dataGridViewCellStyle11.ForeColor = System.Drawing.SystemColors.WindowText;
         dataGridViewCellStyle11.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle11.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-        ArticleGrid.RowHeadersDefaultCellStyle = dataGridViewCellStyle11;
-        ArticleGrid.RowHeadersWidth = 32;
-        ArticleGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-        ArticleGrid.RowTemplate.Height = 50;
-        ArticleGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-        ArticleGrid.ShowCellToolTips = false;
-        ArticleGrid.Size = new System.Drawing.Size(953, 572);
-        ArticleGrid.TabIndex = 0;
-        ArticleGrid.DataSourceChanged += OnEmptyClick;
-        ArticleGrid.CellBeginEdit += CaptureEditOriginal;
-        ArticleGrid.CellClick += SelectGridCell;
-        ArticleGrid.CellDoubleClick += OnArticleGridCellClick;
-        ArticleGrid.CellEndEdit += CommitCellEdit;
-        ArticleGrid.CellMouseDown += ShowGridContextMenu;
-        ArticleGrid.CellPainting += Grid_CellPainting;
-        ArticleGrid.DataBindingComplete += OnGridBindingComplete;
-        ArticleGrid.EditingControlShowing += Grid_EditingControlShowing;
-        ArticleGrid.RowPostPaint += OnRowPostPaint;
-        ArticleGrid.Scroll += OnGridScroll;
-        ArticleGrid.SizeChanged += OnGridResize;
-        ArticleGrid.KeyDown += CopyOnCtrlC;
-        ArticleGrid.KeyUp += HandleGridKeyUp;
-        ArticleGrid.MouseWheel += OnGridMouseWheel;
+        AllTypesGrid.RowHeadersDefaultCellStyle = dataGridViewCellStyle11;
+        AllTypesGrid.RowHeadersWidth = 32;
+        AllTypesGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+        AllTypesGrid.RowTemplate.Height = 50;
+        AllTypesGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+        AllTypesGrid.ShowCellToolTips = false;
+        AllTypesGrid.Size = new System.Drawing.Size(953, 572);
+        AllTypesGrid.TabIndex = 0;
+        AllTypesGrid.DataSourceChanged += OnEmptyClick;
+        AllTypesGrid.CellBeginEdit += CaptureEditOriginal;
+        AllTypesGrid.CellClick += SelectGridCell;
+        AllTypesGrid.CellDoubleClick += OnArticleGridCellClick;
+        AllTypesGrid.CellEndEdit += CommitCellEdit;
+        AllTypesGrid.CellMouseDown += ShowGridContextMenu;
+        AllTypesGrid.CellPainting += Grid_CellPainting;
+        AllTypesGrid.DataBindingComplete += OnGridBindingComplete;
+        AllTypesGrid.EditingControlShowing += Grid_EditingControlShowing;
+        AllTypesGrid.RowPostPaint += OnRowPostPaint;
+        AllTypesGrid.Scroll += OnGridScroll;
+        AllTypesGrid.SizeChanged += OnGridResize;
+        AllTypesGrid.KeyDown += CopyOnCtrlC;
+        AllTypesGrid.KeyUp += HandleGridKeyUp;
+        AllTypesGrid.MouseWheel += OnGridMouseWheel;
         // 
         // titleColumn
         // 
@@ -1643,27 +1643,27 @@ public partial class MainForm : Form, IMessageFilter
         pathColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
         pathColumn.Visible = false;
         // 
-        // titleTab
+        // outlinesTab
         // 
-        titleTab.Controls.Add(fullTextGrid);
-        titleTab.Location = new System.Drawing.Point(4, 32);
-        titleTab.Name = "tabPage4";
-        titleTab.Padding = new System.Windows.Forms.Padding(3);
-        titleTab.Size = new System.Drawing.Size(959, 578);
-        titleTab.TabIndex = 1;
-        titleTab.Text = "提纲";
-        titleTab.UseVisualStyleBackColor = true;
+        outlinesTab.Controls.Add(outlinesGrid);
+        outlinesTab.Location = new System.Drawing.Point(4, 32);
+        outlinesTab.Name = "tabPage4";
+        outlinesTab.Padding = new System.Windows.Forms.Padding(3);
+        outlinesTab.Size = new System.Drawing.Size(959, 578);
+        outlinesTab.TabIndex = 1;
+        outlinesTab.Text = "提纲";
+        outlinesTab.UseVisualStyleBackColor = true;
         // 
-        // fullTextGrid
+        // outlinesGrid
         // 
-        fullTextGrid.AllowUserToAddRows = false;
-        fullTextGrid.AllowUserToResizeColumns = false;
-        fullTextGrid.AllowUserToResizeRows = false;
-        fullTextGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-        fullTextGrid.BackgroundColor = System.Drawing.SystemColors.Control;
-        fullTextGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        fullTextGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
-        fullTextGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        outlinesGrid.AllowUserToAddRows = false;
+        outlinesGrid.AllowUserToResizeColumns = false;
+        outlinesGrid.AllowUserToResizeRows = false;
+        outlinesGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+        outlinesGrid.BackgroundColor = System.Drawing.SystemColors.Control;
+        outlinesGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+        outlinesGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
+        outlinesGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
         dataGridViewCellStyle14.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle14.BackColor = System.Drawing.SystemColors.Control;
         dataGridViewCellStyle14.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1671,9 +1671,9 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle14.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
         dataGridViewCellStyle14.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle14.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-        fullTextGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle14;
-        fullTextGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-        fullTextGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { numberColumn, nameColumn, typeColumn, sizeColumn, numberFilter, nameFilter, typeFilter, modifiedColumn });
+        outlinesGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle14;
+        outlinesGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        outlinesGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { numberColumn, nameColumn, typeColumn, sizeColumn, numberFilter, nameFilter, typeFilter, modifiedColumn });
         dataGridViewCellStyle15.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
         dataGridViewCellStyle15.BackColor = System.Drawing.Color.White;
         dataGridViewCellStyle15.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1682,36 +1682,36 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle15.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle15.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
         dataGridViewCellStyle15.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-        fullTextGrid.DefaultCellStyle = dataGridViewCellStyle15;
-        fullTextGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-        fullTextGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-        fullTextGrid.EnableHeadersVisualStyles = false;
-        fullTextGrid.GridColor = System.Drawing.Color.LightGray;
-        fullTextGrid.ImeMode = System.Windows.Forms.ImeMode.On;
-        fullTextGrid.Location = new System.Drawing.Point(3, 3);
-        fullTextGrid.Name = "dataGridView_Outlines";
-        fullTextGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
-        fullTextGrid.RowHeadersWidth = 32;
-        fullTextGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-        fullTextGrid.RowTemplate.Height = 50;
-        fullTextGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-        fullTextGrid.ShowCellToolTips = false;
-        fullTextGrid.Size = new System.Drawing.Size(953, 572);
-        fullTextGrid.TabIndex = 1;
-        fullTextGrid.DataSourceChanged += OnEmptyClick;
-        fullTextGrid.CellBeginEdit += CaptureEditOriginal;
-        fullTextGrid.CellClick += SelectGridCell;
-        fullTextGrid.CellEndEdit += CommitCellEdit;
-        fullTextGrid.CellMouseDown += ShowGridContextMenu;
-        fullTextGrid.CellPainting += Grid_CellPainting;
-        fullTextGrid.DataBindingComplete += OnGridBindingComplete;
-        fullTextGrid.EditingControlShowing += Grid_EditingControlShowing;
-        fullTextGrid.RowPostPaint += OnRowPostPaint;
-        fullTextGrid.Scroll += OnGridScroll;
-        fullTextGrid.SizeChanged += OnGridResize;
-        fullTextGrid.KeyDown += CopyOnCtrlC;
-        fullTextGrid.KeyUp += HandleGridKeyUp;
-        fullTextGrid.MouseWheel += OnGridMouseWheel;
+        outlinesGrid.DefaultCellStyle = dataGridViewCellStyle15;
+        outlinesGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+        outlinesGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+        outlinesGrid.EnableHeadersVisualStyles = false;
+        outlinesGrid.GridColor = System.Drawing.Color.LightGray;
+        outlinesGrid.ImeMode = System.Windows.Forms.ImeMode.On;
+        outlinesGrid.Location = new System.Drawing.Point(3, 3);
+        outlinesGrid.Name = "dataGridView_Outlines";
+        outlinesGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        outlinesGrid.RowHeadersWidth = 32;
+        outlinesGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+        outlinesGrid.RowTemplate.Height = 50;
+        outlinesGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+        outlinesGrid.ShowCellToolTips = false;
+        outlinesGrid.Size = new System.Drawing.Size(953, 572);
+        outlinesGrid.TabIndex = 1;
+        outlinesGrid.DataSourceChanged += OnEmptyClick;
+        outlinesGrid.CellBeginEdit += CaptureEditOriginal;
+        outlinesGrid.CellClick += SelectGridCell;
+        outlinesGrid.CellEndEdit += CommitCellEdit;
+        outlinesGrid.CellMouseDown += ShowGridContextMenu;
+        outlinesGrid.CellPainting += Grid_CellPainting;
+        outlinesGrid.DataBindingComplete += OnGridBindingComplete;
+        outlinesGrid.EditingControlShowing += Grid_EditingControlShowing;
+        outlinesGrid.RowPostPaint += OnRowPostPaint;
+        outlinesGrid.Scroll += OnGridScroll;
+        outlinesGrid.SizeChanged += OnGridResize;
+        outlinesGrid.KeyDown += CopyOnCtrlC;
+        outlinesGrid.KeyUp += HandleGridKeyUp;
+        outlinesGrid.MouseWheel += OnGridMouseWheel;
         // 
         // numberColumn
         // 
@@ -1793,27 +1793,27 @@ public partial class MainForm : Form, IMessageFilter
         modifiedColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
         modifiedColumn.Visible = false;
         // 
-        // fullTextTab
+        // sentencesTab
         // 
-        fullTextTab.Controls.Add(categoryGrid);
-        fullTextTab.Location = new System.Drawing.Point(4, 32);
-        fullTextTab.Name = "tabPage5";
-        fullTextTab.Padding = new System.Windows.Forms.Padding(3);
-        fullTextTab.Size = new System.Drawing.Size(959, 578);
-        fullTextTab.TabIndex = 2;
-        fullTextTab.Text = "词句";
-        fullTextTab.UseVisualStyleBackColor = true;
+        sentencesTab.Controls.Add(sentencesGrid);
+        sentencesTab.Location = new System.Drawing.Point(4, 32);
+        sentencesTab.Name = "tabPage5";
+        sentencesTab.Padding = new System.Windows.Forms.Padding(3);
+        sentencesTab.Size = new System.Drawing.Size(959, 578);
+        sentencesTab.TabIndex = 2;
+        sentencesTab.Text = "词句";
+        sentencesTab.UseVisualStyleBackColor = true;
         // 
-        // categoryGrid
+        // sentencesGrid
         // 
-        categoryGrid.AllowUserToAddRows = false;
-        categoryGrid.AllowUserToResizeColumns = false;
-        categoryGrid.AllowUserToResizeRows = false;
-        categoryGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-        categoryGrid.BackgroundColor = System.Drawing.SystemColors.Control;
-        categoryGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        categoryGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
-        categoryGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        sentencesGrid.AllowUserToAddRows = false;
+        sentencesGrid.AllowUserToResizeColumns = false;
+        sentencesGrid.AllowUserToResizeRows = false;
+        sentencesGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+        sentencesGrid.BackgroundColor = System.Drawing.SystemColors.Control;
+        sentencesGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+        sentencesGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
+        sentencesGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
         dataGridViewCellStyle19.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle19.BackColor = System.Drawing.SystemColors.Control;
         dataGridViewCellStyle19.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1821,9 +1821,9 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle19.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
         dataGridViewCellStyle19.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle19.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-        categoryGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle19;
-        categoryGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-        categoryGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { createdColumn, lengthColumn, countColumn, noteColumn, modifiedFilter, createdFilter, lengthFilter, fileColumn });
+        sentencesGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle19;
+        sentencesGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        sentencesGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { createdColumn, lengthColumn, countColumn, noteColumn, modifiedFilter, createdFilter, lengthFilter, fileColumn });
         dataGridViewCellStyle20.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
         dataGridViewCellStyle20.BackColor = System.Drawing.Color.White;
         dataGridViewCellStyle20.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1832,36 +1832,36 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle20.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle20.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
         dataGridViewCellStyle20.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-        categoryGrid.DefaultCellStyle = dataGridViewCellStyle20;
-        categoryGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-        categoryGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-        categoryGrid.EnableHeadersVisualStyles = false;
-        categoryGrid.GridColor = System.Drawing.Color.LightGray;
-        categoryGrid.ImeMode = System.Windows.Forms.ImeMode.On;
-        categoryGrid.Location = new System.Drawing.Point(3, 3);
-        categoryGrid.Name = "dataGridView_Sentences";
-        categoryGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
-        categoryGrid.RowHeadersWidth = 32;
-        categoryGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-        categoryGrid.RowTemplate.Height = 50;
-        categoryGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-        categoryGrid.ShowCellToolTips = false;
-        categoryGrid.Size = new System.Drawing.Size(953, 572);
-        categoryGrid.TabIndex = 2;
-        categoryGrid.DataSourceChanged += OnEmptyClick;
-        categoryGrid.CellBeginEdit += CaptureEditOriginal;
-        categoryGrid.CellClick += SelectGridCell;
-        categoryGrid.CellEndEdit += CommitCellEdit;
-        categoryGrid.CellMouseDown += ShowGridContextMenu;
-        categoryGrid.CellPainting += Grid_CellPainting;
-        categoryGrid.DataBindingComplete += OnGridBindingComplete;
-        categoryGrid.EditingControlShowing += Grid_EditingControlShowing;
-        categoryGrid.RowPostPaint += OnRowPostPaint;
-        categoryGrid.Scroll += OnGridScroll;
-        categoryGrid.SizeChanged += OnGridResize;
-        categoryGrid.KeyDown += CopyOnCtrlC;
-        categoryGrid.KeyUp += HandleGridKeyUp;
-        categoryGrid.MouseWheel += OnGridMouseWheel;
+        sentencesGrid.DefaultCellStyle = dataGridViewCellStyle20;
+        sentencesGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+        sentencesGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+        sentencesGrid.EnableHeadersVisualStyles = false;
+        sentencesGrid.GridColor = System.Drawing.Color.LightGray;
+        sentencesGrid.ImeMode = System.Windows.Forms.ImeMode.On;
+        sentencesGrid.Location = new System.Drawing.Point(3, 3);
+        sentencesGrid.Name = "dataGridView_Sentences";
+        sentencesGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        sentencesGrid.RowHeadersWidth = 32;
+        sentencesGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+        sentencesGrid.RowTemplate.Height = 50;
+        sentencesGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+        sentencesGrid.ShowCellToolTips = false;
+        sentencesGrid.Size = new System.Drawing.Size(953, 572);
+        sentencesGrid.TabIndex = 2;
+        sentencesGrid.DataSourceChanged += OnEmptyClick;
+        sentencesGrid.CellBeginEdit += CaptureEditOriginal;
+        sentencesGrid.CellClick += SelectGridCell;
+        sentencesGrid.CellEndEdit += CommitCellEdit;
+        sentencesGrid.CellMouseDown += ShowGridContextMenu;
+        sentencesGrid.CellPainting += Grid_CellPainting;
+        sentencesGrid.DataBindingComplete += OnGridBindingComplete;
+        sentencesGrid.EditingControlShowing += Grid_EditingControlShowing;
+        sentencesGrid.RowPostPaint += OnRowPostPaint;
+        sentencesGrid.Scroll += OnGridScroll;
+        sentencesGrid.SizeChanged += OnGridResize;
+        sentencesGrid.KeyDown += CopyOnCtrlC;
+        sentencesGrid.KeyUp += HandleGridKeyUp;
+        sentencesGrid.MouseWheel += OnGridMouseWheel;
         // 
         // createdColumn
         // 
@@ -1944,27 +1944,27 @@ public partial class MainForm : Form, IMessageFilter
         fileColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
         fileColumn.Visible = false;
         // 
-        // categoryTab
+        // sentenceStructuresTab
         // 
-        categoryTab.Controls.Add(webGrid);
-        categoryTab.Location = new System.Drawing.Point(4, 32);
-        categoryTab.Name = "tabPage6";
-        categoryTab.Padding = new System.Windows.Forms.Padding(3);
-        categoryTab.Size = new System.Drawing.Size(959, 578);
-        categoryTab.TabIndex = 3;
-        categoryTab.Text = "句式";
-        categoryTab.UseVisualStyleBackColor = true;
+        sentenceStructuresTab.Controls.Add(sentenceStructuresGrid);
+        sentenceStructuresTab.Location = new System.Drawing.Point(4, 32);
+        sentenceStructuresTab.Name = "tabPage6";
+        sentenceStructuresTab.Padding = new System.Windows.Forms.Padding(3);
+        sentenceStructuresTab.Size = new System.Drawing.Size(959, 578);
+        sentenceStructuresTab.TabIndex = 3;
+        sentenceStructuresTab.Text = "句式";
+        sentenceStructuresTab.UseVisualStyleBackColor = true;
         // 
-        // webGrid
+        // sentenceStructuresGrid
         // 
-        webGrid.AllowUserToAddRows = false;
-        webGrid.AllowUserToResizeColumns = false;
-        webGrid.AllowUserToResizeRows = false;
-        webGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-        webGrid.BackgroundColor = System.Drawing.SystemColors.Control;
-        webGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        webGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
-        webGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        sentenceStructuresGrid.AllowUserToAddRows = false;
+        sentenceStructuresGrid.AllowUserToResizeColumns = false;
+        sentenceStructuresGrid.AllowUserToResizeRows = false;
+        sentenceStructuresGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+        sentenceStructuresGrid.BackgroundColor = System.Drawing.SystemColors.Control;
+        sentenceStructuresGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+        sentenceStructuresGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
+        sentenceStructuresGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
         dataGridViewCellStyle24.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle24.BackColor = System.Drawing.SystemColors.Control;
         dataGridViewCellStyle24.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1972,9 +1972,9 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle24.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
         dataGridViewCellStyle24.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle24.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-        webGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle24;
-        webGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-        webGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { lineColumn, positionColumn, valueColumn, extraColumn, valueFilter, extraFilter, lineFilter, wordColumn });
+        sentenceStructuresGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle24;
+        sentenceStructuresGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        sentenceStructuresGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { lineColumn, positionColumn, valueColumn, extraColumn, valueFilter, extraFilter, lineFilter, wordColumn });
         dataGridViewCellStyle25.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
         dataGridViewCellStyle25.BackColor = System.Drawing.Color.White;
         dataGridViewCellStyle25.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -1983,36 +1983,36 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle25.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle25.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
         dataGridViewCellStyle25.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-        webGrid.DefaultCellStyle = dataGridViewCellStyle25;
-        webGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-        webGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-        webGrid.EnableHeadersVisualStyles = false;
-        webGrid.GridColor = System.Drawing.Color.LightGray;
-        webGrid.ImeMode = System.Windows.Forms.ImeMode.On;
-        webGrid.Location = new System.Drawing.Point(3, 3);
-        webGrid.Name = "dataGridView_SentenceStructures";
-        webGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
-        webGrid.RowHeadersWidth = 32;
-        webGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-        webGrid.RowTemplate.Height = 50;
-        webGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-        webGrid.ShowCellToolTips = false;
-        webGrid.Size = new System.Drawing.Size(953, 572);
-        webGrid.TabIndex = 2;
-        webGrid.DataSourceChanged += OnEmptyClick;
-        webGrid.CellBeginEdit += CaptureEditOriginal;
-        webGrid.CellClick += SelectGridCell;
-        webGrid.CellEndEdit += CommitCellEdit;
-        webGrid.CellMouseDown += ShowGridContextMenu;
-        webGrid.CellPainting += Grid_CellPainting;
-        webGrid.DataBindingComplete += OnGridBindingComplete;
-        webGrid.EditingControlShowing += Grid_EditingControlShowing;
-        webGrid.RowPostPaint += OnRowPostPaint;
-        webGrid.Scroll += OnGridScroll;
-        webGrid.SizeChanged += OnGridResize;
-        webGrid.KeyDown += CopyOnCtrlC;
-        webGrid.KeyUp += HandleGridKeyUp;
-        webGrid.MouseWheel += OnGridMouseWheel;
+        sentenceStructuresGrid.DefaultCellStyle = dataGridViewCellStyle25;
+        sentenceStructuresGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+        sentenceStructuresGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+        sentenceStructuresGrid.EnableHeadersVisualStyles = false;
+        sentenceStructuresGrid.GridColor = System.Drawing.Color.LightGray;
+        sentenceStructuresGrid.ImeMode = System.Windows.Forms.ImeMode.On;
+        sentenceStructuresGrid.Location = new System.Drawing.Point(3, 3);
+        sentenceStructuresGrid.Name = "dataGridView_SentenceStructures";
+        sentenceStructuresGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        sentenceStructuresGrid.RowHeadersWidth = 32;
+        sentenceStructuresGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+        sentenceStructuresGrid.RowTemplate.Height = 50;
+        sentenceStructuresGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+        sentenceStructuresGrid.ShowCellToolTips = false;
+        sentenceStructuresGrid.Size = new System.Drawing.Size(953, 572);
+        sentenceStructuresGrid.TabIndex = 2;
+        sentenceStructuresGrid.DataSourceChanged += OnEmptyClick;
+        sentenceStructuresGrid.CellBeginEdit += CaptureEditOriginal;
+        sentenceStructuresGrid.CellClick += SelectGridCell;
+        sentenceStructuresGrid.CellEndEdit += CommitCellEdit;
+        sentenceStructuresGrid.CellMouseDown += ShowGridContextMenu;
+        sentenceStructuresGrid.CellPainting += Grid_CellPainting;
+        sentenceStructuresGrid.DataBindingComplete += OnGridBindingComplete;
+        sentenceStructuresGrid.EditingControlShowing += Grid_EditingControlShowing;
+        sentenceStructuresGrid.RowPostPaint += OnRowPostPaint;
+        sentenceStructuresGrid.Scroll += OnGridScroll;
+        sentenceStructuresGrid.SizeChanged += OnGridResize;
+        sentenceStructuresGrid.KeyDown += CopyOnCtrlC;
+        sentenceStructuresGrid.KeyUp += HandleGridKeyUp;
+        sentenceStructuresGrid.MouseWheel += OnGridMouseWheel;
         // 
         // lineColumn
         // 
@@ -2094,27 +2094,27 @@ public partial class MainForm : Form, IMessageFilter
         wordColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
         wordColumn.Visible = false;
         // 
-        // tagPage
+        // wordsTab
         // 
-        tagPage.Controls.Add(historyGrid);
-        tagPage.Location = new System.Drawing.Point(4, 32);
-        tagPage.Name = "tabPage9";
-        tagPage.Padding = new System.Windows.Forms.Padding(3);
-        tagPage.Size = new System.Drawing.Size(959, 578);
-        tagPage.TabIndex = 6;
-        tagPage.Text = "搭配";
-        tagPage.UseVisualStyleBackColor = true;
+        wordsTab.Controls.Add(wordsGrid);
+        wordsTab.Location = new System.Drawing.Point(4, 32);
+        wordsTab.Name = "tabPage9";
+        wordsTab.Padding = new System.Windows.Forms.Padding(3);
+        wordsTab.Size = new System.Drawing.Size(959, 578);
+        wordsTab.TabIndex = 6;
+        wordsTab.Text = "搭配";
+        wordsTab.UseVisualStyleBackColor = true;
         // 
-        // historyGrid
+        // wordsGrid
         // 
-        historyGrid.AllowUserToAddRows = false;
-        historyGrid.AllowUserToResizeColumns = false;
-        historyGrid.AllowUserToResizeRows = false;
-        historyGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-        historyGrid.BackgroundColor = System.Drawing.SystemColors.Control;
-        historyGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        historyGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
-        historyGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        wordsGrid.AllowUserToAddRows = false;
+        wordsGrid.AllowUserToResizeColumns = false;
+        wordsGrid.AllowUserToResizeRows = false;
+        wordsGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+        wordsGrid.BackgroundColor = System.Drawing.SystemColors.Control;
+        wordsGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+        wordsGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
+        wordsGrid.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
         dataGridViewCellStyle29.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle29.BackColor = System.Drawing.SystemColors.Control;
         dataGridViewCellStyle29.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -2122,9 +2122,9 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle29.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
         dataGridViewCellStyle29.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle29.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-        historyGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle29;
-        historyGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-        historyGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { phraseColumn, keyColumn, linkColumn, markColumn, wordFilter, phraseFilter, keyFilter, linkCountColumn });
+        wordsGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle29;
+        wordsGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        wordsGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { phraseColumn, keyColumn, linkColumn, markColumn, wordFilter, phraseFilter, keyFilter, linkCountColumn });
         dataGridViewCellStyle30.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
         dataGridViewCellStyle30.BackColor = System.Drawing.Color.White;
         dataGridViewCellStyle30.Font = new System.Drawing.Font("微软雅黑", 10F);
@@ -2133,36 +2133,36 @@ public partial class MainForm : Form, IMessageFilter
         dataGridViewCellStyle30.SelectionBackColor = System.Drawing.SystemColors.Highlight;
         dataGridViewCellStyle30.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
         dataGridViewCellStyle30.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-        historyGrid.DefaultCellStyle = dataGridViewCellStyle30;
-        historyGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-        historyGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-        historyGrid.EnableHeadersVisualStyles = false;
-        historyGrid.GridColor = System.Drawing.Color.LightGray;
-        historyGrid.ImeMode = System.Windows.Forms.ImeMode.On;
-        historyGrid.Location = new System.Drawing.Point(3, 3);
-        historyGrid.Name = "dataGridView_Words";
-        historyGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
-        historyGrid.RowHeadersWidth = 32;
-        historyGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-        historyGrid.RowTemplate.Height = 50;
-        historyGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-        historyGrid.ShowCellToolTips = false;
-        historyGrid.Size = new System.Drawing.Size(953, 572);
-        historyGrid.TabIndex = 3;
-        historyGrid.DataSourceChanged += OnEmptyClick;
-        historyGrid.CellBeginEdit += CaptureEditOriginal;
-        historyGrid.CellClick += SelectGridCell;
-        historyGrid.CellEndEdit += CommitCellEdit;
-        historyGrid.CellMouseDown += ShowGridContextMenu;
-        historyGrid.CellPainting += Grid_CellPainting;
-        historyGrid.DataBindingComplete += OnGridBindingComplete;
-        historyGrid.EditingControlShowing += Grid_EditingControlShowing;
-        historyGrid.RowPostPaint += OnRowPostPaint;
-        historyGrid.Scroll += OnGridScroll;
-        historyGrid.SizeChanged += OnGridResize;
-        historyGrid.KeyDown += CopyOnCtrlC;
-        historyGrid.KeyUp += HandleGridKeyUp;
-        historyGrid.MouseWheel += OnGridMouseWheel;
+        wordsGrid.DefaultCellStyle = dataGridViewCellStyle30;
+        wordsGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+        wordsGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+        wordsGrid.EnableHeadersVisualStyles = false;
+        wordsGrid.GridColor = System.Drawing.Color.LightGray;
+        wordsGrid.ImeMode = System.Windows.Forms.ImeMode.On;
+        wordsGrid.Location = new System.Drawing.Point(3, 3);
+        wordsGrid.Name = "dataGridView_Words";
+        wordsGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+        wordsGrid.RowHeadersWidth = 32;
+        wordsGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+        wordsGrid.RowTemplate.Height = 50;
+        wordsGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+        wordsGrid.ShowCellToolTips = false;
+        wordsGrid.Size = new System.Drawing.Size(953, 572);
+        wordsGrid.TabIndex = 3;
+        wordsGrid.DataSourceChanged += OnEmptyClick;
+        wordsGrid.CellBeginEdit += CaptureEditOriginal;
+        wordsGrid.CellClick += SelectGridCell;
+        wordsGrid.CellEndEdit += CommitCellEdit;
+        wordsGrid.CellMouseDown += ShowGridContextMenu;
+        wordsGrid.CellPainting += Grid_CellPainting;
+        wordsGrid.DataBindingComplete += OnGridBindingComplete;
+        wordsGrid.EditingControlShowing += Grid_EditingControlShowing;
+        wordsGrid.RowPostPaint += OnRowPostPaint;
+        wordsGrid.Scroll += OnGridScroll;
+        wordsGrid.SizeChanged += OnGridResize;
+        wordsGrid.KeyDown += CopyOnCtrlC;
+        wordsGrid.KeyUp += HandleGridKeyUp;
+        wordsGrid.MouseWheel += OnGridMouseWheel;
         // 
         // phraseColumn
         // 
@@ -2244,16 +2244,16 @@ public partial class MainForm : Form, IMessageFilter
         linkCountColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
         linkCountColumn.Visible = false;
         // 
-        // webTab
+        // articlesTab
         // 
-        webTab.Controls.Add(sideSplitter);
-        webTab.Location = new System.Drawing.Point(4, 32);
-        webTab.Name = "tabPage7";
-        webTab.Padding = new System.Windows.Forms.Padding(3);
-        webTab.Size = new System.Drawing.Size(959, 578);
-        webTab.TabIndex = 4;
-        webTab.Text = "全文";
-        webTab.UseVisualStyleBackColor = true;
+        articlesTab.Controls.Add(sideSplitter);
+        articlesTab.Location = new System.Drawing.Point(4, 32);
+        articlesTab.Name = "tabPage7";
+        articlesTab.Padding = new System.Windows.Forms.Padding(3);
+        articlesTab.Size = new System.Drawing.Size(959, 578);
+        articlesTab.TabIndex = 4;
+        articlesTab.Text = "全文";
+        articlesTab.UseVisualStyleBackColor = true;
         // 
         // sideSplitter
         // 
@@ -2314,7 +2314,7 @@ public partial class MainForm : Form, IMessageFilter
         searchLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
         searchLayout.Controls.Add(TitleBox, 0, 0);
         searchLayout.Controls.Add(EditorPanel, 0, 2);
-        searchLayout.Controls.Add(BodyTextBox, 0, 1);
+        searchLayout.Controls.Add(TagsBox, 0, 1);
         searchLayout.Dock = System.Windows.Forms.DockStyle.Fill;
         searchLayout.Location = new System.Drawing.Point(0, 0);
         searchLayout.Name = "tableLayoutPanel1";
@@ -2353,45 +2353,45 @@ public partial class MainForm : Form, IMessageFilter
         EditorPanel.Size = new System.Drawing.Size(670, 505);
         EditorPanel.TabIndex = 3;
         // 
-        // BodyTextBox
+        // TagsBox
         // 
-        BodyTextBox.BackColor = System.Drawing.Color.White;
-        BodyTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        BodyTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-        BodyTextBox.ImeMode = System.Windows.Forms.ImeMode.On;
-        BodyTextBox.Location = new System.Drawing.Point(3, 38);
-        BodyTextBox.MaxLength = 600;
-        BodyTextBox.Name = "textBox_ArticleTags";
-        BodyTextBox.Size = new System.Drawing.Size(674, 18);
-        BodyTextBox.TabIndex = 4;
-        BodyTextBox.Enter += OnBodyEnter;
-        BodyTextBox.KeyDown += FocusEditorOnEnterKey;
-        BodyTextBox.Validating += OnClosingConfirm;
-        BodyTextBox.Validated += OnBodyLeave;
+        TagsBox.BackColor = System.Drawing.Color.White;
+        TagsBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+        TagsBox.Dock = System.Windows.Forms.DockStyle.Fill;
+        TagsBox.ImeMode = System.Windows.Forms.ImeMode.On;
+        TagsBox.Location = new System.Drawing.Point(3, 38);
+        TagsBox.MaxLength = 600;
+        TagsBox.Name = "textBox_ArticleTags";
+        TagsBox.Size = new System.Drawing.Size(674, 18);
+        TagsBox.TabIndex = 4;
+        TagsBox.Enter += OnBodyEnter;
+        TagsBox.KeyDown += FocusEditorOnEnterKey;
+        TagsBox.Validating += OnClosingConfirm;
+        TagsBox.Validated += OnBodyLeave;
         // 
-        // historyTab
+        // webTab
         // 
-        historyTab.Controls.Add(Shortcuts);
-        historyTab.Controls.Add(hintLink);
-        historyTab.Font = new System.Drawing.Font("微软雅黑", 10F);
-        historyTab.ForeColor = System.Drawing.SystemColors.ControlText;
-        historyTab.ImageKey = "iconfinder_language_326663.png";
-        historyTab.Location = new System.Drawing.Point(4, 32);
-        historyTab.Name = "tabPage8";
-        historyTab.Padding = new System.Windows.Forms.Padding(3);
-        historyTab.Size = new System.Drawing.Size(959, 578);
-        historyTab.TabIndex = 7;
-        historyTab.Text = "网络搜索";
-        historyTab.UseVisualStyleBackColor = true;
+        webTab.Controls.Add(WebBrowserPanel);
+        webTab.Controls.Add(hintLink);
+        webTab.Font = new System.Drawing.Font("微软雅黑", 10F);
+        webTab.ForeColor = System.Drawing.SystemColors.ControlText;
+        webTab.ImageKey = "iconfinder_language_326663.png";
+        webTab.Location = new System.Drawing.Point(4, 32);
+        webTab.Name = "tabPage8";
+        webTab.Padding = new System.Windows.Forms.Padding(3);
+        webTab.Size = new System.Drawing.Size(959, 578);
+        webTab.TabIndex = 7;
+        webTab.Text = "网络搜索";
+        webTab.UseVisualStyleBackColor = true;
         // 
-        // Shortcuts
+        // WebBrowserPanel
         // 
-        Shortcuts.Dock = System.Windows.Forms.DockStyle.Fill;
-        Shortcuts.Location = new System.Drawing.Point(3, 3);
-        Shortcuts.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        Shortcuts.Name = "webBrowserWithToolStrip1";
-        Shortcuts.Size = new System.Drawing.Size(953, 572);
-        Shortcuts.TabIndex = 0;
+        WebBrowserPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+        WebBrowserPanel.Location = new System.Drawing.Point(3, 3);
+        WebBrowserPanel.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        WebBrowserPanel.Name = "webBrowserWithToolStrip1";
+        WebBrowserPanel.Size = new System.Drawing.Size(953, 572);
+        WebBrowserPanel.TabIndex = 0;
         // 
         // hintLink
         // 
@@ -2500,22 +2500,22 @@ public partial class MainForm : Form, IMessageFilter
         detailGroup.ResumeLayout(false);
         MainTabs.ResumeLayout(false);
         localTab.ResumeLayout(false);
-        ((ISupportInitialize)ArticleGrid).EndInit();
-        titleTab.ResumeLayout(false);
-        ((ISupportInitialize)fullTextGrid).EndInit();
-        fullTextTab.ResumeLayout(false);
-        ((ISupportInitialize)categoryGrid).EndInit();
-        categoryTab.ResumeLayout(false);
-        ((ISupportInitialize)webGrid).EndInit();
-        tagPage.ResumeLayout(false);
-        ((ISupportInitialize)historyGrid).EndInit();
-        webTab.ResumeLayout(false);
+        ((ISupportInitialize)AllTypesGrid).EndInit();
+        outlinesTab.ResumeLayout(false);
+        ((ISupportInitialize)outlinesGrid).EndInit();
+        sentencesTab.ResumeLayout(false);
+        ((ISupportInitialize)sentencesGrid).EndInit();
+        sentenceStructuresTab.ResumeLayout(false);
+        ((ISupportInitialize)sentenceStructuresGrid).EndInit();
+        wordsTab.ResumeLayout(false);
+        ((ISupportInitialize)wordsGrid).EndInit();
+        articlesTab.ResumeLayout(false);
         sideSplitter.Panel1.ResumeLayout(false);
         sideSplitter.Panel2.ResumeLayout(false);
         sideSplitter.ResumeLayout(false);
         searchLayout.ResumeLayout(false);
         searchLayout.PerformLayout();
-        historyTab.ResumeLayout(false);
+        webTab.ResumeLayout(false);
         rightLayout.ResumeLayout(false);
         rightLayout.PerformLayout();
         ResumeLayout(false);

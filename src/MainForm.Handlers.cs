@@ -382,7 +382,7 @@ public partial class MainForm : Form, IMessageFilter
                 ArticleRepository.UpdateText1(this.CurrentRowView[4].ToString(), this.TitleBox.Text, this.CurrentItemId);
             }
             ArticleRepository.SaveRichText(this.EditorPanel.ContentBox, this.CurrentItemId);
-            this.SaveContentAndTags(this.CurrentRowView[6].ToString(), this.BodyTextBox.Text, this.CurrentItemId);
+            this.SaveContentAndTags(this.CurrentRowView[6].ToString(), this.TagsBox.Text, this.CurrentItemId);
         }
     }
 
@@ -845,7 +845,7 @@ public partial class MainForm : Form, IMessageFilter
                 }
                 this.CurrentRowView = (DataRowView)selectedItem;
                 this.CurrentItemId = Convert.ToInt32(this.CurrentRowView[1]);
-                UiHelper.LoadContent(this.TitleBox, this.BodyTextBox, this.EditorPanel, this.CurrentRowView[4].ToString(), this.CurrentRowView[6].ToString(), ArticleRepository.GetRichText(this.CurrentItemId), this.CurrentItemId);
+                UiHelper.LoadContent(this.TitleBox, this.TagsBox, this.EditorPanel, this.CurrentRowView[4].ToString(), this.CurrentRowView[6].ToString(), ArticleRepository.GetRichText(this.CurrentItemId), this.CurrentItemId);
             }
         }
     }
@@ -861,12 +861,12 @@ public partial class MainForm : Form, IMessageFilter
 
     private void OnArticleGridCellClick(object sender, DataGridViewCellEventArgs e)
     {
-        if (e.RowIndex >= 0 && e.RowIndex <= this.ArticleGrid.Rows.Count - 1 && Convert.ToInt32(this.ArticleGrid.Rows[e.RowIndex].Cells[3].Value) == (int)Article.Article)
+        if (e.RowIndex >= 0 && e.RowIndex <= this.AllTypesGrid.Rows.Count - 1 && Convert.ToInt32(this.AllTypesGrid.Rows[e.RowIndex].Cells[3].Value) == (int)Article.Article)
         {
             this.ArticleListBox.SelectedIndexChanged -= new EventHandler(this.OnArticleSelected);
             this.MainTabs.SelectTab((int)ItemKind.Articles);
             this.ArticleListBox.SelectedIndexChanged += new EventHandler(this.OnArticleSelected);
-            object value = this.ArticleGrid.Rows[e.RowIndex].Cells[1].Value;
+            object value = this.AllTypesGrid.Rows[e.RowIndex].Cells[1].Value;
             if (value != null && !value.ToString().Equals(string.Empty))
             {
                 this.ArticleListBox.SelectedValue = value;
@@ -880,33 +880,33 @@ public partial class MainForm : Form, IMessageFilter
 
     private void OnBodyEnter(object sender, EventArgs e)
     {
-        this.EditBackupText = this.BodyTextBox.Text;
-        this.BodyTextBox.BorderStyle = BorderStyle.Fixed3D;
+        this.EditBackupText = this.TagsBox.Text;
+        this.TagsBox.BorderStyle = BorderStyle.Fixed3D;
     }
 
     private void OnBodyLeave(object sender, EventArgs e)
     {
         if (this.HasSelectedArticle())
         {
-            this.BodyTextBox.Text = this.SaveContentAndTags(this.EditBackupText, this.BodyTextBox.Text, this.CurrentItemId);
+            this.TagsBox.Text = this.SaveContentAndTags(this.EditBackupText, this.TagsBox.Text, this.CurrentItemId);
             this.CurrentRowView.BeginEdit();
-            this.CurrentRowView[6] = this.BodyTextBox.Text;
+            this.CurrentRowView[6] = this.TagsBox.Text;
             this.CurrentRowView.EndEdit();
-            OpenedTemplates.UpdateTemplate(this.CurrentItemId, null, this.BodyTextBox.Text, null);
+            OpenedTemplates.UpdateTemplate(this.CurrentItemId, null, this.TagsBox.Text, null);
         }
-        this.BodyTextBox.BorderStyle = BorderStyle.None;
+        this.TagsBox.BorderStyle = BorderStyle.None;
     }
 
     private void HighlightBodyBorder(object sender, EventArgs e)
     {
-        this.BodyTextBox.BorderStyle = BorderStyle.Fixed3D;
+        this.TagsBox.BorderStyle = BorderStyle.Fixed3D;
     }
 
     private void ResetBodyBorder(object sender, EventArgs e)
     {
-        if (!this.BodyTextBox.Focused)
+        if (!this.TagsBox.Focused)
         {
-            this.BodyTextBox.BorderStyle = BorderStyle.None;
+            this.TagsBox.BorderStyle = BorderStyle.None;
         }
     }
 
@@ -1047,7 +1047,7 @@ public partial class MainForm : Form, IMessageFilter
         }
         else if (this.MainTabs.SelectedIndex == (int)ItemKind.Web)
         {
-            this.Shortcuts.HandleShortcut(e);
+            this.WebBrowserPanel.HandleShortcut(e);
         }
     }
 
@@ -1069,6 +1069,6 @@ public partial class MainForm : Form, IMessageFilter
     {
         this.CategoryButton.Text = value;
         this.WebSearchType = value;
-        this.Shortcuts.CurrentEngine = value;
+        this.WebBrowserPanel.CurrentEngine = value;
     }
 }

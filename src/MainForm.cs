@@ -71,13 +71,13 @@ public partial class MainForm : Form, IMessageFilter
   private SplitContainer mainSplitter;
   private TabControl MainTabs;
   private TabPage localTab;
-  private TabPage titleTab;
+  private TabPage outlinesTab;
   private Button searchScopeButton;
-  private TabPage fullTextTab;
-  private TabPage categoryTab;
-  private TabPage webTab;
+  private TabPage sentencesTab;
+  private TabPage sentenceStructuresTab;
+  private TabPage articlesTab;
   private ToolStripButton toolbarButton;
-  private DataGridView ArticleGrid;
+  private DataGridView AllTypesGrid;
   private SplitContainer sideSplitter;
   private TreeView TagTree;
   private FocusLossFilterListBox ArticleListBox;
@@ -110,7 +110,7 @@ public partial class MainForm : Form, IMessageFilter
   private ToolStripMenuItem tagAddMenuItem;
   private ToolStripMenuItem EditMenuItem;
   private ToolStripMenuItem tagRenameMenuItem;
-  private TabPage tagPage;
+  private TabPage wordsTab;
   private ToolStripMenuItem showFolderMenuItem;
   private ToolStripMenuItem hideFolderMenuItem;
   private ToolStripMenuItem deleteFolderMenuItem;
@@ -120,10 +120,10 @@ public partial class MainForm : Form, IMessageFilter
   private ToolStripSeparator listSeparator;
   private ToolStripSeparator categorySeparator;
   private ToolStripMenuItem favoriteMenuItem;
-  private DataGridView fullTextGrid;
-  private DataGridView categoryGrid;
-  private DataGridView webGrid;
-  private DataGridView historyGrid;
+  private DataGridView outlinesGrid;
+  private DataGridView sentencesGrid;
+  private DataGridView sentenceStructuresGrid;
+  private DataGridView wordsGrid;
   private Button CategoryButton;
   private Button CategoryMenuButton;
   private ContextMenuStrip CategoryContextMenu;
@@ -138,7 +138,7 @@ public partial class MainForm : Form, IMessageFilter
   private LinkLabel helpLinkLabel;
   private ToolStripMenuItem linkMenuItem;
   private ArticleEditor EditorPanel;
-  private TextBox BodyTextBox;
+  private TextBox TagsBox;
   private ContextMenuStrip ArticleContextMenu;
   private ToolStripMenuItem undoMenuItem;
   private ToolStripMenuItem redoMenuItem;
@@ -223,8 +223,8 @@ public partial class MainForm : Form, IMessageFilter
   private ToolStripMenuItem saveLayoutMenuItem;
   private ToolStripMenuItem loadLayoutMenuItem;
   private ToolStripMenuItem lockMenuItem;
-  private TabPage historyTab;
-  private WebBrowserWithToolStrip Shortcuts;
+  private TabPage webTab;
+  private WebBrowserWithToolStrip WebBrowserPanel;
   private LinkLabel hintLink;
   private ToolStripMenuItem DeleteMenuItem;
   private ToolStripSeparator webSeparator;
@@ -327,7 +327,7 @@ public partial class MainForm : Form, IMessageFilter
     this.HelpDialog.StartPosition = FormStartPosition.CenterScreen;
     InitializeComponent();
     statusBar.Renderer = new StatusLabelRenderer();
-    OpenedTemplates.Initialize(this, MainTabs, ArticleGrid, ArticleListBox, TagTree, TitleBox, BodyTextBox, EditorPanel);
+    OpenedTemplates.Initialize(this, MainTabs, AllTypesGrid, ArticleListBox, TagTree, TitleBox, TagsBox, EditorPanel);
     // Half the width of the screen the form starts on. The value is taken once and is not updated
     // if the window later moves to another screen.
     this.GridMinWidth = Screen.FromControl(this).Bounds.Width / 2;
@@ -339,12 +339,12 @@ public partial class MainForm : Form, IMessageFilter
     this.KeyDown += new System.Windows.Forms.KeyEventHandler(HandleShortcutKeys);
     this.EditorPanel.ContentBox.Validated += new System.EventHandler(SaveContentBody);
     this.EditorPanel.ContentBox.Enter += new System.EventHandler(OnEmptyAction);
-    this.BodyTextBox.MouseHover += new System.EventHandler(HighlightBodyBorder);
-    this.BodyTextBox.MouseLeave += new System.EventHandler(ResetBodyBorder);
+    this.TagsBox.MouseHover += new System.EventHandler(HighlightBodyBorder);
+    this.TagsBox.MouseLeave += new System.EventHandler(ResetBodyBorder);
     ArticleRepository.Changed += new ArticleRepository.ChangedHandler(OnRepositoryChanged);
-    this.Shortcuts.ContentSaved += new WebBrowserWithToolStrip.ContentSavedHandler(OnWebArticleDownloaded);
-    this.Shortcuts.FullScreenEntered += new WebBrowserWithToolStrip.FullScreenHandler(Browser_EnterFullScreen);
-    this.Shortcuts.FullScreenExited += new WebBrowserWithToolStrip.FullScreenHandler(Browser_ExitFullScreen);
+    this.WebBrowserPanel.ContentSaved += new WebBrowserWithToolStrip.ContentSavedHandler(OnWebArticleDownloaded);
+    this.WebBrowserPanel.FullScreenEntered += new WebBrowserWithToolStrip.FullScreenHandler(Browser_EnterFullScreen);
+    this.WebBrowserPanel.FullScreenExited += new WebBrowserWithToolStrip.FullScreenHandler(Browser_ExitFullScreen);
     // With a 1 ms interval, the search runs on the next message-loop pass after the text change
     // has returned, not inside the TextChanged handler. The tick handler stops the timer, so each
     // start gives exactly one search.
@@ -368,7 +368,7 @@ public partial class MainForm : Form, IMessageFilter
       this.ArticleListBox.Tag = new object[] {
                   this.helpLinkLabel,
                   this.TitleBox,
-                  this.BodyTextBox,
+                  this.TagsBox,
                   this.EditorPanel
               };
     }
@@ -378,11 +378,11 @@ public partial class MainForm : Form, IMessageFilter
     // The grid order must match the tab order, because grids are picked by tab index and ItemKind
     // is cast from the same index.
     MainForm.GridViews = new DataGridView[5] {
-      this.ArticleGrid,
-      this.fullTextGrid,
-      this.categoryGrid,
-      this.webGrid,
-      this.historyGrid
+      this.AllTypesGrid,
+      this.outlinesGrid,
+      this.sentencesGrid,
+      this.sentenceStructuresGrid,
+      this.wordsGrid
     };
     this.ImeMode = ImeMode.OnHalf;
     ControlHelper.SetImeModeRecursive(this.Controls, ImeMode.OnHalf);
@@ -451,10 +451,10 @@ public partial class MainForm : Form, IMessageFilter
   private void ResetSearchInputs() {
     this.ArticleListBox.DataSource = null;
     this.TitleBox.Clear();
-    this.BodyTextBox.Clear();
+    this.TagsBox.Clear();
     this.EditorPanel.ContentBox.Clear();
     this.TitleBox.Enabled = false;
-    this.BodyTextBox.Enabled = false;
+    this.TagsBox.Enabled = false;
     this.EditorPanel.Enabled = false;
   }
 
@@ -476,7 +476,7 @@ public partial class MainForm : Form, IMessageFilter
         this.IsLibraryOpen = LibraryDatabase.OpenLibrary(AppSettings.Current.DefaultDataBasePath);
     }
     this.TitleBox.Enabled = false;
-    this.BodyTextBox.Enabled = false;
+    this.TagsBox.Enabled = false;
     this.EditorPanel.Enabled = false;
     if (!this.IsLibraryOpen) {
       this.Text = "公文写作神器";
@@ -591,7 +591,7 @@ public partial class MainForm : Form, IMessageFilter
     if (this.MainTabs.SelectedIndex == (int) ItemKind.Web) {
       this.isKeywordSearch = true;
       this.currentKeyword = this.searchBox.Text;
-      this.Shortcuts.SearchText = this.currentKeyword;
+      this.WebBrowserPanel.SearchText = this.currentKeyword;
     } else
       this.SearchTab(this.MainTabs.SelectedIndex);
   }
@@ -687,7 +687,7 @@ public partial class MainForm : Form, IMessageFilter
     ItemKind resultPage,
     DataTable resultOfKeyWord,
     DataTable resultOfKeyWordExceptExportedData) {
-    bool found = UiHelper.BindView(this.isKeywordSearch, this.currentKeyword, resultPage, MainForm.GridViews, this.ArticleListBox, resultOfKeyWord, resultOfKeyWordExceptExportedData, this.Shortcuts);
+    bool found = UiHelper.BindView(this.isKeywordSearch, this.currentKeyword, resultPage, MainForm.GridViews, this.ArticleListBox, resultOfKeyWord, resultOfKeyWordExceptExportedData, this.WebBrowserPanel);
     string searchSubject = this.isKeywordSearch ? "您输入的关键词" : "您点击的标签";
     // Only the local tab offers the web-search hint link, and only for keyword searches, because
     // the hint text quotes the typed keyword and names Enter as its shortcut.
@@ -754,7 +754,7 @@ public partial class MainForm : Form, IMessageFilter
             this.ResetSearchInputs();
             break;
           case (int) ItemKind.Web:
-            this.Shortcuts.SearchText = string.Empty;
+            this.WebBrowserPanel.SearchText = string.Empty;
             break;
           default:
             this.hintLinkLabel.Visible = false;
@@ -804,11 +804,11 @@ public partial class MainForm : Form, IMessageFilter
       this.isTabSwitching = true;
       this.MainTabs.SelectTab((int) ItemKind.Web);
       this.isTabSwitching = false;
-      if (ControlHelper.IsControlReady(this.Shortcuts.FullScreenWindow))
-        this.Shortcuts.FullScreenWindow.Activate();
+      if (ControlHelper.IsControlReady(this.WebBrowserPanel.FullScreenWindow))
+        this.WebBrowserPanel.FullScreenWindow.Activate();
       this.currentKeyword = this.searchBox.Text;
-      this.Shortcuts.SearchText = this.currentKeyword;
-      this.Shortcuts.Search(this.currentKeyword);
+      this.WebBrowserPanel.SearchText = this.currentKeyword;
+      this.WebBrowserPanel.Search(this.currentKeyword);
       this.pageSets[(int) ItemKind.Web].SearchKeyword = this.currentKeyword;
       this.pageSets[(int) ItemKind.Web].IsEnabled = true;
       this.pageSets[(int) ItemKind.Web].LastPath = string.Empty;

@@ -210,7 +210,7 @@ public class EditingTests : IDisposable
         var main = MainWithSelectedArticle("会议通知", "各单位：\n定于下周召开会议。", "公文；通知");
         var editor = Field<ArticleEditor>(main, "EditorPanel");
         var title = Field<TextBox>(main, "TitleBox");
-        var tags = Field<TextBox>(main, "BodyTextBox");
+        var tags = Field<TextBox>(main, "TagsBox");
         Assert.Equal("会议通知", title.Text);
         Assert.Equal("公文；通知", tags.Text);
         Assert.Equal("各单位：\n定于下周召开会议。", editor.ContentBox.Text);
@@ -273,7 +273,7 @@ public class EditingTests : IDisposable
 
         Assert.Equal("会议通知（修订）", form.Text);
         Assert.Equal("会议通知（修订）", Field<TextBox>(main, "TitleBox").Text);
-        Assert.Equal("公文；窗口标签", Field<TextBox>(main, "BodyTextBox").Text);
+        Assert.Equal("公文；窗口标签", Field<TextBox>(main, "TagsBox").Text);
         Assert.NotEmpty(Field<TreeView>(main, "TagTree").Nodes.Find("窗口标签", true));
         Assert.Equal("定于下周召开会议。请准时参加。", Field<ArticleEditor>(main, "EditorPanel").ContentBox.Text);
         int uid = Convert.ToInt32(Unit("会议通知（修订）")["UID"]);
@@ -302,7 +302,7 @@ public class EditingTests : IDisposable
         Assert.True(ArticleRepository.AddUnit(Article.Sentence, longText, "", "公文", null));
         Field<TextBox>(main, "searchBox").Text = "会议";
         Call(main, "SearchTab", 0);
-        var grid = Field<DataGridView>(main, "ArticleGrid");
+        var grid = Field<DataGridView>(main, "AllTypesGrid");
         Assert.Equal(2, grid.Rows.Count);
         Call(main, "AutoFitRow", 0);
         Call(main, "AutoFitRow", 1);

@@ -480,7 +480,7 @@ public class MainFormTests : IDisposable
         Assert.All(MainForm.GridViews, g => Assert.Equal(12f, g.DefaultCellStyle.Font.Size));
         Assert.Equal(CategoryCatalog.GetWebSearchTypeNames().Where(n => n != ""), engines);
         Assert.Equal("搜索全网", Get<Button>("CategoryButton").Text);
-        Assert.Equal("搜索全网", Get<WebBrowserWithToolStrip>("Shortcuts").CurrentEngine);
+        Assert.Equal("搜索全网", Get<WebBrowserWithToolStrip>("WebBrowserPanel").CurrentEngine);
         Assert.Equal("搜索全网", this.form.WebSearchType);
     }
 
@@ -508,7 +508,7 @@ public class MainFormTests : IDisposable
         Start(MakeLibrary("工作.gwdb"), s => s.DefaultWebSearchTypeName = "搜索求是网");
 
         Assert.Equal("搜索求是网", Get<Button>("CategoryButton").Text);
-        Assert.Equal("搜索求是网", Get<WebBrowserWithToolStrip>("Shortcuts").CurrentEngine);
+        Assert.Equal("搜索求是网", Get<WebBrowserWithToolStrip>("WebBrowserPanel").CurrentEngine);
         Assert.Equal("搜索求是网", this.form.WebSearchType);
     }
 
@@ -582,7 +582,7 @@ public class MainFormTests : IDisposable
         Call("OnKeyDown", Get<TextBox>("searchBox"), new KeyEventArgs(Keys.Return));
 
         Assert.Equal(6, Get<TabControl>("MainTabs").SelectedIndex);
-        Assert.Equal("安全生产", Get<WebBrowserWithToolStrip>("Shortcuts").SearchText);
+        Assert.Equal("安全生产", Get<WebBrowserWithToolStrip>("WebBrowserPanel").SearchText);
     }
 
     [Fact]

@@ -339,7 +339,7 @@ namespace GongWen_PC.Tests
                 Field<ToolStripItem>(main, "DeleteMenuItem").PerformClick(); // "百度搜索..." on the grid menu
 
                 Assert.Equal(6, tabs.SelectedIndex);
-                var webTab = Field<WebBrowserWithToolStrip>(main, "Shortcuts");
+                var webTab = Field<WebBrowserWithToolStrip>(main, "WebBrowserPanel");
                 Assert.Equal(CategoryCatalog.GenerateSearchEngineUrl("搜索政府网站", "加强安全生产工作"),
                              Field<WebTabControl>(webTab, "webTabControl1").TabPages.Cast<TabPage>().Select(p => p.Text));
             }
@@ -381,7 +381,7 @@ namespace GongWen_PC.Tests
             try
             {
                 Field<TabControl>(main, "MainTabs").SelectedIndex = 6;
-                var webTab = Field<WebBrowserWithToolStrip>(main, "Shortcuts");
+                var webTab = Field<WebBrowserWithToolStrip>(main, "WebBrowserPanel");
                 webTab.Search("搜索全网", "公文");
                 var ctrlS = new KeyEventArgs(Keys.Control | Keys.S);
                 List<string> messages = Dialogs.Answer(DialogResult.OK,
