@@ -616,8 +616,8 @@ public partial class MainForm : Form, IMessageFilter
     // The tab's ViewState records which keyword, which mode and which status text its results
     // belong to. RestoreTabResults uses this to skip an identical re-query.
     this.pageSets[page].SearchKeyword = this.currentKeyword;
-    this.pageSets[page].IsEnabled = this.isKeywordSearch;
-    this.pageSets[page].LastPath = this.statusLabel.Text;
+    this.pageSets[page].IsKeywordSearch = this.isKeywordSearch;
+    this.pageSets[page].StatusText = this.statusLabel.Text;
   }
 
   private void SearchCurrentTab() {
@@ -642,8 +642,8 @@ public partial class MainForm : Form, IMessageFilter
         this.statusLabel.Text = string.Empty;
         return;
       }
-      if (this.isKeywordSearch == this.pageSets[page].IsEnabled) {
-        this.statusLabel.Text = this.pageSets[page].LastPath;
+      if (this.isKeywordSearch == this.pageSets[page].IsKeywordSearch) {
+        this.statusLabel.Text = this.pageSets[page].StatusText;
         return;
       }
     }
@@ -659,8 +659,8 @@ public partial class MainForm : Form, IMessageFilter
     if (page == (int) ItemKind.Web)
       this.isKeywordSearch = wasKeywordSearch;
     this.pageSets[page].SearchKeyword = this.currentKeyword;
-    this.pageSets[page].IsEnabled = this.isKeywordSearch;
-    this.pageSets[page].LastPath = this.statusLabel.Text;
+    this.pageSets[page].IsKeywordSearch = this.isKeywordSearch;
+    this.pageSets[page].StatusText = this.statusLabel.Text;
   }
 
   private void SearchTag(string tagName) {
@@ -679,8 +679,8 @@ public partial class MainForm : Form, IMessageFilter
     this.EditorPanel.SelectWord();
     this.ShowSearchMessage((ItemKind) this.MainTabs.SelectedIndex, ArticleRepository.SearchByTag(this.currentKeyword, (ItemKind) this.MainTabs.SelectedIndex), null);
     this.pageSets[this.MainTabs.SelectedIndex].SearchKeyword = this.currentKeyword;
-    this.pageSets[this.MainTabs.SelectedIndex].IsEnabled = this.isKeywordSearch;
-    this.pageSets[this.MainTabs.SelectedIndex].LastPath = this.statusLabel.Text;
+    this.pageSets[this.MainTabs.SelectedIndex].IsKeywordSearch = this.isKeywordSearch;
+    this.pageSets[this.MainTabs.SelectedIndex].StatusText = this.statusLabel.Text;
   }
 
   private void ShowSearchMessage(
@@ -769,8 +769,8 @@ public partial class MainForm : Form, IMessageFilter
         // When the box is emptied, the tab's cached state is cleared too. Retyping the same
         // keyword then searches again instead of reusing stale results.
         this.pageSets[this.MainTabs.SelectedIndex].SearchKeyword = string.Empty;
-        this.pageSets[this.MainTabs.SelectedIndex].IsEnabled = this.isKeywordSearch;
-        this.pageSets[this.MainTabs.SelectedIndex].LastPath = string.Empty;
+        this.pageSets[this.MainTabs.SelectedIndex].IsKeywordSearch = this.isKeywordSearch;
+        this.pageSets[this.MainTabs.SelectedIndex].StatusText = string.Empty;
         this.statusLabel.Text = string.Empty;
       } else
         this.searchDelayTimer.Start();
@@ -810,8 +810,8 @@ public partial class MainForm : Form, IMessageFilter
       this.WebBrowserPanel.SearchText = this.currentKeyword;
       this.WebBrowserPanel.Search(this.currentKeyword);
       this.pageSets[(int) ItemKind.Web].SearchKeyword = this.currentKeyword;
-      this.pageSets[(int) ItemKind.Web].IsEnabled = true;
-      this.pageSets[(int) ItemKind.Web].LastPath = string.Empty;
+      this.pageSets[(int) ItemKind.Web].IsKeywordSearch = true;
+      this.pageSets[(int) ItemKind.Web].StatusText = string.Empty;
       this.statusLabel.Text = string.Empty;
     } else
       this.searchBox.Focus();

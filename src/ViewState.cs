@@ -1,11 +1,12 @@
 /// <summary>
-/// Defaults mean an empty search, enabled state and no remembered path until set.
+/// The search a tab last showed: its keyword, whether it was a keyword search (else a tag
+/// search), and its status text.
 /// </summary>
 internal class ViewState
 {
 	internal string SearchKeyword = string.Empty;
 
-	internal bool IsEnabled = true;
+	internal bool IsKeywordSearch = true;
 
-	internal string LastPath = string.Empty;
+	internal string StatusText = string.Empty;
 }
