@@ -692,7 +692,7 @@ public partial class MainForm : Form, IMessageFilter
         listRemoveMenuItem.Name = "menuItem_DeleteFromFavoriteTags";
         listRemoveMenuItem.Size = new System.Drawing.Size(172, 22);
         listRemoveMenuItem.Text = "从常用标签中移除";
-        listRemoveMenuItem.Click += OnRemoveTitleClick;
+        listRemoveMenuItem.Click += OnRemoveFavoriteTagClick;
         // 
         // searchScopeButton
         // 
@@ -801,14 +801,14 @@ public partial class MainForm : Form, IMessageFilter
         showMenuItem.Name = "toolStripMenuItem_setFavoriteTag";
         showMenuItem.Size = new System.Drawing.Size(165, 22);
         showMenuItem.Text = "设为常用标签(&P)";
-        showMenuItem.Click += OnShowFolderClick;
+        showMenuItem.Click += OnShowTagClick;
         // 
         // hideMenuItem
         // 
         hideMenuItem.Name = "toolStripMenuItem_cancelFavoriteTag";
         hideMenuItem.Size = new System.Drawing.Size(165, 22);
         hideMenuItem.Text = "取消常用标签(&U)";
-        hideMenuItem.Click += OnDeleteFolderClick;
+        hideMenuItem.Click += OnHideTagClick;
         // 
         // previewMenuItem
         // 
@@ -1371,13 +1371,13 @@ public partial class MainForm : Form, IMessageFilter
         TagTree.Size = new System.Drawing.Size(194, 359);
         TagTree.TabIndex = 0;
         TagTree.AfterLabelEdit += ApplyTagLabelEdit;
-        TagTree.ItemDrag += OnTitleItemDrag;
+        TagTree.ItemDrag += OnTagTreeItemDrag;
         TagTree.AfterSelect += OnTreeNodeActivated;
         TagTree.NodeMouseClick += OnTreeNodeMouseClick;
         TagTree.DragDrop += TagTreeDragDrop;
         TagTree.DragEnter += TagTreeDragEnter;
         TagTree.DragOver += TagTreeDragOver;
-        TagTree.Leave += OnFolderTreeIdle;
+        TagTree.Leave += OnTagTreeLeave;
         TagTree.MouseDown += RememberTagNodeUnderCursor;
         // 
         // TagListView
@@ -1412,8 +1412,8 @@ public partial class MainForm : Form, IMessageFilter
         tagSearchBox.Size = new System.Drawing.Size(194, 25);
         tagSearchBox.TabIndex = 1;
         tagSearchBox.TextChanged += OnTagSearchTextChanged;
-        tagSearchBox.Enter += OnTagListClick;
-        tagSearchBox.Leave += OnTagListLeave;
+        tagSearchBox.Enter += OnTagSearchBoxEnter;
+        tagSearchBox.Leave += OnTagSearchBoxLeave;
         // 
         // detailGroup
         // 
@@ -1440,10 +1440,10 @@ public partial class MainForm : Form, IMessageFilter
         ItemListView.Size = new System.Drawing.Size(194, 180);
         ItemListView.TabIndex = 1;
         ItemListView.UseCompatibleStateImageBehavior = false;
-        ItemListView.ItemSelectionChanged += OnTitleItemSelected;
-        ItemListView.SelectedIndexChanged += OnTitleListIdle;
-        ItemListView.Leave += OnTitleListResize;
-        ItemListView.MouseClick += OnTitleListClick;
+        ItemListView.ItemSelectionChanged += OnFavoriteTagSelected;
+        ItemListView.SelectedIndexChanged += OnFavoriteTagsSelectedIndexChanged;
+        ItemListView.Leave += OnFavoriteTagsLeave;
+        ItemListView.MouseClick += OnFavoriteTagsClick;
         ItemListView.MouseDown += ShowItemListMenu;
         // 
         // MainTabs
@@ -1494,7 +1494,7 @@ public partial class MainForm : Form, IMessageFilter
         hintLinkLabel.Text = "网络搜索";
         hintLinkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         hintLinkLabel.Visible = false;
-        hintLinkLabel.LinkClicked += OpenHelpLink;
+        hintLinkLabel.LinkClicked += OnHintLinkLabelClicked;
         // 
         // AllTypesGrid
         // 
@@ -1547,7 +1547,7 @@ public partial class MainForm : Form, IMessageFilter
         AllTypesGrid.ShowCellToolTips = false;
         AllTypesGrid.Size = new System.Drawing.Size(953, 572);
         AllTypesGrid.TabIndex = 0;
-        AllTypesGrid.DataSourceChanged += OnEmptyClick;
+        AllTypesGrid.DataSourceChanged += OnGridDataSourceChanged;
         AllTypesGrid.CellBeginEdit += CaptureEditOriginal;
         AllTypesGrid.CellClick += SelectGridCell;
         AllTypesGrid.CellDoubleClick += OnArticleGridCellClick;
@@ -1698,7 +1698,7 @@ public partial class MainForm : Form, IMessageFilter
         outlinesGrid.ShowCellToolTips = false;
         outlinesGrid.Size = new System.Drawing.Size(953, 572);
         outlinesGrid.TabIndex = 1;
-        outlinesGrid.DataSourceChanged += OnEmptyClick;
+        outlinesGrid.DataSourceChanged += OnGridDataSourceChanged;
         outlinesGrid.CellBeginEdit += CaptureEditOriginal;
         outlinesGrid.CellClick += SelectGridCell;
         outlinesGrid.CellEndEdit += CommitCellEdit;
@@ -1848,7 +1848,7 @@ public partial class MainForm : Form, IMessageFilter
         sentencesGrid.ShowCellToolTips = false;
         sentencesGrid.Size = new System.Drawing.Size(953, 572);
         sentencesGrid.TabIndex = 2;
-        sentencesGrid.DataSourceChanged += OnEmptyClick;
+        sentencesGrid.DataSourceChanged += OnGridDataSourceChanged;
         sentencesGrid.CellBeginEdit += CaptureEditOriginal;
         sentencesGrid.CellClick += SelectGridCell;
         sentencesGrid.CellEndEdit += CommitCellEdit;
@@ -1999,7 +1999,7 @@ public partial class MainForm : Form, IMessageFilter
         sentenceStructuresGrid.ShowCellToolTips = false;
         sentenceStructuresGrid.Size = new System.Drawing.Size(953, 572);
         sentenceStructuresGrid.TabIndex = 2;
-        sentenceStructuresGrid.DataSourceChanged += OnEmptyClick;
+        sentenceStructuresGrid.DataSourceChanged += OnGridDataSourceChanged;
         sentenceStructuresGrid.CellBeginEdit += CaptureEditOriginal;
         sentenceStructuresGrid.CellClick += SelectGridCell;
         sentenceStructuresGrid.CellEndEdit += CommitCellEdit;
@@ -2149,7 +2149,7 @@ public partial class MainForm : Form, IMessageFilter
         wordsGrid.ShowCellToolTips = false;
         wordsGrid.Size = new System.Drawing.Size(953, 572);
         wordsGrid.TabIndex = 3;
-        wordsGrid.DataSourceChanged += OnEmptyClick;
+        wordsGrid.DataSourceChanged += OnGridDataSourceChanged;
         wordsGrid.CellBeginEdit += CaptureEditOriginal;
         wordsGrid.CellClick += SelectGridCell;
         wordsGrid.CellEndEdit += CommitCellEdit;
@@ -2364,10 +2364,10 @@ public partial class MainForm : Form, IMessageFilter
         TagsBox.Name = "textBox_ArticleTags";
         TagsBox.Size = new System.Drawing.Size(674, 18);
         TagsBox.TabIndex = 4;
-        TagsBox.Enter += OnBodyEnter;
+        TagsBox.Enter += OnTagsBoxEnter;
         TagsBox.KeyDown += FocusEditorOnEnterKey;
-        TagsBox.Validating += OnClosingConfirm;
-        TagsBox.Validated += OnBodyLeave;
+        TagsBox.Validating += OnTagsBoxValidating;
+        TagsBox.Validated += OnTagsBoxValidated;
         // 
         // webTab
         // 

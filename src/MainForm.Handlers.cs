@@ -636,7 +636,7 @@ public partial class MainForm : Form, IMessageFilter
         this.AboutDialog.ShowDialog();
     }
 
-    private void OnEmptyClick(object sender, EventArgs e)
+    private void OnGridDataSourceChanged(object sender, EventArgs e)
     {
     }
 
@@ -855,7 +855,7 @@ public partial class MainForm : Form, IMessageFilter
         this.ShowSearchMessage(ItemKind.Articles, ArticleRepository.GetArticles(), null);
     }
 
-    private void OnClosingConfirm(object sender, CancelEventArgs e)
+    private void OnTagsBoxValidating(object sender, CancelEventArgs e)
     {
     }
 
@@ -878,13 +878,13 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void OnBodyEnter(object sender, EventArgs e)
+    private void OnTagsBoxEnter(object sender, EventArgs e)
     {
         this.EditBackupText = this.TagsBox.Text;
         this.TagsBox.BorderStyle = BorderStyle.Fixed3D;
     }
 
-    private void OnBodyLeave(object sender, EventArgs e)
+    private void OnTagsBoxValidated(object sender, EventArgs e)
     {
         if (this.HasSelectedArticle())
         {
@@ -897,12 +897,12 @@ public partial class MainForm : Form, IMessageFilter
         this.TagsBox.BorderStyle = BorderStyle.None;
     }
 
-    private void HighlightBodyBorder(object sender, EventArgs e)
+    private void HighlightTagsBoxBorder(object sender, EventArgs e)
     {
         this.TagsBox.BorderStyle = BorderStyle.Fixed3D;
     }
 
-    private void ResetBodyBorder(object sender, EventArgs e)
+    private void ResetTagsBoxBorder(object sender, EventArgs e)
     {
         if (!this.TagsBox.Focused)
         {
@@ -1018,7 +1018,7 @@ public partial class MainForm : Form, IMessageFilter
         }
     }
 
-    private void OnEmptyAction(object sender, EventArgs e)
+    private void OnContentBoxEnter(object sender, EventArgs e)
     {
     }
 
@@ -1056,7 +1056,7 @@ public partial class MainForm : Form, IMessageFilter
         CategoryCatalog.OpenUrl("https://www.52pojie.cn");
     }
 
-    private void OpenHelpLink(object sender, LinkLabelLinkClickedEventArgs e)
+    private void OnHintLinkLabelClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         this.SearchInWebPanel();
     }

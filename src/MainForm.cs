@@ -338,9 +338,9 @@ public partial class MainForm : Form, IMessageFilter
     this.KeyPreview = true;
     this.KeyDown += new System.Windows.Forms.KeyEventHandler(HandleShortcutKeys);
     this.EditorPanel.ContentBox.Validated += new System.EventHandler(SaveContentBody);
-    this.EditorPanel.ContentBox.Enter += new System.EventHandler(OnEmptyAction);
-    this.TagsBox.MouseHover += new System.EventHandler(HighlightBodyBorder);
-    this.TagsBox.MouseLeave += new System.EventHandler(ResetBodyBorder);
+    this.EditorPanel.ContentBox.Enter += new System.EventHandler(OnContentBoxEnter);
+    this.TagsBox.MouseHover += new System.EventHandler(HighlightTagsBoxBorder);
+    this.TagsBox.MouseLeave += new System.EventHandler(ResetTagsBoxBorder);
     ArticleRepository.Changed += new ArticleRepository.ChangedHandler(OnRepositoryChanged);
     this.WebBrowserPanel.ContentSaved += new WebBrowserWithToolStrip.ContentSavedHandler(OnWebArticleDownloaded);
     this.WebBrowserPanel.FullScreenEntered += new WebBrowserWithToolStrip.FullScreenHandler(Browser_EnterFullScreen);
@@ -864,25 +864,25 @@ public partial class MainForm : Form, IMessageFilter
     this.SearchCurrentTab();
   }
 
-  private void OnTitleItemSelected(object sender, ListViewItemSelectionChangedEventArgs e) {
+  private void OnFavoriteTagSelected(object sender, ListViewItemSelectionChangedEventArgs e) {
     if (this.ItemListView.SelectedItems.Count <= 0)
       return;
     this.SearchTag(e.Item.Text);
   }
 
-  private void OnTitleListIdle(object sender, EventArgs e) {
+  private void OnFavoriteTagsSelectedIndexChanged(object sender, EventArgs e) {
   }
 
-  private void OnTitleListResize(object sender, EventArgs e) {
+  private void OnFavoriteTagsLeave(object sender, EventArgs e) {
   }
 
-  private void OnTitleListClick(object sender, MouseEventArgs e) {
+  private void OnFavoriteTagsClick(object sender, MouseEventArgs e) {
     if (this.ItemListView.SelectedItems.Count <= 0)
       return;
     this.SearchTag(this.ItemListView.SelectedItems[0].Text);
   }
 
-  private void OnRemoveTitleClick(object sender, EventArgs e) {
+  private void OnRemoveFavoriteTagClick(object sender, EventArgs e) {
     if (this.ItemListView.SelectedItems.Count <= 0)
       return;
     DataService.DelSearchWord(this.ItemListView.SelectedItems[0].Text);
@@ -944,15 +944,15 @@ public partial class MainForm : Form, IMessageFilter
     this.SearchTag(e.Node.Name);
   }
 
-  private void OnFolderTreeIdle(object sender, EventArgs e) {
+  private void OnTagTreeLeave(object sender, EventArgs e) {
   }
 
-  private void OnShowFolderClick(object sender, EventArgs e) {
+  private void OnShowTagClick(object sender, EventArgs e) {
     DataService.AddSearchWord(this.rightClickedTagName);
     UiHelper.FillListView(this.ItemListView, DataService.GetSearchTypes());
   }
 
-  private void OnDeleteFolderClick(object sender, EventArgs e) {
+  private void OnHideTagClick(object sender, EventArgs e) {
     DataService.DelSearchWord(this.rightClickedTagName);
     UiHelper.FillListView(this.ItemListView, DataService.GetSearchTypes());
   }
@@ -1019,16 +1019,16 @@ public partial class MainForm : Form, IMessageFilter
     }
   }
 
-  private void OnTagListClick(object sender, EventArgs e) {
+  private void OnTagSearchBoxEnter(object sender, EventArgs e) {
   }
 
-  private void OnTagListLeave(object sender, EventArgs e) {
+  private void OnTagSearchBoxLeave(object sender, EventArgs e) {
   }
 
   /// <summary>
   /// Only left-button drags start a move. The dragged item is the ListViewItem itself.
   /// </summary>
-  private void OnTitleItemDrag(object sender, ItemDragEventArgs e) {
+  private void OnTagTreeItemDrag(object sender, ItemDragEventArgs e) {
     if (e.Button != MouseButtons.Left)
       return;
     this.DoDragDrop(e.Item, DragDropEffects.Move);
