@@ -223,7 +223,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	{
 		InitializeComponent();
 		webTabControl1.BackStateChanged += OnUpdateGoBackStatus;
-		webTabControl1.ForwardStateChanged += OnUpdateGoFromwardStatus;
+		webTabControl1.ForwardStateChanged += OnUpdateGoForwardStatus;
 		webTabControl1.PreviewKeyDownForwarded += OnWebPageKeyDown;
 		toolStripButton_CloseFullScreen.Visible = false;
 	}
@@ -326,7 +326,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// <summary>
 	/// 更新前进按钮状态
 	/// </summary>
-	private void OnUpdateGoFromwardStatus(object sender, EventArgs e)
+	private void OnUpdateGoForwardStatus(object sender, EventArgs e)
 	{
 		WebBrowser wb = sender as WebBrowser;
 		if (wb != null)
@@ -346,7 +346,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 	/// <summary>
 	/// 网页前进按钮
 	/// </summary>
-	private void OnControlFromwardWebPageClick(object sender, EventArgs e)
+	private void OnControlForwardWebPageClick(object sender, EventArgs e)
 	{
 		webTabControl1.GoForward();
 	}
@@ -569,7 +569,7 @@ public class WebBrowserWithToolStrip : System.Windows.Forms.UserControl
 		this.toolStripButton_GoForward.Name = "toolStripButton_GoForward";
 		this.toolStripButton_GoForward.Size = new System.Drawing.Size(27, 27);
 		this.toolStripButton_GoForward.Text = "前进";
-		this.toolStripButton_GoForward.Click += new System.EventHandler(this.OnControlFromwardWebPageClick);
+		this.toolStripButton_GoForward.Click += new System.EventHandler(this.OnControlForwardWebPageClick);
 		// 
 		// toolStripButton_Stop
 		// 
