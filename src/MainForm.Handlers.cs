@@ -130,7 +130,7 @@ public partial class MainForm : Form, IMessageFilter
         if (MessageBox.Show("确认删除当前选中的公文素材吗？", "删除", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
         {
             string tagList = ArticleRepository.DeleteUnit(this.GetCurrentRowId());
-            GridViews[this.MainTabs.SelectedIndex].Rows.Remove(GridViews[this.MainTabs.SelectedIndex].CurrentRow);
+            ((DataRowView)GridViews[this.MainTabs.SelectedIndex].CurrentRow.DataBoundItem).Delete();
             UiHelper.DecrementTagCountByName(this.TagTree, tagList);
         }
     }

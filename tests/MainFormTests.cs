@@ -87,6 +87,8 @@ public class MainFormTests : IDisposable
         settings(AppSettings.Current);
         AppSettings.SaveXmlSetting();
         Program.StartupArgument = argument;
+        // A new process has no additions pending from another test's editor or import.
+        MainForm.UnitsAdded = false;
         AppSettings.ReadXmlSetting();
         RecentFiles.Load();
         this.form = Program.MainForm = new MainForm();
@@ -299,6 +301,27 @@ public class MainFormTests : IDisposable
         Pump();
 
         Assert.Equal(new[] { "纪律严明", "严肃工作纪律" }, GridTexts(0).OrderBy(t => t.Length));
+    }
+
+    [Fact]
+    public void DeletingAResultRowRemovesThatRowAndItsItemOnly()
+    {
+        var library = MakeLibrary("工作.gwdb", "纪律一|甲", "纪律二|乙", "纪律三|甲");
+        Start(library, s => { });
+        Get<TextBox>("searchBox").Text = "纪律";
+        Get<Button>("searchScopeButton").PerformClick();
+        Pump();
+        var grid = MainForm.GridViews[0];
+        Func<List<string>> rows = () => grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["Text1"].ToString()).ToList();
+        var expected = rows();
+        string deleted = expected[1];
+        expected.RemoveAt(1);
+        grid.CurrentCell = grid.Rows[1].Cells[2];
+
+        Dialogs.Answer(DialogResult.OK, () => Click("tagRenameMenuItem"));
+
+        Assert.Equal(expected, rows());
+        Assert.Equal(expected.OrderBy(t => t), ArticleRepository.UnitCache.Rows.Cast<DataRow>().Select(r => r["Text1"].ToString()).OrderBy(t => t));
     }
 
     [Fact]
