@@ -50,6 +50,7 @@ public class ArticleView : UserControl
             set
             {
                 this.titleTextBox.Text = value;
+                this.oldTitle = value;
             }
         }
 
@@ -62,6 +63,7 @@ public class ArticleView : UserControl
             set
             {
                 this.tagsTextBox.Text = value;
+                this.oldTags = value;
             }
         }
 

@@ -880,7 +880,6 @@ public partial class MainForm : Form, IMessageFilter
 
     private void OnTagsBoxEnter(object sender, EventArgs e)
     {
-        this.EditBackupText = this.TagsBox.Text;
         this.TagsBox.BorderStyle = BorderStyle.Fixed3D;
     }
 
@@ -888,7 +887,7 @@ public partial class MainForm : Form, IMessageFilter
     {
         if (this.HasSelectedArticle())
         {
-            this.TagsBox.Text = this.SaveContentAndTags(this.EditBackupText, this.TagsBox.Text, this.CurrentItemId);
+            this.TagsBox.Text = this.SaveContentAndTags(this.CurrentRowView[6].ToString(), this.TagsBox.Text, this.CurrentItemId);
             this.CurrentRowView.BeginEdit();
             this.CurrentRowView[6] = this.TagsBox.Text;
             this.CurrentRowView.EndEdit();

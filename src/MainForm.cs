@@ -36,7 +36,6 @@ public partial class MainForm : Form, IMessageFilter
   private MainForm.TagAction TagEditMode;
   private int CurrentItemId = -1;
   private DataRowView CurrentRowView;
-  private string EditBackupText = "";
   private string tagNameBeforeRename = string.Empty;
   private const int MaxTitleLength = 11;
   private const string EllipsisText = "...";

@@ -257,14 +257,22 @@ public class EditingTests : IDisposable
         Assert.Equal("定于下周召开会议。", content.Text);
         Assert.Equal("会议", view.SearchTerm);
 
+        Func<string, int> count = tag => Convert.ToInt32(LibraryDatabase.ScalarStatement(new QueryInfo("SELECT Linked_Count FROM AllTags WHERE Name = @name",
+            new[] { new System.Data.SQLite.SQLiteParameter("@name", tag) })));
         var viewTitle = Field<TextBox>(view, "titleTextBox");
-        Edit(viewTitle, () => viewTitle.Text = "会议通知（修订）");
         var viewTags = Field<TextBox>(view, "tagsTextBox");
-        Edit(viewTags, () => viewTags.Text = "公文；窗口标签");
-        // Validated again without a new edit, as the window's Deactivate can, counts the tag once.
+        var mainTags = Field<TextBox>(main, "TagsBox");
+        // Mono's Close validates every box, also those never entered: nothing changed, nothing counts.
         Call(viewTags, "OnValidated", EventArgs.Empty);
-        Assert.Equal(1, Convert.ToInt32(LibraryDatabase.ScalarStatement(new QueryInfo("SELECT Linked_Count FROM AllTags WHERE Name = @name",
-            new[] { new System.Data.SQLite.SQLiteParameter("@name", "窗口标签") }))));
+        Call(mainTags, "OnValidated", EventArgs.Empty);
+        Assert.Equal(1, count("公文"));
+        Edit(viewTitle, () => viewTitle.Text = "会议通知（修订）");
+        Edit(viewTags, () => viewTags.Text = "公文；窗口标签");
+        // Validated again without a new edit, as the window's Deactivate or either window's close
+        // can, counts the tag once.
+        Call(viewTags, "OnValidated", EventArgs.Empty);
+        Call(mainTags, "OnValidated", EventArgs.Empty);
+        Assert.Equal(1, count("窗口标签"));
         Edit(content, () =>
         {
             content.Select(content.TextLength, 0);
@@ -273,7 +281,7 @@ public class EditingTests : IDisposable
 
         Assert.Equal("会议通知（修订）", form.Text);
         Assert.Equal("会议通知（修订）", Field<TextBox>(main, "TitleBox").Text);
-        Assert.Equal("公文；窗口标签", Field<TextBox>(main, "TagsBox").Text);
+        Assert.Equal("公文；窗口标签", mainTags.Text);
         Assert.NotEmpty(Field<TreeView>(main, "TagTree").Nodes.Find("窗口标签", true));
         Assert.Equal("定于下周召开会议。请准时参加。", Field<ArticleEditor>(main, "EditorPanel").ContentBox.Text);
         int uid = Convert.ToInt32(Unit("会议通知（修订）")["UID"]);
