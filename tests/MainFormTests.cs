@@ -309,8 +309,11 @@ public class MainFormTests : IDisposable
         var library = MakeLibrary("工作.gwdb", "纪律一|甲", "纪律二|乙", "纪律三|甲");
         Start(library, s => { });
         Get<TextBox>("searchBox").Text = "纪律";
-        Get<Button>("searchScopeButton").PerformClick();
-        Pump();
+        // The typed keyword is searched on the delay timer's tick, which stops the timer.
+        while (Get<Timer>("searchDelayTimer").Enabled)
+        {
+            Pump();
+        }
         var grid = MainForm.GridViews[0];
         Func<List<string>> rows = () => grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["Text1"].ToString()).ToList();
         var expected = rows();
